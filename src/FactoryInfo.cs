@@ -1,0 +1,267 @@
+using Common.Utils;
+using Data;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// 各个工厂的当前数据
+/// </summary>
+public partial class FactoryInfo
+{
+	public float[] PathTarget;
+
+	private double m_coin;
+
+	public int m_sid;
+
+	public int MaxFloorLevel => MAX_FLOOR_LEVEL;
+	public ItemState State { get; private set; }
+	public double FloorsPerSecondIncome { get; private set; }
+
+	private Dictionary<int, FloorInfo> floorDic;
+	private List<ProductInfo> totalProductList;
+
+	public double Coin
+	{
+		get => m_coin;
+		set => m_coin = value;
+	}
+
+	public int SID
+	{
+		get => m_sid;
+		set => m_sid = value;
+	}
+
+	public int FactoryID { get; }
+
+	private const string FACTORY_COIN_KEY = "FACTORY_COIN_KEY";
+
+	public const int MAX_FLOOR_LEVEL = 25;
+
+	public const int MAX_FLOOR_COUNT = 10;
+
+	public Dictionary<int, FloorInfo> FloorDic => floorDic;
+
+	public List<ProductInfo> TotalProductList => totalProductList;
+
+	public void Update(float speedMul = 1f)
+	{
+
+	}
+
+	private string GetSaveKey(object key)
+	{
+		// The SID in the key keeps each factory's saved entries apart, e.g.
+		// "Floor_3_FACTORY_COIN_KEY".
+		return key + "_" + m_sid + "_" + FACTORY_COIN_KEY;
+	}
+
+	public void SaveData()
+	{
+
+	}
+
+	private void InitFloorInfoDic(List<RefFloor> refFloorList)
+	{
+
+	}
+
+	public FloorInfo GetFloorInfoFromID(int floorID)
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// 刷新收益
+	/// </summary>
+	public void RefreshProfit()
+	{
+
+	}
+
+	/// <summary>
+	/// 刷新解锁状态
+	/// </summary>
+	public void RefreshFloorState()
+	{
+
+	}
+
+	public void RefreshFloorData()
+	{
+
+	}
+
+	public bool IsCurrntChooseFactory()
+	{
+		return DataMgr.Instance.CurrentSelectedSID == m_sid;
+	}
+
+	public void CollectCoin()
+	{
+
+	}
+
+	public void AddCoin(double gain)
+	{
+		Coin += gain;
+
+		// If current factory add flyEffect
+		if (IsCurrntChooseFactory())
+		{
+			EventCenter.instance.brocast(EventKey.MoneyFly);
+		}
+	}
+
+	public void RefreshSecondIncome()
+	{
+
+	}
+
+	#region 公共属性
+	//新产品数据
+	public ProductInfo GetProductInfo()
+	{
+
+		return null;
+	}
+
+	/// <summary>
+	/// 获取已解锁的最后一层楼数据
+	/// </summary>
+	public FloorInfo GetLastFloor(bool isUnlock = true)
+	{
+		FloorInfo floorInfo = null;
+		var currentFloorItemID = GameDB.Player.PlayerInfo.FactoryInfoDic[FactoryID].CurrentFloorItemID;
+
+		// Past the last floor ID, the top floor is returned regardless of unlock state.
+		if (currentFloorItemID > FloorMaxID)
+		{
+			return floorDic[FloorMaxID];
+		}
+		else
+		{
+			// Returns null when no floor is unlocked; otherwise at most the BuildingViewCount-th
+			// unlocked floor.
+			var floorInfoDic = floorDic.Where(x => x.Value.IsUnLock()).ToDictionary(x => x.Key, x => x.Value);
+
+			if (floorInfoDic.Count > 0)
+			{
+				if (floorInfoDic.Count > FloorsInfo.BuildingViewCount)
+				{
+					floorInfo = floorInfoDic.ElementAt(FloorsInfo.BuildingViewCount - 1).Value;
+				}
+				else
+				{
+					floorInfo = floorInfoDic.ElementAt(floorInfoDic.Count - 1).Value;
+				}
+			}
+		}
+
+		return floorInfo;
+	}
+
+	public void OffTimeGain(long offTime)
+	{
+		var secondIncome = FloorsPerSecondIncome / SpeedMul;
+		var offNum = offTime * 1f / (secondIncome * 1000);
+
+		// Zero or negative income gives no away reward.
+		if (secondIncome <= 0)
+		{
+			return;
+		}
+
+		var gain = offNum * SetDBMgr.Instance.Config.IdleInactivity * SpeedMul / SpeedMul;
+		var firstGain = gain;
+
+		// Once the level is clear, the gain is multiplied by SpeedMul, or zeroed while the level
+		// countdown runs.
+		if (GameDB.levelIsClear)
+		{
+			if (!GameDB.levelIsCountDown)
+			{
+				gain *= SpeedMul;
+			}
+			else
+			{
+				gain = 0;
+			}
+		}
+
+		// The away reward view opens only when the gain is above RemoveAdsTips; smaller gains are
+		// dropped without notice.
+		if (gain > SetDBMgr.Instance.Config.RemoveAdsTips)
+		{
+			if (gain * 2 > DataMgr.Instance.MaxAddCoin)
+			{
+				// The gain is capped so that doubling it stays within MaxAddCoin, but never below
+				// RemoveAdsTips. For example, with MaxAddCoin 1000 and gain 800, 1600 > 1000, so
+				// the gain becomes the larger of 500 and RemoveAdsTips.
+				gain = Math.Max(DataMgr.Instance.MaxAddCoin / 2, SetDBMgr.Instance.Config.RemoveAdsTips);
+			}
+
+			EventCenter.instance.brocast(EventKey.OpenOffTimeGainView, gain, m_sid, offTime, firstGain);
+		}
+	}
+
+	public bool IsUnlock()
+	{
+		return State == ItemState.Unlock || State == ItemState.Completed;
+	}
+
+	public bool IsCompleted()
+	{
+		return State == ItemState.Completed;
+	}
+
+	public void UnlockAll()
+	{
+
+	}
+
+	/// <summary>
+	/// 获取当前可升级楼层数
+	/// </summary>
+	public int GetCanUpgradeCount()
+	{
+		var num = 0;
+		foreach (var floor in floorDic)
+		{
+			// Counts only the leading run of floors in dictionary order; the first floor that can
+			// do neither upgrade ends the count.
+			if (floor.Value.IsCanLevelUpgrade() || floor.Value.IsCanPriceUpgrade())
+			{
+				num++;
+			}
+			else
+			{
+				break;
+			}
+		}
+
+		return num;
+	}
+
+	/// <summary>
+	/// 获取已解锁楼层个数
+	/// </summary>
+	public int GetUnlockFloorCount()
+	{
+		var num = 0;
+
+		foreach (var floor in floorDic)
+		{
+			if (floor.Value.IsUnLock())
+			{
+				num++;
+			}
+		}
+
+		return num;
+	}
+	#endregion
+}

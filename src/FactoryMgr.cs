@@ -1,0 +1,682 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using Random = UnityEngine.Random;
+using UnityEngine;
+using SampleView;
+using UnityEngine.SceneManagement;
+using MoreMountains.NiceVibrations;
+
+public partial class FactoryMgr : Singleton<FactoryMgr>
+{
+	public int CurFactoryID
+	{
+		get
+		{
+			return this.m_curFactoryID;
+		}
+		set
+		{
+			// The value is written to PlayerPrefs only when it changes.
+			if (this.m_curFactoryID != value)
+			{
+				this.m_curFactoryID = value;
+				PlayerPrefsEX.SetInt("CURRENT_FACTORY_ID_KEY", this.m_curFactoryID);
+			}
+		}
+	}
+
+	public int CurWorldID
+	{
+		get
+		{
+			return this.m_curWorldID;
+		}
+		set
+		{
+			if (this.m_curWorldID != value)
+			{
+				this.m_curWorldID = value;
+				PlayerPrefsEX.SetInt("CUR_WORLD_ID_KEY", this.m_curWorldID);
+			}
+		}
+	}
+
+	public bool InPortal { get; set; }
+
+	public float BoostMul { get; private set; }
+
+	public bool BoostOpen { get; private set; }
+
+	public bool AutoCollect { get; private set; }
+
+	public RefWorld RefWorld { get; private set; }
+
+	public double FactorysPerSecondIncome { get; private set; }
+
+	public Dictionary<int, FactoryInfo> FactoryDic
+	{
+		get
+		{
+			return this.factoryDic;
+		}
+	}
+
+	public void Init()
+	{
+		this.InitDic();
+		this.InitMsg();
+		this.RefWorld = new RefWorld();
+		this.InitRefWorld();
+		// Both timers start at their stopped values.
+		this.collectTime = 600f;
+		this.boostTime = 300f;
+		this.CurFactoryID = PlayerPrefsEX.GetInt("CURRENT_FACTORY_ID_KEY", 1001);
+		this.CurWorldID = PlayerPrefsEX.GetInt("CUR_WORLD_ID_KEY", 1);
+	}
+
+	public void Clear()
+	{
+		this.ClearMsg();
+	}
+
+	public void Update()
+	{
+		// The timers and income work only on every tenth frame, so each countdown step is applied
+		// once per ten frames.
+		if (Time.frameCount % 10 != 0)
+		{
+			return;
+		}
+		this.UpdateInfo();
+		this.UpdateAutoCollect();
+		this.UpdateBoost();
+		this.RefreshProfit();
+	}
+
+	public void InitMsg()
+	{
+		MsgDispatcher.RegisterMsg("OnAchievementProfitChange", new Action<object[]>(this.OnAchievementProfitChange));
+		MsgDispatcher.RegisterMsg("OnUpgradeRefresh", new Action<object[]>(this.OnUpgradeRefresh));
+		MsgDispatcher.RegisterMsg("OnSaveGame", new Action<object[]>(this.OnSaveGame));
+		MsgDispatcher.RegisterMsg("OnOfflineTimeGain", new Action<object[]>(this.OnOfflineTimeGain));
+		MsgDispatcher.RegisterMsg("OnCEOUpgrade", new Action<object[]>(this.OnCEOUpgrade));
+		MsgDispatcher.RegisterMsg("OnOpenBoost", new Action<object[]>(this.OnOpenBoost));
+		MsgDispatcher.RegisterMsg("OnTrySetTotalSecondIncome", new Action<object[]>(this.OnTrySetTotalSecondIncome));
+		MsgDispatcher.RegisterMsg("OnOpenAutoCollect", new Action<object[]>(this.OnOpenAutoCollect));
+	}
+
+	public void ClearMsg()
+	{
+		MsgDispatcher.UnRegisterMsgAuto<object>(this);
+	}
+
+	private void OnAchievementProfitChange(object[] _objs)
+	{
+		int num = (int)_objs[0];
+		// Only a change for factory 1001 rebuilds the whole dictionary.
+		bool flag = num == 1001;
+		if (flag)
+		{
+			this.InitDic();
+		}
+	}
+
+	private void OnUpgradeRefresh(object[] _objs)
+	{
+		this.RefreshTotalPerSecondIncome();
+		this.RefreshProfit();
+	}
+
+	private void OnSaveGame(object[] _objs)
+	{
+		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
+		{
+			factoryInfo.OnSaveGame();
+		}
+		DrawerFade.GetDrawer<FactoryStand>("DrawerFactoryStand").GetComponent<FadeInOut>().Hide();
+		DrawerFade.GetDrawer<PlayerDrawer>("DrawerPlayer").GetComponent<FadeInOut>().Hide();
+		// Both timers are tweened back to their stopped values over 0.1 seconds.
+		DOTween.To(() => this.collectTime, delegate(float x)
+		{
+			this.collectTime = x;
+		}, 600f, 0.1f);
+		DOTween.To(() => this.boostTime, delegate(float x)
+		{
+			this.boostTime = x;
+		}, 300f, 0.1f);
+	}
+
+	private void OnOfflineTimeGain(object[] _objs)
+	{
+		double num = (double)_objs[0];
+		num += this.factoryDic[1001].FactoryInfoData.passiveTime;
+		bool flag = num > 0.0;
+		if (flag)
+		{
+			// This value only decides whether the coin display is refreshed. The actual payout is
+			// made by DoGiveCoin for the offline seconds plus passiveTime.
+			double num2 = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)((float)Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * num), 0f);
+			bool flag2 = num2 > 0.0;
+			if (flag2)
+			{
+				UIMAIN.OnCoinRefresh(0f, false);
+			}
+			this.factoryDic[1001].DoGiveCoin(num, true);
+		}
+	}
+
+	private void OnCEOUpgrade(object[] _objs)
+	{
+		int num = this.factoryDic[1001].FactoryInfoData.offsetCollectTime;
+		bool flag = this.collectTime != 600f;
+		if (flag)
+		{
+			// A running timer is moved onto the new CEO level's duration. A stopped timer stays at
+			// 600.
+			this.collectTime = (float)(600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num);
+		}
+		this.offsetCollectTime = (float)num;
+		bool flag3 = this.boostTime != 300f;
+		if (flag3)
+		{
+			this.boostTime = 300f + this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
+		}
+		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
+		{
+			factoryInfo.UpdateMoney();
+			bool flag4 = factoryInfo.FactoryUpgradeData.IsFirstUpgraded();
+			if (flag4)
+			{
+				// Every call raises the level of each factory whose first upgrade is done,
+				// including the call from InitDic.
+				factoryInfo.FactoryUpgradeData.m_OneTimeLvl++;
+			}
+		}
+		this.RefreshProfit();
+	}
+
+	private void OnOpenBoost(object[] _objs)
+	{
+		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
+		// rate of 4, and never when the rate is 1 or less.
+		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Inst.BOOST_RATE) > 1f;
+		if (flag)
+		{
+			// The log is treated as empty when null, then gets one line per trigger holding the
+			// time in milliseconds.
+			Singleton<ProfileManager>.Instance.DontBoostCount = (Singleton<ProfileManager>.Instance.DontBoostCount ?? "");
+			Singleton<ProfileManager>.Instance.DontBoostCount = Singleton<ProfileManager>.Instance.DontBoostCount + GameTime.MS.ToString() + "\n";
+		}
+	}
+
+	private void OnOpenAutoCollect(object[] _objs)
+	{
+		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Inst.AUTOCOLLECT_RATE) > 1f;
+		if (flag)
+		{
+			Singleton<ProfileManager>.Instance.AutoCollectCount = (Singleton<ProfileManager>.Instance.AutoCollectCount ?? "");
+			Singleton<ProfileManager>.Instance.AutoCollectCount = Singleton<ProfileManager>.Instance.AutoCollectCount + GameTime.MS.ToString() + "\n";
+		}
+	}
+
+	private void OnTrySetTotalSecondIncome(object[] _objs)
+	{
+		int num = (int)_objs[0];
+		int factoryID = (int)_objs[1];
+		FactoryInfo factoryInfo = this.factoryDic[factoryID];
+		// Per-second income is count × BaseIncome / IncreaseRate × CoinIncomeMul. For example, 10
+		// × 2 / 4 × 1 = 5 coins per second.
+		double num2 = (double)((float)num * factoryInfo.RefFactory.BaseIncome) / factoryInfo.RefFactory.IncreaseRate * (double)FactoryConfig.CoinIncomeMul;
+		// Keeps the total as a running sum by adding only the change for this factory. It must run
+		// before the next line overwrites the factory's old CoinPerSecondIncome, or the change
+		// would be zero.
+		this.FactorysPerSecondIncome += num2 - factoryInfo.CoinPerSecondIncome;
+		factoryInfo.CoinPerSecondIncome = num2;
+	}
+
+	private void UpdateInfo()
+	{
+		int id = 1001;
+		// One collect pays per-second income over the collect time, shortened by the boost
+		// multiplier. For example, 20/s × (600 / 1.5) = 8000 coins.
+		double num = this.FactorysPerSecondIncome * (double)((float)Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
+		this.factoryDic[id].CoinPerCollect = num;
+		this.factoryDic[id].RefreshMaxSecondCoinIncome(this.FactorysPerSecondIncome);
+	}
+
+	private void UpdateAutoCollect()
+	{
+		this.EnterNextWorld();
+		MapView2 component = FactoryView.Inst.CurMap.gameObject.GetComponent<MapView2>();
+		// A collectTime of 600 marks the timer as stopped. It counts down only while running and a
+		// MapView2 is present.
+		bool flag = this.collectTime < 600f && component != null;
+		if (flag)
+		{
+			bool flag2 = this.collectTime > (float)this.GetCollectTime();
+			if (flag2)
+			{
+				this.collectTime -= (float)GameTime.FPS / (float)GameTime.Rate;
+			}
+			else
+			{
+				this.TotalCollect();
+			}
+		}
+	}
+
+	private void UpdateBoost()
+	{
+		MapView2 component = FactoryView.Inst.CurMap.gameObject.GetComponent<MapView2>();
+		// A boostTime of 300 marks the boost as stopped. It counts down only while InPortal is
+		// set.
+		bool flag = this.boostTime != 300f && this.InPortal;
+		if (flag)
+		{
+			bool flag2 = this.boostTime > 0f;
+			if (flag2)
+			{
+				this.boostTime -= (float)GameTime.FPS / (float)GameTime.Rate;
+			}
+			else
+			{
+				component.OnBoostOver();
+			}
+		}
+	}
+
+	private void TotalCollect()
+	{
+		// The timer is reset before paying, so it stops even when there is nothing to pay.
+		this.collectTime = 600f;
+		bool flag = this.factoryDic[1001].CoinPerCollect > 0.0;
+		if (flag)
+		{
+			UIMAIN.OnCoinRefresh((float)this.factoryDic[1001].CoinPerCollect, false);
+			bool flag2 = this.factoryDic[1201].CoinPerCollect > 0.0;
+			if (flag2)
+			{
+				VelCloudEff.Inst.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
+			}
+			else
+			{
+				VelCloudEff.Inst.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
+			}
+			this.factoryDic[1001].DoGiveCoin(this.factoryDic[1001].passiveTime, true);
+			MsgDispatcher.SendMessageAuto("OnCollect", new object[]
+			{
+				1001
+			});
+		}
+	}
+
+	public bool IsCurrntChooseFactory(int factoryID)
+	{
+		return this.CurFactoryID == factoryID;
+	}
+
+	private void InitRefWorld()
+	{
+		this.RefWorld.Data = RefWorldCoef.Items;
+	}
+
+	private void InitDic()
+	{
+		this.factoryDic = new Dictionary<int, FactoryInfo>();
+		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		int num = (from x in RefWorldCoef.Items
+		where x.floor_count > 0
+		select x.floor_count).Sum();
+		double num2 = 1.0;
+		double profit = 0.0;
+		foreach (RefFactory refFactory in RefFactoryCoef.Items)
+		{
+			// The dictionary here is never filled, so its count stays 0 and this admits every
+			// factory whose factory_num is above zero.
+			bool flag = refFactory.factory_num > dictionary.Count<KeyValuePair<int, int>>();
+			if (flag)
+			{
+				bool flag2 = refFactory.achivement != 0;
+				if (flag2)
+				{
+					// Achievement data is indexed by factory ID offset from 1001, so factory 1003
+					// uses entry 2.
+					AchievementData achievementData = Singleton<AchievementManager>.Instance.AchievementDatas[refFactory.factory_id - 1001];
+					bool flag3 = !achievementData.Isdone;
+					if (flag3)
+					{
+						continue;
+					}
+				}
+				for (int i = 0; i < refFactory.floor_num; i++)
+				{
+					RefFloorCoef refFloorCoef = RefFloorCoef.Items[i];
+					double num3 = FactoryConfig.BaseCostCoefDic[refFactory.factory_id];
+					// Floor cost grows geometrically with floor_id. For example, with base 10,
+					// coef 2 and floor 3, the cost is 80.
+					double num4 = num3 * Math.Pow(refFloorCoef.coef, (double)refFloorCoef.floor_id);
+					double num5 = (double)refFloorCoef.floor_id / (double)num;
+					double num6 = num4 * num5;
+					// profit carries across all floors and factories. Once it already covers a
+					// floor's cost, that floor adds only 10%. Otherwise it adds twice the cost: 8
+					// + 160 = 168 when the share is 0.1.
+					bool flag4 = profit >= num4;
+					if (flag4)
+					{
+						num6 *= 0.1;
+					}
+					else
+					{
+						num6 += 2.0 * num4;
+					}
+					profit += num6;
+				}
+				// The cost multiplier is cumulative, so each later factory inherits the product of
+				// all earlier ones.
+				num2 *= FactoryConfig.BaseCostMulCoefDic[refFactory.factory_id];
+				FactoryInfo factoryInfo = new FactoryInfo();
+				factoryInfo.Init(refFactory, this.RefWorld, num2, profit, this.Mel);
+				this.factoryDic.Add(refFactory.factory_id, factoryInfo);
+			}
+		}
+		// _objs is not read, so passing null works. This resyncs the timers and the profit after
+		// the rebuild.
+		this.OnCEOUpgrade(null);
+	}
+
+	public void RefreshTotalPerSecondIncome()
+	{
+		this.FactorysPerSecondIncome = 0.0;
+		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
+		{
+			factoryInfo.RefreshSecondCoinIncome();
+		}
+	}
+
+	public FactoryInfo GetCurrentFactory()
+	{
+		return this.factoryDic[this.CurFactoryID];
+	}
+
+	public int GetWorldID(int factoryID)
+	{
+		return (from x in RefWorldCoef.Items
+		where x.factory_id == factoryID
+		select x.World_id).FirstOrDefault<int>();
+	}
+
+	public FactoryInfo GetNextFactory(bool isNext = true)
+	{
+		return this.factoryDic[this.GetNextFactoryID(isNext)];
+	}
+
+	public FactoryInfo GetFacotryInfoFromID(int factoryID)
+	{
+		return this.factoryDic[factoryID];
+	}
+
+	public RefMap GetCurrentMap()
+	{
+		return (from x in RefMapCoef.Items
+		where x.factory_id == this.CurFactoryID
+		select x).FirstOrDefault<RefMap>();
+	}
+
+	public RefMap GetMapFromID(int id)
+	{
+		return (from x in RefMapCoef.Items
+		where x.factory_id == id
+		select x).FirstOrDefault<RefMap>();
+	}
+
+	public int GetUnlcokFloorCount()
+	{
+		int num = (from x in RefWorldCoef.Items
+		where x.World_id <= GameConfig.UnlockWorldCoef && x.floor_count > 0
+		select x.floor_count).Sum();
+		int num2 = Singleton<ProfileManager>.Instance.worldId;
+		IEnumerable<RefWorld> items = RefWorldCoef.Items;
+		Func<RefWorld, bool> predicate = (RefWorld x) => x.World_id == num2;
+		int floor_count = items.FirstOrDefault(predicate).floor_count;
+		// Each portal adds the floor count of the profile's current world on top of the unlocked
+		// worlds' floors. For example, 3 portals × 10 floors plus 40 gives 70.
+		int num3 = Singleton<ProfileManager>.Instance.portalCount * floor_count;
+		return num + num3;
+	}
+
+	public float GetBoostSpeedMul()
+	{
+		float result = 1f;
+		bool boostOpen = this.BoostOpen;
+		if (boostOpen)
+		{
+			result = 1.5f;
+		}
+		return result;
+	}
+
+	public int GetCollectTime()
+	{
+		// For example, a CEO level entry of 50 and an offset of 20 give 600 − 50 − 20 = 530
+		// seconds.
+		return (int)(600f - FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - this.offsetCollectTime);
+	}
+
+	public int GetBoostTime()
+	{
+		return 300 + (int)this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
+	}
+
+	public int GetPointCount()
+	{
+		return MUtil.GetPageValue(this.CurFactoryID - 1001 + 1, Map_Data.Items);
+	}
+
+	public bool IsFactoryInfoComplete(int index)
+	{
+		bool result = false;
+		for (int i = 0; i < this.RefWorld.CurWorld.floor_count; i++)
+		{
+			bool flag = this.factoryDic[1001 + index].GetFloorInfo(i).FloorInfoData.isComplete || i == 0;
+			if (flag)
+			{
+				result = true;
+			}
+		}
+		return result;
+	}
+
+	public void EnterNextWorld()
+	{
+		bool flag = this.IsShowNextWorld();
+		if (flag)
+		{
+			int factory_id = Singleton<FactoryMgr>.Instance.CurFactoryID + 1;
+			bool flag2 = SceneManager.GetActiveScene().name == ConstString.GameScene1;
+			if (flag2)
+			{
+				this.factoryDic[factory_id].Factory.gameObject.SetActive(true);
+			}
+			FactoryView.Inst.CurMap.SortingOrder = 10;
+			this.CurFactoryID = factory_id;
+			FactoryView.Inst.CurMap.SortingOrder = 0;
+			// Entering a new factory always restarts at world 1.
+			this.CurWorldID = 1;
+			FactoryView.Inst.ToNextMap(true);
+			UIMAIN.Inst.CheckButtonVisual();
+			MsgDispatcher.SendMessageAuto("OnEnterNextWorld", new object[0]);
+		}
+	}
+
+	public void UnlockAll()
+	{
+		this.CurWorldID = RefWorldCoef.Items.Last<RefWorld>().World_id;
+		Singleton<EntranceView>.Instance.InitView(this.factoryDic[this.CurFactoryID]);
+		for (int i = this.factoryDic[1001].FactoryInfoData.factoryCEOLvl + 1; i <= GameConfig.CEOLevelNextOpen; i++)
+		{
+			this.factoryDic[1001].FactoryInfoData.factoryCEOLvl = i;
+		}
+		// Each CEO level is worth 5 seconds of collect offset, so level 8 gives 40.
+		this.factoryDic[1001].FactoryInfoData.offsetCollectTime = this.factoryDic[1001].FactoryInfoData.factoryCEOLvl * 5;
+		// Sending the message recomputes the timers and the profit for the new CEO level.
+		MsgDispatcher.SendMessageAuto("OnCEOUpgrade", new object[]
+		{
+			this.factoryDic[1001].FactoryInfoData
+		});
+	}
+
+	public int GetPortalID()
+	{
+		return this.CurFactoryID + Singleton<ProfileManager>.Instance.portalCount;
+	}
+
+	public bool HasIncome()
+	{
+		bool result = false;
+		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
+		{
+			// Returns true as soon as any factory pays at least 1 coin per collect.
+			bool flag = factoryInfo.CoinPerCollect >= 1.0;
+			if (flag)
+			{
+				result = true;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public int GetNextFactoryID(bool isNext = true)
+	{
+		int val = isNext ? (this.CurFactoryID + 1) : (this.CurFactoryID - 1);
+		val = Mathf.Max(1001, val);
+		// The result is clamped to the range from 1001 to one below the largest world factory_id.
+		// With a largest ID of 1010, it never exceeds 1009.
+		val = Mathf.Min((from x in RefWorldCoef.Items
+		select x.factory_id).Max() - 1, val);
+		return val;
+	}
+
+	public bool IsShowNextWorld()
+	{
+		// The dictionary indexer requires an entry for CurFactoryID + 1 to exist.
+		return this.factoryDic[this.CurFactoryID + 1].Factory.LastFloor.FloorInfoData.isComplete;
+	}
+
+	public bool IsShowPreWorld()
+	{
+		return this.CurFactoryID != 1001;
+	}
+
+	public bool IShowPortalworld()
+	{
+		return this.factoryDic[this.CurFactoryID].GetFloorInfo(this.factoryDic[this.CurFactoryID].RefFactory.floor_num - 1).FloorInfoData.isComplete;
+	}
+
+	public bool IsCanPortal()
+	{
+		return this.GetTotalIncome() > 1000000.0;
+	}
+
+	public bool IsLastFloorCanUnlock()
+	{
+		for (int i = this.CurWorldID; i < this.GetCurrentMap().floor_count; i++)
+		{
+			bool flag = this.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.mel < Singleton<FactoryMgr>.Instance.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).Mel;
+			if (flag)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public FloorView GetLastLockFloorView()
+	{
+		for (int i = this.GetCurrentMap().floor_count - 1; i >= this.CurWorldID - 1; i--)
+		{
+			bool flag = !this.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.isComplete;
+			if (flag)
+			{
+				RefFactory refFactoryByFactoryID = RefFactoryCoef.GetRefFactoryByFactoryID(this.CurFactoryID);
+				for (int j = 0; j < FactoryView.Inst.CurMap.FloorViews().Length; j++)
+				{
+					// Floor views are numbered in reverse of floor info, so info index i matches
+					// view floor_num − 1 − i.
+					bool flag2 = FactoryView.Inst.CurMap.FloorViews()[j].floorID == refFactoryByFactoryID.floor_num - 1 - i;
+					if (flag2)
+					{
+						return FactoryView.Inst.CurMap.FloorViews()[j];
+					}
+				}
+				return null;
+			}
+		}
+		return null;
+	}
+
+	private void RefreshProfit()
+	{
+		bool boostOpen = this.BoostOpen;
+		// The profit multiplier starts from prestige and then adds each item's level × its Produce
+		// value.
+		this.Mel = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
+		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
+		{
+			this.Mel += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Inst.refCEOUpgradeList[itemUpgradeData.Index].Produce;
+		}
+		for (int i = FactoryConfig.WorldOpenRefreshMin; i <= FactoryConfig.WorldOpenRefreshMax; i++)
+		{
+			bool flag = Singleton<ProfileManager>.Instance.refreshGrade >= FactoryConfig.GetCEORefreshGrade(i);
+			if (flag)
+			{
+				bool flag2 = Singleton<ProfileManager>.Instance.refreshGrade == FactoryConfig.GetCEORefreshGrade(i);
+				if (flag2)
+				{
+					// When the grade lands exactly on a threshold, it jumps by at least one, so
+					// the same threshold cannot match again on the next refresh.
+					Singleton<ProfileManager>.Instance.refreshGrade += Mathf.Max(1, Singleton<ProfileManager>.Instance.worldId - i);
+				}
+				double grade = FactoryConfig.GetGrade(Singleton<ProfileManager>.Instance.refreshGrade);
+				// Refresh is multiplied on every call and is never reset here, so it compounds
+				// with each refresh.
+				this.Refresh *= grade;
+			}
+		}
+		this.BoostOpen = (Time.time < FactoryMgr.ConfirmTime);
+		this.BoostMul = (boostOpen ? BoostConfig.BoostMul : 1f);
+		this.AutoCollect = Singleton<ProfileManager>.Instance.rewardAutoCollect;
+	}
+
+	private const string CURRENT_FACTORY_ID_KEY = "CURRENT_FACTORY_ID_KEY";
+
+	private int m_curFactoryID;
+
+	private const string CUR_WORLD_ID_KEY = "CUR_WORLD_ID_KEY";
+
+	private int m_curWorldID;
+
+	public const float MAX_BOOST_TIME = 300f;
+
+	public const float MAX_COLLEC_TIME = 600f;
+
+	private float collectTime;
+
+	private float lastCollectTime;
+
+	private float offsetCollectTime;
+
+	private float boostTime;
+
+	private int maxWorldID;
+
+	private float extraAutoTime;
+
+	private float extraBoostTime;
+
+	private Dictionary<int, RefWorld> refWorldDic;
+
+	private Dictionary<int, FactoryInfo> factoryDic;
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+
+public class RefWorld : RefBase
+{
+	public int Index;
+	public int WorldID;
+	public string WorldName;
+	public int StartFactory;
+	public int EndFactory;
+
+	/// 获取第一列Key名称
+	public override string GetFirstKeyName(){return "Index";}
+
+	/// 加载每一行
+	public override void LoadByLine(Dictionary<string, string> _value, int _line)
+	{
+			if(_value == null) return;
+		// A missing column or non-numeric text throws here, before AddCache, so that row is never
+		// cached.
+		Index = string.IsNullOrEmpty(_value["Index"]) ? 0 : int.Parse(_value["Index"]);
+		WorldID = string.IsNullOrEmpty(_value["WorldID"]) ? 0 : int.Parse(_value["WorldID"]);
+		WorldName = _value["WorldName"];
+		// An empty StartFactory or EndFactory becomes 0.
+		StartFactory = string.IsNullOrEmpty(_value["StartFactory"]) ? 0 : int.Parse(_value["StartFactory"]);
+		EndFactory = string.IsNullOrEmpty(_value["EndFactory"]) ? 0 : int.Parse(_value["EndFactory"]);
+
+		AddCache(_line, this);
+	}
+
+
+
+	/// 静态缓存Map
+	static public Dictionary<int, RefWorld> cacheMap;
+
+	/// 获取RefWorld对象
+	static public RefWorld GetRef(int worldID)
+	{
+		return GetRef<RefWorld, int>(ref cacheMap, worldID);
+	}
+}

@@ -1,0 +1,251 @@
+using UnityEngine;
+
+[System.Serializable]
+public class UpgradeInfo {
+    //数据表
+    public RefUpgrade refUpgrade;
+
+    //等级
+    private const string UPGRADE_LV_KEY = "{0}_UpgradeLv";
+    /// <summary>
+    /// InitData sets this to 0. The setter does no range check against maxLv.
+    /// </summary>
+    private int m_Lv;
+
+    public int Lv {
+        get {
+            return m_Lv;
+        }
+        set {
+            m_Lv = value;
+        }
+    }
+
+    #region 初始化数据
+
+    private void InitData() {
+        Lv = 0;
+    }
+
+    #endregion
+
+    #region 功能方法
+
+    #region 升级等级信息
+
+    //是否已到最高级
+    public bool IsMax() {
+        // Levels at or above maxLv count as maxed.
+        return Lv >= refUpgrade.maxLv;
+    }
+
+    //获取升级经验条进度
+    public float GetLvProgress() {
+        // Uses Lv + 1. With maxLv 10: Lv 0 gives 0.1 and Lv 9 gives 1.0. With maxLv 0 the float
+        // division yields infinity rather than throwing.
+        return (float)(Lv + 1) / refUpgrade.maxLv;
+    }
+
+    #endregion
+
+    #region 升级经济系统
+
+    //获取是否可以升级状态
+    public bool CanUpgrade() {
+        // Order matters: lock, then max level, then free upgrades, then money. A free upgrade
+        // skips the money check but never the max-level check.
+        if (!IsUnLock()) {
+            return false;
+        }
+        if (IsMax()) {
+            return false;
+        }
+        //如果免费升级次数大于0
+        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+            // A free count from any of the five sources makes floor upgrades free. This sum must
+            // match the ones in GetCost and CanFreeUpgradeCount.
+            if (DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free > 0) {
+                return true;
+            }
+        }
+
+        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+            if (DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free > 0) {
+                return true;
+            }
+        }
+
+        // GetCost already applies discounts and returns 0 when free.
+        if (UpgradeInfoController.M.curMoney < GetCost()) {
+            return false;
+        }
+
+        return true;
+    }
+
+    //获取升级花费
+    public double GetCost() {
+        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+            //如果是免费升级
+            if (DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free > 0) {
+                return 0;
+            }
+        }
+
+        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+            //如果是免费升级
+            if (DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free > 0) {
+                return 0;
+            }
+        }
+
+
+        // cost = base * costRate^(Lv+1) * discountProfit^discountLv. Example: base 100, rate 1.1,
+        // Lv 0 gives 110; a 0.9 discount at level 2 gives 110 * 0.81 = 89.1. Mathf.Pow works in
+        // float before the result widens to double.
+        double cost = refUpgrade.cost * Mathf.Pow(refUpgrade.costRate, Lv + 1);
+        switch (refUpgrade.type) {
+            case UpgradeType.FloorUpgrade:
+                // The dictionary indexer throws if the discount entry is missing.
+                cost *= Mathf.Pow(CloudyTownData.M.dicMixStruct[MixSystemType.FloorDiscount].GetProfit(), CloudyTownData.M.dicMixStruct[MixSystemType.FloorDiscount].Lv);
+                break;
+            case UpgradeType.WheelUpgrade:
+                cost *= Mathf.Pow(CloudyTownData.M.dicMixStruct[MixSystemType.WheelDiscount].GetProfit(), CloudyTownData.M.dicMixStruct[MixSystemType.WheelDiscount].Lv);
+                break;
+            default:
+                break;
+        }
+        return cost;
+    }
+
+    //获取这个系统拿到的金币加成(折现)
+    public float GetProfit(int _lv = 0) {
+        // profit = profit[0] * profitRate^(Lv+_lv+1) * mix bonus * state bonus * TotalProfit. A
+        // positive _lv previews a higher level; for example, 1 gives the next level's profit.
+        float profit = refUpgrade.profit[0] * Mathf.Pow(refUpgrade.profitRate, Lv + _lv + 1);
+        switch (refUpgrade.type) {
+            case UpgradeType.FloorUpgrade:
+                profit *= CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
+                break;
+            case UpgradeType.WheelUpgrade:
+                profit *= CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
+                break;
+            default:
+                break;
+        }
+
+        // State bonuses apply only to floor upgrades. wheel (2x) and hitAllWheel (3x) boost
+        // Bottom2, and holidTap (2x) boosts Bottom, each also times the DoubleCoin profit.
+        switch (refUpgrade.type) {
+            case UpgradeType.FloorUpgrade:
+                switch (UpgradeInfoController.curState) {
+                    case CurState.wheel:
+                        if (refUpgrade.floorType == FloorType.Bottom2) {
+                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    case CurState.holidTap:
+                        if (refUpgrade.floorType == FloorType.Bottom) {
+                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    case CurState.hitAllWheel:
+                        if (refUpgrade.floorType == FloorType.Bottom2) {
+                            profit *= 3 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    default:
+                        break;
+                }
+                break;
+            default:
+                break;
+        }
+
+        return profit * UpgradeMgr.Ins.GetProfit(ProfitType.TotalProfit);
+    }
+
+    //由详情直接转为string
+    public string GetProfitStr(int _lv = 0) {
+        // Repeats GetProfit's math, so changes to either must be made to both or the shown text
+        // drifts from the real value.
+        float profit = refUpgrade.profit[0] * Mathf.Pow(refUpgrade.profitRate, Lv + _lv + 1);
+        switch (refUpgrade.type) {
+            case UpgradeType.FloorUpgrade:
+                profit *= CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
+                break;
+            case UpgradeType.WheelUpgrade:
+                profit *= CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
+                break;
+            default:
+                break;
+        }
+
+        switch (refUpgrade.type) {
+            case UpgradeType.FloorUpgrade:
+                switch (UpgradeInfoController.curState) {
+                    case CurState.wheel:
+                        if (refUpgrade.floorType == FloorType.Bottom2) {
+                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    case CurState.holidTap:
+                        if (refUpgrade.floorType == FloorType.Bottom) {
+                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    case CurState.hitAllWheel:
+                        if (refUpgrade.floorType == FloorType.Bottom2) {
+                            profit *= 3 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        }
+                        break;
+                    default:
+                        break;
+                }
+                break;
+            default:
+                break;
+        }
+
+        return ProfitExchangeStr.ExchangeStr(profit * UpgradeMgr.Ins.GetProfit(ProfitType.TotalProfit));
+    }
+
+    //升级
+    public void Upgrade(bool isFree = false) {
+    }
+
+    #endregion
+
+    //是否解锁
+    public bool IsUnLock() {
+        return true;
+    }
+
+    #region 获取免费升级信息
+
+    //获取免费升级次数
+    public int CanFreeUpgradeCount() {
+        // Types other than floor and wheel return 0.
+        int can = 0;
+
+        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+            can = DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free;
+        }
+
+        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+            can = DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free;
+        }
+
+        return can;
+    }
+
+    #endregion
+
+    //重置
+    public void ResetAll() {
+        // Only the level is reset.
+        InitData();
+    }
+
+    #endregion
+}

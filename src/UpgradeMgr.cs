@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+
+public class UpgradeMgr : Singleton<UpgradeMgr> {
+    /// <summary>
+    /// InitDic creates this empty, so GetTypeList finds only types added after Init.
+    /// </summary>
+    private Dictionary<UpgradeType, List<UpgradeInfo>> upgradeDic;
+
+    //初始化
+    public void Init() {
+        InitMsg();
+        InitDic();
+    }
+
+    //资源释放
+    public void Clear() {
+        ClearMsg();
+    }
+
+    private void InitMsg() {
+    }
+
+    private void ClearMsg() {
+    }
+
+    //初始化所有升级系统
+    private void InitDic() {
+        upgradeDic = new Dictionary<UpgradeType, List<UpgradeInfo>>();
+    }
+
+    #region 获取升级系统
+
+    //获取升级系统
+    public List<UpgradeInfo> GetTypeList(UpgradeType type) {
+        // The indexer throws KeyNotFoundException for a type that was never added, and throws
+        // NullReferenceException before Init.
+        return upgradeDic[type];
+    }
+
+    #endregion
+
+    //获取具体的数据
+    public float GetProfit(ProfitType type) {
+        // Unlisted types return 1, so multiplying by the result leaves values unchanged.
+        float profit = 1f;
+
+        switch (type) {
+            case ProfitType.NewProfit:
+                profit = DataMgr.localData.newProfit;
+                break;
+            case ProfitType.GiftProfit:
+                profit = DataMgr.localData.giftProfit;
+                break;
+            case ProfitType.TotalProfit:
+                // TotalProfit is the sum of both local profit values, not their product.
+                profit = DataMgr.localData.profit + DataMgr.localData.anotherProfit;
+                break;
+            default:
+                break;
+        }
+        return profit;
+    }
+
+    //获取可升级数
+    public int GetCanUpgradeCount() {
+        int can = 0;
+
+        return can;
+    }
+
+    //重置所有升级信息
+    public void ResetAll() {
+    }
+}
