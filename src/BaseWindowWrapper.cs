@@ -16,7 +16,7 @@ public class BaseWindowWrapper<T> : BaseWindow where T : BaseWindow
         {
             if (instance_ == null)
             {
-                instance_ = GameMain.Instance.AddComponent<T>();
+                instance_ = GameMain.Instance.gameObject.AddComponent<T>();
             }
             return instance_;
         }

@@ -61,10 +61,10 @@ public class TransformHelper {
     /// which the utility accepts.
     /// </summary>
     public static Vector3 ScreenToCanvas(Vector3 screenPos) {
-        Canvas parentCanvas = UIManager.getInstance().canvasMain.transform.GetComponent<Canvas>();
+        Canvas parentCanvas = UIManager.Instance.canvasMain.transform.GetComponent<Canvas>();
        
        
-       var tp = UIManager.getInstance().canvasMain.transform as RectTransform;
+       var tp = UIManager.Instance.canvasMain.transform as RectTransform;
 
         Vector2 pos;
 
@@ -82,7 +82,7 @@ public class TransformHelper {
     /// Maps a point local to the main canvas through the canvas transform into world space.
     /// </summary>
     public static Vector3 CanvasToScreen(Vector3 canvasPos) {
-        return UIManager.getInstance().canvasMain.transform.TransformPoint(canvasPos);
+        return UIManager.Instance.canvasMain.transform.TransformPoint(canvasPos);
     }
 
     /// <summary>

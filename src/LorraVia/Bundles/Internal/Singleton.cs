@@ -7,6 +7,6 @@ namespace LorraVia.Bundles.Internal
     {
         private static T _instance;
 
-        public static T Instance => default(T);
+        public static T Instance => _instance ??= new T();
     }
 }

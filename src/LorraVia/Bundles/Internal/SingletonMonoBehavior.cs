@@ -7,10 +7,24 @@ namespace LorraVia.Bundles.Internal
     {
         private static T _Instance;
 
-        public static T Instance => default(T);
+        public static T Instance
+        {
+            get
+            {
+                if (_Instance == null)
+                {
+                    _Instance = FindObjectOfType<T>() ?? new UnityEngine.GameObject(typeof(T).Name).AddComponent<T>();
+                }
+                return _Instance;
+            }
+        }
         
         protected virtual void Awake()
         {
+            if (_Instance == null)
+            {
+                _Instance = this as T;
+            }
         }
     }
 }

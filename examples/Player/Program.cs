@@ -1,0 +1,63 @@
+// The host's part (what Unity's player does): it makes the scene objects that the game looks up by
+// name, adds GameMain to the root object, steps frames and reads typed commands from standard input.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    /// <summary>
+    /// The scene: the camera, the UI canvas and the root object that carries GameMain.
+    /// </summary>
+    public static GameObject BuildScene()
+    {
+        new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+        GameObject canvas = new GameObject("Canvas");
+        canvas.AddComponent<RectTransform>();
+        canvas.AddComponent<Canvas>();
+        GameObject root = new GameObject("GameMain");
+        root.AddComponent<GameMain>();
+        return root;
+    }
+
+    public static int Main()
+    {
+        BuildScene();
+        EngineLoop.Step();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) continue;
+            string arg = parts.Length > 1 ? parts[1] : "";
+            switch (parts[0])
+            {
+                case "tick":
+                    EngineLoop.Step(int.Parse(arg));
+                    break;
+                case "click":
+                    Button button = Find(arg)?.GetComponent<Button>();
+                    if (button == null) Console.WriteLine($"no button at {arg}");
+                    else button.onClick.Invoke();
+                    break;
+                case "text":
+                    Text text = Find(arg)?.GetComponent<Text>();
+                    Console.WriteLine(text == null ? $"no text at {arg}" : text.text);
+                    break;
+                case "quit":
+                    return 0;
+                default:
+                    Console.WriteLine($"unknown command: {parts[0]}");
+                    break;
+            }
+        }
+        return 0;
+    }
+
+    private static GameObject Find(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null) Console.WriteLine($"nothing at {path}");
+        return go;
+    }
+}

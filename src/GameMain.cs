@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// The class the engine starts, on the scene's root object: Awake loads the tables and inits the
+/// managers in the order they need; Update ticks the managers that have a per-frame step.
+/// </summary>
+public class GameMain : MonoBehaviour
+{
+    public static GameMain Instance;
+
+    private void Awake()
+    {
+        Instance = this;
+        UIManager.Instance.Init();
+        ScoreMgr.Instance.Init();
+    }
+
+    private void Update()
+    {
+    }
+}

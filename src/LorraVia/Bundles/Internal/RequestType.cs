@@ -1,0 +1,8 @@
+namespace LorraVia.Bundles.Internal
+{
+    public enum RequestType
+    {
+        INTER,
+        REWARD
+    }
+}

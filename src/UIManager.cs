@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the scene's main canvas, found by name when the game starts.
+/// </summary>
+public class UIManager : Singleton<UIManager>
+{
+    public GameObject canvasMain;
+
+    public void Init()
+    {
+        canvasMain = GameObject.Find("Canvas");
+    }
+}

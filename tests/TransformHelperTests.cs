@@ -1,0 +1,75 @@
+using UnityEngine;
+using Xunit;
+
+public class TransformHelperTests
+{
+    private static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"{expected} != {actual}");
+    }
+
+    [Fact]
+    public void GeometryFollowsTheComments()
+    {
+        Vector3 p0 = new Vector3(0, 0, 0), p1 = new Vector3(1, 2, 0), p2 = new Vector3(3, 2, 0), p3 = new Vector3(4, 0, 0);
+        Near(p0, TransformHelper.BezierPoint(0, p0, p1, p2, p3));
+        Near(p3, TransformHelper.BezierPoint(1, p0, p1, p2, p3));
+        Near((p0 + 3 * p1 + 3 * p2 + p3) / 8, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
+
+        Vector2 center = TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
+        Assert.Equal(2, radius, 3);
+        Assert.Equal(2, center.x, 3);
+        Assert.Equal(0, center.y, 3);
+
+        Assert.Equal(90, TransformHelper.GetAngle(Vector3.forward, Vector3.right, Vector3.up), 3);
+        Assert.Equal(-90, TransformHelper.GetAngle(Vector3.forward, Vector3.left, Vector3.up), 3);
+        Assert.Equal(-180, TransformHelper.GetAngle(Vector3.forward, Vector3.back, Vector3.up), 3);
+
+        Near(new Vector3(0, 0, -1), TransformHelper.GetRotPos(new Vector3(1, 0, 0), Vector3.zero, 90));
+        Near(new Vector3(0, 1, 0), TransformHelper.GetRotPos(new Vector3(1, 0, 0), Vector3.zero, 90, false));
+        Near(new Vector3(0, 0, 1), TransformHelper.GetVerticalDir(new Vector3(1, 5, 0)));
+    }
+
+    [Fact]
+    public void HierarchySearchAndLimits()
+    {
+        GameObject root = new GameObject("HelperRoot");
+        GameObject hidden = new GameObject("Some_Hidden_Child");
+        hidden.transform.SetParent(new GameObject("Mid").transform);
+        hidden.transform.parent.SetParent(root.transform);
+        hidden.SetActive(false);
+        Assert.Same(hidden.transform, TransformHelper.FindChildByRecursion(root.transform, "Hidden"));
+        Assert.Same(root.transform, TransformHelper.FindChildByRecursion(root.transform, "Helper"));
+        Assert.Null(TransformHelper.FindChildByRecursion(root.transform, "Nothing"));
+
+        root.transform.position = new Vector3(-12, 3, 4);
+        TransformHelper.LimitPos(root.transform);
+        Near(new Vector3(-10, 0, -1), root.transform.position);
+        root.transform.position = new Vector3(12, 3, 4);
+        TransformHelper.LimitPos(root.transform);
+        Near(new Vector3(10, 0, 1), root.transform.position);
+        root.transform.position = new Vector3(5, 3, 4);
+        TransformHelper.LimitPos(root.transform);
+        Near(new Vector3(5, 3, 4), root.transform.position);
+        Object.Destroy(root);
+    }
+
+    [Fact]
+    public void CameraConversionsRoundTrip()
+    {
+        Game.Start();
+        Vector3 world = new Vector3(1, 2, 0);
+        Vector3 screen = TransformHelper.WorldToCanvas(world);
+        Assert.Equal(10, screen.z, 3);
+        Near(world, TransformHelper.CanvasToWorld(screen));
+        Near(new Vector3(Screen.width / 2f, Screen.height / 2f, 10), TransformHelper.WorldToCanvas(Vector3.zero));
+        Assert.True(TransformHelper.IsInView(Vector3.zero));
+        Assert.False(TransformHelper.IsInView(new Vector3(0, 0, -20)));
+        Assert.False(TransformHelper.IsInView(new Vector3(100, 0, 0)));
+
+        Vector3 onPlane = TransformHelper.ScreenToWorld(new Vector2(Screen.width / 2f, Screen.height / 2f), 0);
+        Assert.Equal(0, onPlane.x, 3);
+        Assert.Equal(0, onPlane.y, 3);
+        Near(UIManager.Instance.canvasMain.transform.TransformPoint(new Vector3(3, 4, 0)), TransformHelper.CanvasToScreen(new Vector3(3, 4, 0)));
+    }
+}

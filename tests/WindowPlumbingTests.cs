@@ -1,0 +1,38 @@
+using CircularScrollView;
+using UnityEngine;
+using Xunit;
+
+public class WindowPlumbingTests
+{
+    private class PlumbingWindow : BaseWindowWrapper<PlumbingWindow>
+    {
+    }
+
+    [Fact]
+    public void InstanceIsAddedToGameMainOnceAndAgainAfterDestroy()
+    {
+        Game.Start();
+        PlumbingWindow first = PlumbingWindow.Instance;
+        Assert.Same(GameMain.Instance.gameObject, first.gameObject);
+        Assert.Same(first, PlumbingWindow.Instance);
+        Assert.Single(GameMain.Instance.GetComponents<PlumbingWindow>());
+
+        Object.Destroy(first);
+        EngineLoop.Step();
+        PlumbingWindow second = PlumbingWindow.Instance;
+        Assert.NotSame(first, second);
+        Assert.Single(GameMain.Instance.GetComponents<PlumbingWindow>());
+    }
+
+    [Fact]
+    public void SetActiveSkipsNullAndFollowsTheFlag()
+    {
+        GameObject go = new GameObject("Toggled");
+        UIUtils.SetActive(go, false);
+        Assert.False(go.activeSelf);
+        UIUtils.SetActive(go, true);
+        Assert.True(go.activeSelf);
+        UIUtils.SetActive(null, true);
+        Object.Destroy(go);
+    }
+}
