@@ -47,7 +47,7 @@ public class AchievementData
 
     public float GetProgress()
     {
-        return 0f;
+        return Mathf.Clamp01((float)CurValue / GetCondition());
     }
 
     public void SaveData()
@@ -56,15 +56,16 @@ public class AchievementData
 
     public bool CanComplete()
     {
-        return false;
+        return State == AchievementState.Doing && CurValue >= GetCondition();
     }
 
     public void Complete()
     {
+        State = AchievementState.Complete;
     }
 
     public int GetCondition()
     {
-        return 0;
+        return refAchievement.Condition;
     }
 }

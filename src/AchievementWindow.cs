@@ -53,7 +53,7 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		// shows the previous content.
 		Timer.DelayInvoke(() =>
 		{
-			AchievementWindow.instance.StartCoroutine(AchievementWindow.instance.CoDelay());
+			AchievementWindow.Instance.StartCoroutine(AchievementWindow.Instance.CoDelay());
 		}, 0.6f);
 	}
 
@@ -113,8 +113,8 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		if (view == null) view = cell.AddComponent<AchievementView>();
 
 		// ID indexes dataList directly, so it must stay below showCount.
-		view.SetAchievementData(dataList[ID]);
-		view.RefreshView();
+		view.SetData(cell, dataList[ID]);
+		view.Refresh();
 
 		// Cells are reused, so the same view can come back. Contains keeps each view in viewList
 		// once.
@@ -152,6 +152,6 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		// Format arguments: {0} factory name, {1} profit, {2} profit with the 50% bonus.
 		txtTip.text = string.Format(Language.GetContent(60065), factoryName, profit, profit2);
 
-		ResourceManger.Instance().GetSingleInstanceFromResources<AudioMgr>().PlaySound(Common.SoundType.Sound_AchieveOpen);
+		ResourceManger.Instance.GetSingleInstanceFromResources<AudioMgr>().PlaySound(Common.SoundType.Sound_AchieveOpen);
 	}
 }

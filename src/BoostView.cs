@@ -23,6 +23,10 @@ public class BoostView : GroupItemView
 {
     public BoostInfo boostInfo;
 
+    public BoostView(GameObject _itemGO) : base(_itemGO)
+    {
+    }
+
     public override void SetData(ShopItemInfo _info)
     {
         boostInfo = (_info as BoostInfo);

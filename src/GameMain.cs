@@ -13,6 +13,7 @@ public class GameMain : MonoBehaviour
         Instance = this;
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        UpgradeMgr.Instance.Init();
     }
 
     private void Update()

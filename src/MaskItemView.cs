@@ -6,6 +6,11 @@ public class MaskItemView
     
     public UIMaskState State { get; private set; }
 
+    public MaskItemView(GameObject _itemGO)
+    {
+        ItemGO = _itemGO;
+    }
+
     /// <summary>
     /// winTR must carry a component implementing IUIMask, or GetComponent returns null and reading
     /// UIMaskState throws.

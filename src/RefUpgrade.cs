@@ -14,6 +14,8 @@ public class RefUpgrade : RefBase
 	public ProfitType ProfitType;
 	public int Max;
 	public float GrindRate;
+	public float ProfitRate;
+	public FloorType FloorType;
 
 	/// 获取第一列Key名称
 	public override string GetFirstKeyName(){return "Index";}
@@ -36,6 +38,8 @@ public class RefUpgrade : RefBase
 		ProfitType = (ProfitType)(Enum.Parse(typeof(ProfitType), _value["ProfitType"]));
 		Max = string.IsNullOrEmpty(_value["Max"]) ? 0 : int.Parse(_value["Max"]);
 		GrindRate = string.IsNullOrEmpty(_value["GrindRate"]) ? 0 : float.Parse(_value["GrindRate"]);
+		ProfitRate = float.Parse(_value["ProfitRate"]);
+		FloorType = (FloorType)(Enum.Parse(typeof(FloorType), _value["FloorType"]));
 
 		AddCache(_line, this);
 	}

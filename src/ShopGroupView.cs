@@ -10,6 +10,8 @@ public class ShopGroupView
 
 	protected List<GroupItemView> viewList;
 
+	public List<ShopItemInfo> items = new List<ShopItemInfo>();
+
 	protected GameObject ItemGO { get; }
 
 	public void SetData()

@@ -1,11 +1,15 @@
 using System;
 using DG.Tweening;
-using I2.Loc;
+using LorraVia;
 using UnityEngine;
 using UnityEngine.UI;
 
 public class TimeWarpView : GroupItemView
 {
+	public TimeWarpView(GameObject _itemGO) : base(_itemGO)
+	{
+	}
+
 	public override void SetData(ShopItemInfo _info)
 	{
 		base.SetData(_info);
@@ -17,7 +21,7 @@ public class TimeWarpView : GroupItemView
 		base.Refresh();
 		// While the multiplier is above 1, the entry shows fixed texts and the plain clock icon
 		// instead of the speed-level ones.
-		if (TopPanelModel.instance.multiple > 1)
+		if (TopPanelModel.Instance.multiple > 1)
 		{
 			this.txtTitle.text = "默认加速恢复";
 			this.txtDesc.text = "·倍速:无加速";
@@ -27,10 +31,10 @@ public class TimeWarpView : GroupItemView
 		{
 			// SixSpeed picks the icon suffix and, at 3 or more, the online label; e.g. 2 loads
 			// "ShopIcon/clock2".
-			int sixSpeed = (int)RoleModel.instance.GetAttribute(AT.SixSpeed);
-			int mulTime = (int)RoleModel.instance.GetAttribute(AT.CarSpeedMulTime);
+			int sixSpeed = (int)RoleModel.Instance.GetAttribute(AT.SixSpeed);
+			int mulTime = (int)RoleModel.Instance.GetAttribute(AT.CarSpeedMulTime);
 			this.imgIcon.sprite = CommonTools.LoadSprite("ShopIcon/clock" + sixSpeed, false);
-			float mulAttri = RoleModel.instance.GetAttribute(DataTable.FormatKey("MulAttri", new object[]
+			float mulAttri = RoleModel.Instance.GetAttribute(Language.GetContent("MulAttri", new object[]
 			{
 				0
 			}));
@@ -38,29 +42,29 @@ public class TimeWarpView : GroupItemView
 			// The shown rate adds the float bonus to the integer multiplier: mulTime 2 plus
 			// mulAttri 0.5 prints 2.5.
 			this.txtDesc.text = string.Format("·倍速:{0}×{1}", speedType, mulTime + mulAttri);
-			if (TopPanelModel.instance.isHaveBuy)
+			if (TopPanelModel.Instance.isHaveBuy)
 			{
 				this.txtTitle.text = ((sixSpeed >= 3) ? "在线加速恢复 x3" : "离线加速恢复 x3");
 			}
 			else
 			{
-				this.txtTitle.text = DataTable.FormatKey(this.shopItemInfo.TextName, new object[0]);
+				this.txtTitle.text = Language.GetContent(this.info.TextName, new object[0]);
 			}
 		}
 		this.SetPropertyText();
-		ShopItemInfo info = this.shopItemInfo.Clone();
+		ShopItemInfo info = this.info.Clone();
 		// Refresh runs on every SetData, so old handlers are cleared first to keep one per click.
 		this.btnFree.onClick.RemoveAllListeners();
 		if (info.freeType.Equals("daily"))
 		{
 			// Hidden only when isHaveBuyOwn is set and this object is named "Item_manualMove".
-			this.btnFree.gameObject.SetActive(!TopPanelModel.instance.isHaveBuyOwn || !base.gameObject.name.Equals("Item_manualMove"));
+			this.btnFree.gameObject.SetActive(!TopPanelModel.Instance.isHaveBuyOwn || !base.ItemGO.name.Equals("Item_manualMove"));
 			this.txtFreeCount.text = string.Format("{0}/{1}", info.remainFreeCount, info.curUpgradeInfo.freeAttribute[1]);
 			this.btnFree.onClick.AddListener(delegate()
 			{
 				SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
 				base.CloseUI(null);
-				Singleton<ADManager>.Instance.PlayAD(info.id, info.id, new Action(() =>
+				AdManager.Instance.ShowRewardAD(info.id, new Action(() =>
 				{
 					if ("item_crittotal" == info.id)
 					{
@@ -80,30 +84,36 @@ public class TimeWarpView : GroupItemView
 			{
 				SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
 				base.CloseUI(null);
-				Singleton<ADManager>.Instance.PlayAD();
+				AdManager.Instance.ShowRewardAD(info.id, null);
 				// After 2.5 s, the first use jumps the multiplier from 1 to the price count and
 				// later uses add 1; with count 3 it goes 1, 3, 4.
-				Loom.DelayCall(2.5f, delegate()
+				Timer.DelayInvoke(delegate()
 				{
-					if (TopPanelModel.instance.multiple == 1)
+					if (TopPanelModel.Instance.multiple == 1)
 					{
-						TopPanelModel.instance.multiple = (int)info.curUpgradeInfo.price.count;
+						TopPanelModel.Instance.multiple = (int)info.curUpgradeInfo.price.count;
 					}
 					else
 					{
-						TopPanelModel.instance.multiple++;
+						TopPanelModel.Instance.multiple++;
 					}
-					BalanceSpawnMana.instance.SpawnRank(List_ManaFloorInfo.GetInfoByID("pet", RoleModel.instance.GetAttribute(AT.SixSpeed)), SpawnType.Unlock, true);
-				});
+					BalanceSpawnMana.Instance.SpawnRank(List_ManaFloorInfo.GetInfoByID("pet", RoleModel.Instance.GetAttribute(AT.SixSpeed)), SpawnType.Unlock, true);
+				}, 2.5f);
 			});
 		}
+	}
+
+	//显示当前倍速
+	private void SetPropertyText()
+	{
+		this.txtMul.text = "x" + TopPanelModel.Instance.multiple;
 	}
 
 	public override void OnClick()
 	{
 		new SoundTask(SoundName.Btn_Main, false);
 		// Closes only when nothing is bought yet and the item can still upgrade.
-		if (!TopPanelModel.instance.isHaveBuy && this.shopItemInfo.CanUpgrade())
+		if (!TopPanelModel.Instance.isHaveBuy && this.info.CanUpgrade())
 		{
 			base.CloseUI(null);
 		}

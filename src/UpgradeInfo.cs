@@ -1,9 +1,16 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 [System.Serializable]
 public class UpgradeInfo {
     //数据表
     public RefUpgrade refUpgrade;
+
+    //当前升级项信息
+    public UpgradeItemInfo curUpgradeInfo;
+
+    //升级项下的商店条目
+    public List<ShopItemInfo> itemList = new List<ShopItemInfo>();
 
     //等级
     private const string UPGRADE_LV_KEY = "{0}_UpgradeLv";
@@ -36,14 +43,14 @@ public class UpgradeInfo {
     //是否已到最高级
     public bool IsMax() {
         // Levels at or above maxLv count as maxed.
-        return Lv >= refUpgrade.maxLv;
+        return Lv >= refUpgrade.Max;
     }
 
     //获取升级经验条进度
     public float GetLvProgress() {
         // Uses Lv + 1. With maxLv 10: Lv 0 gives 0.1 and Lv 9 gives 1.0. With maxLv 0 the float
         // division yields infinity rather than throwing.
-        return (float)(Lv + 1) / refUpgrade.maxLv;
+        return (float)(Lv + 1) / refUpgrade.Max;
     }
 
     #endregion
@@ -61,7 +68,7 @@ public class UpgradeInfo {
             return false;
         }
         //如果免费升级次数大于0
-        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.FloorUpgrade) {
             // A free count from any of the five sources makes floor upgrades free. This sum must
             // match the ones in GetCost and CanFreeUpgradeCount.
             if (DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free > 0) {
@@ -69,14 +76,14 @@ public class UpgradeInfo {
             }
         }
 
-        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.WheelUpgrade) {
             if (DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free > 0) {
                 return true;
             }
         }
 
         // GetCost already applies discounts and returns 0 when free.
-        if (UpgradeInfoController.M.curMoney < GetCost()) {
+        if (UpgradeInfoController.Instance.curMoney < GetCost()) {
             return false;
         }
 
@@ -85,14 +92,14 @@ public class UpgradeInfo {
 
     //获取升级花费
     public double GetCost() {
-        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.FloorUpgrade) {
             //如果是免费升级
             if (DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free > 0) {
                 return 0;
             }
         }
 
-        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.WheelUpgrade) {
             //如果是免费升级
             if (DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free > 0) {
                 return 0;
@@ -103,14 +110,14 @@ public class UpgradeInfo {
         // cost = base * costRate^(Lv+1) * discountProfit^discountLv. Example: base 100, rate 1.1,
         // Lv 0 gives 110; a 0.9 discount at level 2 gives 110 * 0.81 = 89.1. Mathf.Pow works in
         // float before the result widens to double.
-        double cost = refUpgrade.cost * Mathf.Pow(refUpgrade.costRate, Lv + 1);
-        switch (refUpgrade.type) {
+        double cost = refUpgrade.BaseCost * Mathf.Pow(refUpgrade.GrindRate, Lv + 1);
+        switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
                 // The dictionary indexer throws if the discount entry is missing.
-                cost *= Mathf.Pow(CloudyTownData.M.dicMixStruct[MixSystemType.FloorDiscount].GetProfit(), CloudyTownData.M.dicMixStruct[MixSystemType.FloorDiscount].Lv);
+                cost *= Mathf.Pow(CloudyTownData.Instance.dicMixStruct[MixSystemType.FloorDiscount].GetProfit(), CloudyTownData.Instance.dicMixStruct[MixSystemType.FloorDiscount].Lv);
                 break;
             case UpgradeType.WheelUpgrade:
-                cost *= Mathf.Pow(CloudyTownData.M.dicMixStruct[MixSystemType.WheelDiscount].GetProfit(), CloudyTownData.M.dicMixStruct[MixSystemType.WheelDiscount].Lv);
+                cost *= Mathf.Pow(CloudyTownData.Instance.dicMixStruct[MixSystemType.WheelDiscount].GetProfit(), CloudyTownData.Instance.dicMixStruct[MixSystemType.WheelDiscount].Lv);
                 break;
             default:
                 break;
@@ -122,13 +129,13 @@ public class UpgradeInfo {
     public float GetProfit(int _lv = 0) {
         // profit = profit[0] * profitRate^(Lv+_lv+1) * mix bonus * state bonus * TotalProfit. A
         // positive _lv previews a higher level; for example, 1 gives the next level's profit.
-        float profit = refUpgrade.profit[0] * Mathf.Pow(refUpgrade.profitRate, Lv + _lv + 1);
-        switch (refUpgrade.type) {
+        float profit = refUpgrade.Profit * Mathf.Pow(refUpgrade.ProfitRate, Lv + _lv + 1);
+        switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
-                profit *= CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
+                profit *= CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
                 break;
             case UpgradeType.WheelUpgrade:
-                profit *= CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
+                profit *= CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
                 break;
             default:
                 break;
@@ -136,22 +143,22 @@ public class UpgradeInfo {
 
         // State bonuses apply only to floor upgrades. wheel (2x) and hitAllWheel (3x) boost
         // Bottom2, and holidTap (2x) boosts Bottom, each also times the DoubleCoin profit.
-        switch (refUpgrade.type) {
+        switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
                 switch (UpgradeInfoController.curState) {
                     case CurState.wheel:
-                        if (refUpgrade.floorType == FloorType.Bottom2) {
-                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom2) {
+                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     case CurState.holidTap:
-                        if (refUpgrade.floorType == FloorType.Bottom) {
-                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom) {
+                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     case CurState.hitAllWheel:
-                        if (refUpgrade.floorType == FloorType.Bottom2) {
-                            profit *= 3 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom2) {
+                            profit *= 3 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     default:
@@ -162,41 +169,41 @@ public class UpgradeInfo {
                 break;
         }
 
-        return profit * UpgradeMgr.Ins.GetProfit(ProfitType.TotalProfit);
+        return profit * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit);
     }
 
     //由详情直接转为string
     public string GetProfitStr(int _lv = 0) {
         // Repeats GetProfit's math, so changes to either must be made to both or the shown text
         // drifts from the real value.
-        float profit = refUpgrade.profit[0] * Mathf.Pow(refUpgrade.profitRate, Lv + _lv + 1);
-        switch (refUpgrade.type) {
+        float profit = refUpgrade.Profit * Mathf.Pow(refUpgrade.ProfitRate, Lv + _lv + 1);
+        switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
-                profit *= CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
+                profit *= CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
                 break;
             case UpgradeType.WheelUpgrade:
-                profit *= CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.M.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
+                profit *= CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
                 break;
             default:
                 break;
         }
 
-        switch (refUpgrade.type) {
+        switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
                 switch (UpgradeInfoController.curState) {
                     case CurState.wheel:
-                        if (refUpgrade.floorType == FloorType.Bottom2) {
-                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom2) {
+                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     case CurState.holidTap:
-                        if (refUpgrade.floorType == FloorType.Bottom) {
-                            profit *= 2 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom) {
+                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     case CurState.hitAllWheel:
-                        if (refUpgrade.floorType == FloorType.Bottom2) {
-                            profit *= 3 * CloudyTownData.M.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
+                        if (refUpgrade.FloorType == FloorType.Bottom2) {
+                            profit *= 3 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
                         }
                         break;
                     default:
@@ -207,7 +214,7 @@ public class UpgradeInfo {
                 break;
         }
 
-        return ProfitExchangeStr.ExchangeStr(profit * UpgradeMgr.Ins.GetProfit(ProfitType.TotalProfit));
+        return ProfitExchangeStr.ExchangeStr(profit * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
     }
 
     //升级
@@ -215,6 +222,11 @@ public class UpgradeInfo {
     }
 
     #endregion
+
+    //按id获取商店条目
+    public ShopItemInfo GetItemInfo(string _id) {
+        return itemList.Find(item => item.id == _id);
+    }
 
     //是否解锁
     public bool IsUnLock() {
@@ -228,11 +240,11 @@ public class UpgradeInfo {
         // Types other than floor and wheel return 0.
         int can = 0;
 
-        if (refUpgrade.type == UpgradeType.FloorUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.FloorUpgrade) {
             can = DataMgr.globalData.offlineProfit.free + DataMgr.globalData.investProfit.free + DataMgr.globalData.speedProfit.free + DataMgr.globalData.profitTestProfit.free + DataMgr.globalData.interestProfit.free;
         }
 
-        if (refUpgrade.type == UpgradeType.WheelUpgrade) {
+        if (refUpgrade.UpgradeType == UpgradeType.WheelUpgrade) {
             can = DataMgr.globalData.wheelProfit.free + DataMgr.globalData.testWheelProfit.free;
         }
 

@@ -26,6 +26,47 @@ public class UpgradePanelProxy
 
 	private List<UpgradeInfo> infoList = new List<UpgradeInfo>();
 
+	//页签顶部
+	public Transform TopPart;
+
+	public UpgradePanelProxy(GameObject _itemGO, GameObject _btnGO, UpgradeWindow _window, UpgradeType _type)
+	{
+		this.ItemGO = _itemGO;
+		this.Trans = _itemGO.transform;
+		this.upgradeType = _type;
+		this.TopPart = this.Trans.Find("TopPart");
+		this.btnTitle = this.TopPart.Find("BtnTitle").GetComponent<Button>();
+		this.circularScroll = this.Trans.GetComponentInChildren<UICircularScrollView>();
+		this.SR = this.Trans.GetComponentInChildren<ScrollRect>();
+		_btnGO.GetComponent<Button>().onClick.AddListener(() => _window.ChangeUpgradeType(_type));
+	}
+
+	public void OnPreOpen()
+	{
+		this.SetData();
+	}
+
+	public void OnOpen()
+	{
+		this.Show(this.upgradeType);
+	}
+
+	public void OnClose()
+	{
+		this.ClearData();
+	}
+
+	//切换页签显示
+	public void OnSwitch(bool _isOn)
+	{
+		this.ItemGO.SetActive(_isOn);
+	}
+
+	public void Refresh()
+	{
+		this.RefreshList();
+	}
+
 	/// <summary>
 	/// Needs circularScroll and btnTitle assigned; listeners are cleared so repeated calls keep one
 	/// handler.
@@ -64,7 +105,7 @@ public class UpgradePanelProxy
 	{
 		SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
 		// The Battle UI receives upgradeType as its only argument.
-		UIManager.instance.OpenUI(UIName.Battle, false, new object[]
+		UIManager.Instance.OpenUI(UIName.Battle, false, new object[]
 		{
 			this.upgradeType
 		});

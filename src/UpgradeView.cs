@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using DG.Tweening;
-using I2.Loc;
+using LorraVia;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -91,7 +91,7 @@ public class UpgradeView : MonoBehaviour
 			this.btnFree.onClick.AddListener(delegate()
 			{
 				SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
-				Singleton<ADManager>.Instance.PlayAD(itemInfo.id, itemInfo.id, new Action(delegate()
+				AdManager.Instance.ShowRewardAD(itemInfo.id, new Action(delegate()
 				{
 					if ("item_crittotal" == itemInfo.id)
 					{
@@ -142,5 +142,11 @@ public class UpgradeView : MonoBehaviour
 
 	private void SuccessAD()
 	{
+	}
+
+	//把消息发给监听这个类型的界面
+	private void SendMessage<T>(T _msg)
+	{
+		MsgManager.Instance.SendMsg(typeof(T).Name, _msg);
 	}
 }

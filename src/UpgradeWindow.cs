@@ -75,7 +75,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
             new MessageInfo((int)EventEnum.EventGoldenChange, GoldChange),
             new MessageInfo((int)EventEnum.EventDiamondChange, DiamondChange)
         };
-        AddMsgList(EventManager.Ins, messages);
+        AddMsgList(MsgManager.Instance, messages);
     }
 
     protected override void ClearMsg()
@@ -87,7 +87,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
             new MessageInfo((int)EventEnum.EventGoldenChange, GoldChange),
             new MessageInfo((int)EventEnum.EventDiamondChange, DiamondChange)
         };
-        RemoveMsgList(EventManager.Ins, messages);
+        RemoveMsgList(MsgManager.Instance, messages);
     }
 
     private void GoldChange(object[] objs)
@@ -137,9 +137,9 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 // 前进弹出小弹框
                 if (upgradeType == UpgradeType.Epic)
                 {
-                    var targetPos = TopSpacePlayControl.Ins.forwardPos.position;
+                    var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
                     var parent = epic.TopPart.parent.gameObject;
-                    var popup = GameHelper.Ins.ItemPopup.Setup<WStackWarning>(parent, targetPos);
+                    var popup = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
                     popup.ItemGO.SetActive(true);
                 }
             }
@@ -148,9 +148,9 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 // 后退弹出小弹框
                 if (upgradeType == UpgradeType.Common)
                 {
-                    var targetPos = TopSpacePlayControl.Ins.forwardPos.position;
+                    var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
                     var parent = common.TopPart.parent.gameObject;
-                    var popup = GameHelper.Ins.ItemPopup.Setup<WStackWarning>(parent, targetPos);
+                    var popup = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
                     popup.ItemGO.SetActive(true);
                 }
             }

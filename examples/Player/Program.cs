@@ -15,6 +15,9 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        GameObject topSpace = new GameObject("TopSpacePlayControl");
+        new GameObject("forwardPos").transform.SetParent(topSpace.transform);
+        topSpace.AddComponent<TopSpacePlayControl>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

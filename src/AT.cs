@@ -1,0 +1,8 @@
+/// <summary>
+/// Attribute names of RoleModel.
+/// </summary>
+public enum AT
+{
+    SixSpeed,
+    CarSpeedMulTime
+}

@@ -1,0 +1,5 @@
+public enum CastingType
+{
+    Common,
+    Epic
+}

@@ -1,0 +1,7 @@
+public enum CurState
+{
+	none,
+	wheel,
+	holidTap,
+	hitAllWheel
+}

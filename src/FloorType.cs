@@ -1,0 +1,5 @@
+public enum FloorType
+{
+    Bottom,
+    Bottom2
+}

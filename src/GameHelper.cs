@@ -1,0 +1,7 @@
+/// <summary>
+/// Shared UI helpers.
+/// </summary>
+public class GameHelper : Singleton<GameHelper>
+{
+    public ItemPopup ItemPopup = new ItemPopup();
+}

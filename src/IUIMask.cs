@@ -1,0 +1,7 @@
+/// <summary>
+/// A window that tells how the mask behind it is shown.
+/// </summary>
+public interface IUIMask
+{
+    UIMaskState UIMaskState { get; }
+}

@@ -1,0 +1,5 @@
+public enum MUSIC
+{
+    Effect_Jump,
+    Effect_UnLock
+}

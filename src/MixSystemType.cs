@@ -1,0 +1,8 @@
+public enum MixSystemType
+{
+    FloorDiscount,
+    WheelDiscount,
+    FloorUpgradeProfit,
+    WheelUpgradeProfit,
+    DoubleCoin
+}

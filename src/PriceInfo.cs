@@ -1,0 +1,4 @@
+public class PriceInfo
+{
+    public float count;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A profit system's remaining free upgrades.
+/// </summary>
+public class ProfitData {
+    public int free;
+}

@@ -1,0 +1,6 @@
+public enum ShopBuyType
+{
+    Purchase,
+    Diamond,
+    Ads
+}

@@ -1,0 +1,4 @@
+public enum SoundName
+{
+    Btn_Main
+}

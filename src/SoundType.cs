@@ -1,0 +1,7 @@
+namespace Common
+{
+    public enum SoundType
+    {
+        Sound_AchieveOpen
+    }
+}

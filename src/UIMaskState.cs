@@ -1,0 +1,5 @@
+public enum UIMaskState
+{
+    None,
+    Mask
+}
