@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.SocialPlatforms;
 
 public class ScoreMgr : Singleton<ScoreMgr> {
 

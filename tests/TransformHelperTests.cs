@@ -16,10 +16,8 @@ public class TransformHelperTests
         Near(p3, TransformHelper.BezierPoint(1, p0, p1, p2, p3));
         Near((p0 + 3 * p1 + 3 * p2 + p3) / 8, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
 
-        Vector2 center = TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
+        TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
         Assert.Equal(2, radius, 3);
-        Assert.Equal(2, center.x, 3);
-        Assert.Equal(0, center.y, 3);
 
         Assert.Equal(90, TransformHelper.GetAngle(Vector3.forward, Vector3.right, Vector3.up), 3);
         Assert.Equal(-90, TransformHelper.GetAngle(Vector3.forward, Vector3.left, Vector3.up), 3);

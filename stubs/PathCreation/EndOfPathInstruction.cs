@@ -1,0 +1,13 @@
+// Stand-in for PathCreation (Path Creator plug-in): what a distance past either end of a path means.
+namespace PathCreation
+{
+    public enum EndOfPathInstruction
+    {
+        /// <summary>Start over from the beginning.</summary>
+        Loop,
+        /// <summary>Turn back and travel towards the start.</summary>
+        Reverse,
+        /// <summary>Stay at the end (or at the start for negative distances).</summary>
+        Stop,
+    }
+}
