@@ -10,9 +10,6 @@ public static class PopupManager
             case EWindow.ACHIEVEMENT:
                 AchievementWindow.Instance.Open();
                 break;
-            case EWindow.UPGRADE:
-                UpgradeWindow.Instance.Open();
-                break;
             default:
                 UIManager.Instance.ShowObject("UI/" + _window);
                 break;
