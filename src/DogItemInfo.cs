@@ -1,3 +1,5 @@
+using System;
+using Common;
 using Melberex;
 using UnityEngine;
 
@@ -28,10 +30,72 @@ public class DogItemInfo
 	private float pointSpeed;
 
 	/// <summary>
-	/// The setter is private, so code outside this class can change the state only through
-	/// SwitchState.
+	/// The setter is private, so code outside this class can end the animal only through DeSpawn.
 	/// </summary>
-	public DogState State { get; private set; }
+	public ProductState State { get; private set; }
+
+	// 走完传送带的进度
+	private const float MAX_PROGRESS = 10f;
+
+	public string UUID { get; private set; }
+
+	public float SpawnTime { get; private set; }
+
+	// 小狗的皮肤, 没有时为空
+	public DogItem? DogMonobehavior;
+
+	public DogItem DogItem => DogMonobehavior.GetValueOrDefault();
+
+	public bool IsEmpty => !DogMonobehavior.HasValue;
+
+	public InItemType InItemType;
+
+	public DogBody dogBodyScript = new DogBody();
+
+	/// <summary>
+	/// A new animal of the floor with a random skin, spawned now.
+	/// </summary>
+	public static DogItemInfo CreateAndRandomDog(FloorInfo _floorInfo)
+	{
+		DogItemInfo item = new DogItemInfo();
+		item.floorInfo = _floorInfo;
+		item.UUID = Guid.NewGuid().ToString();
+		item.SpawnTime = Time.realtimeSinceStartup;
+		item.MaxProgress = MAX_PROGRESS;
+		item.DogMonobehavior = DogItem.RandomDog();
+		item.SetData(_floorInfo);
+		return item;
+	}
+
+	/// <summary>
+	/// Moves along the conveyor with the time since it spawned; at the end it leaves the floor.
+	/// </summary>
+	public void Update(float _time, float _speedMul)
+	{
+		Progress = (_time - SpawnTime) * _speedMul;
+		if (Progress >= MaxProgress)
+		{
+			DeSpawn();
+		}
+	}
+
+	/// <summary>
+	/// Counts the animal as spawned no later than _time.
+	/// </summary>
+	public void CutDown(float _time)
+	{
+		SpawnTime = Mathf.Min(SpawnTime, _time);
+	}
+
+	public void DeSpawn()
+	{
+		State = ProductState.Invalid;
+	}
+
+	public DogCacheData GenerateCacheData()
+	{
+		return new DogCacheData((DogItemInfo)MemberwiseClone());
+	}
 
 	public void SetData(FloorInfo _floorInfo)
 	{

@@ -1,5 +1,5 @@
-using Common.Utils;
 using Data;
+using SampleView;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +35,7 @@ public partial class FactoryInfo
 		set => m_sid = value;
 	}
 
-	public int FactoryID { get; }
+	public int FactoryID => RefFactory.factory_id;
 
 	private const string FACTORY_COIN_KEY = "FACTORY_COIN_KEY";
 
@@ -46,6 +46,112 @@ public partial class FactoryInfo
 	public Dictionary<int, FloorInfo> FloorDic => floorDic;
 
 	public List<ProductInfo> TotalProductList => totalProductList;
+
+	public RefFactory RefFactory { get; private set; }
+
+	public RefWorld RefWorld { get; private set; }
+
+	// 工厂的成本倍数和楼层总成本
+	public double CostMul { get; private set; }
+
+	public double FloorCost { get; private set; }
+
+	// 收益倍数
+	public double Mel { get; private set; }
+
+	public FactoryInfoData FactoryInfoData { get; private set; }
+
+	public FactoryUpgradeData FactoryUpgradeData { get; private set; }
+
+	// 工厂视图
+	public FactoryView Factory { get; private set; }
+
+	public double CoinPerSecondIncome { get; set; }
+
+	public double CoinPerCollect { get; set; }
+
+	// 所有工厂每秒的总收益
+	private double m_maxSecondCoinIncome;
+
+	// 一次收集所覆盖的秒数
+	public double passiveTime => Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul();
+
+	public float SpeedMul => Singleton<FactoryMgr>.Instance.GetBoostSpeedMul();
+
+	public int FloorMaxID => floorDic.Keys.Max();
+
+	// 下一个要解锁的楼层
+	public int CurrentFloorItemID => GetUnlockFloorCount() + 1;
+
+	public int ProductID => FactoryID.ProductID();
+
+	public float ProductSpeed => SpeedMul;
+
+	public void Init(RefFactory _refFactory, RefWorld _refWorld, double _costMul, double _floorCost, double _mel)
+	{
+		RefFactory = _refFactory;
+		RefWorld = _refWorld;
+		CostMul = _costMul;
+		FloorCost = _floorCost;
+		Mel = _mel;
+		m_sid = _refFactory.factory_id;
+		State = ItemState.Unlock;
+		FactoryInfoData = new FactoryInfoData();
+		FactoryUpgradeData = new FactoryUpgradeData();
+		Factory = GameObject.Find("Factory/" + FactoryID).GetComponent<FactoryView>();
+		InitFloorInfoDic(RefBase.LoadTable<RefFloor>().Cast<RefFloor>().Where(x => x.Factory == FactoryID).ToList());
+	}
+
+	public FloorInfo GetFloorInfo(int index)
+	{
+		return floorDic[index + 1];
+	}
+
+	public void OnSaveGame()
+	{
+		SaveData();
+	}
+
+	public void UpdateMoney()
+	{
+		Mel = Singleton<FactoryMgr>.Instance.Mel;
+		RefreshSecondIncome();
+	}
+
+	public double GetCurrentSecondIncome()
+	{
+		return CoinPerSecondIncome;
+	}
+
+	/// <summary>
+	/// Adds this factory's income to the total again, from its unlocked floors.
+	/// </summary>
+	public void RefreshSecondCoinIncome()
+	{
+		CoinPerSecondIncome = 0;
+		MsgManager.Instance.SendMsg("OnTrySetTotalSecondIncome", GetUnlockFloorCount(), FactoryID);
+	}
+
+	public void RefreshMaxSecondCoinIncome(double _income)
+	{
+		m_maxSecondCoinIncome = _income;
+	}
+
+	/// <summary>
+	/// Pays the total income per second for the seconds given.
+	/// </summary>
+	public void DoGiveCoin(double _time, bool _isFly)
+	{
+		double gain = _time * m_maxSecondCoinIncome;
+		if (_isFly)
+		{
+			AddCoin(gain);
+		}
+		else
+		{
+			Coin += gain;
+		}
+	}
 
 	public void Update(float speedMul = 1f)
 	{
@@ -66,7 +172,13 @@ public partial class FactoryInfo
 
 	private void InitFloorInfoDic(List<RefFloor> refFloorList)
 	{
-
+		floorDic = new Dictionary<int, FloorInfo>();
+		foreach (RefFloor refFloor in refFloorList)
+		{
+			FloorInfo floorInfo = new FloorInfo(refFloor, this);
+			floorInfo.Init();
+			floorDic.Add(refFloor.FloorID, floorInfo);
+		}
 	}
 
 	public FloorInfo GetFloorInfoFromID(int floorID)
@@ -112,13 +224,13 @@ public partial class FactoryInfo
 		// If current factory add flyEffect
 		if (IsCurrntChooseFactory())
 		{
-			EventCenter.instance.brocast(EventKey.MoneyFly);
+			MsgManager.Instance.SendMsg(EventKey.MoneyFly);
 		}
 	}
 
 	public void RefreshSecondIncome()
 	{
-
+		FloorsPerSecondIncome = CoinPerSecondIncome * SpeedMul;
 	}
 
 	#region 公共属性
@@ -204,7 +316,7 @@ public partial class FactoryInfo
 				gain = Math.Max(DataMgr.Instance.MaxAddCoin / 2, SetDBMgr.Instance.Config.RemoveAdsTips);
 			}
 
-			EventCenter.instance.brocast(EventKey.OpenOffTimeGainView, gain, m_sid, offTime, firstGain);
+			MsgManager.Instance.SendMsg(EventKey.OpenOffTimeGainView, gain, m_sid, offTime, firstGain);
 		}
 	}
 

@@ -6,7 +6,6 @@ using Random = UnityEngine.Random;
 using UnityEngine;
 using SampleView;
 using UnityEngine.SceneManagement;
-using MoreMountains.NiceVibrations;
 
 public partial class FactoryMgr : Singleton<FactoryMgr>
 {
@@ -97,19 +96,19 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public void InitMsg()
 	{
-		MsgDispatcher.RegisterMsg("OnAchievementProfitChange", new Action<object[]>(this.OnAchievementProfitChange));
-		MsgDispatcher.RegisterMsg("OnUpgradeRefresh", new Action<object[]>(this.OnUpgradeRefresh));
-		MsgDispatcher.RegisterMsg("OnSaveGame", new Action<object[]>(this.OnSaveGame));
-		MsgDispatcher.RegisterMsg("OnOfflineTimeGain", new Action<object[]>(this.OnOfflineTimeGain));
-		MsgDispatcher.RegisterMsg("OnCEOUpgrade", new Action<object[]>(this.OnCEOUpgrade));
-		MsgDispatcher.RegisterMsg("OnOpenBoost", new Action<object[]>(this.OnOpenBoost));
-		MsgDispatcher.RegisterMsg("OnTrySetTotalSecondIncome", new Action<object[]>(this.OnTrySetTotalSecondIncome));
-		MsgDispatcher.RegisterMsg("OnOpenAutoCollect", new Action<object[]>(this.OnOpenAutoCollect));
+		MsgManager.Instance.RegisterMsg("OnAchievementProfitChange", this.OnAchievementProfitChange);
+		MsgManager.Instance.RegisterMsg("OnUpgradeRefresh", this.OnUpgradeRefresh);
+		MsgManager.Instance.RegisterMsg("OnSaveGame", this.OnSaveGame);
+		MsgManager.Instance.RegisterMsg("OnOfflineTimeGain", this.OnOfflineTimeGain);
+		MsgManager.Instance.RegisterMsg("OnCEOUpgrade", this.OnCEOUpgrade);
+		MsgManager.Instance.RegisterMsg("OnOpenBoost", this.OnOpenBoost);
+		MsgManager.Instance.RegisterMsg("OnTrySetTotalSecondIncome", this.OnTrySetTotalSecondIncome);
+		MsgManager.Instance.RegisterMsg("OnOpenAutoCollect", this.OnOpenAutoCollect);
 	}
 
 	public void ClearMsg()
 	{
-		MsgDispatcher.UnRegisterMsgAuto<object>(this);
+		MsgManager.Instance.UnregisterMsg(this);
 	}
 
 	private void OnAchievementProfitChange(object[] _objs)
@@ -199,9 +198,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void OnOpenBoost(object[] _objs)
 	{
+		// Starting one step below the stopped value sets the boost countdown running.
+		this.boostTime = 300f - (float)GameTime.FPS / (float)GameTime.Rate;
 		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
 		// rate of 4, and never when the rate is 1 or less.
-		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Inst.BOOST_RATE) > 1f;
+		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.BOOST_RATE) > 1f;
 		if (flag)
 		{
 			// The log is treated as empty when null, then gets one line per trigger holding the
@@ -213,7 +214,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void OnOpenAutoCollect(object[] _objs)
 	{
-		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Inst.AUTOCOLLECT_RATE) > 1f;
+		// Starting one step below the stopped value sets the collect countdown running.
+		this.collectTime = 600f - (float)GameTime.FPS / (float)GameTime.Rate;
+		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.AUTOCOLLECT_RATE) > 1f;
 		if (flag)
 		{
 			Singleton<ProfileManager>.Instance.AutoCollectCount = (Singleton<ProfileManager>.Instance.AutoCollectCount ?? "");
@@ -249,7 +252,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void UpdateAutoCollect()
 	{
 		this.EnterNextWorld();
-		MapView2 component = FactoryView.Inst.CurMap.gameObject.GetComponent<MapView2>();
+		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A collectTime of 600 marks the timer as stopped. It counts down only while running and a
 		// MapView2 is present.
 		bool flag = this.collectTime < 600f && component != null;
@@ -269,7 +272,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void UpdateBoost()
 	{
-		MapView2 component = FactoryView.Inst.CurMap.gameObject.GetComponent<MapView2>();
+		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A boostTime of 300 marks the boost as stopped. It counts down only while InPortal is
 		// set.
 		bool flag = this.boostTime != 300f && this.InPortal;
@@ -298,14 +301,14 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			bool flag2 = this.factoryDic[1201].CoinPerCollect > 0.0;
 			if (flag2)
 			{
-				VelCloudEff.Inst.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
 			}
 			else
 			{
-				VelCloudEff.Inst.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
 			}
 			this.factoryDic[1001].DoGiveCoin(this.factoryDic[1001].passiveTime, true);
-			MsgDispatcher.SendMessageAuto("OnCollect", new object[]
+			MsgManager.Instance.SendMsg("OnCollect", new object[]
 			{
 				1001
 			});
@@ -344,7 +347,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 					// Achievement data is indexed by factory ID offset from 1001, so factory 1003
 					// uses entry 2.
 					AchievementData achievementData = Singleton<AchievementManager>.Instance.AchievementDatas[refFactory.factory_id - 1001];
-					bool flag3 = !achievementData.Isdone;
+					bool flag3 = achievementData.State != AchievementState.Complete;
 					if (flag3)
 					{
 						continue;
@@ -404,7 +407,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		return (from x in RefWorldCoef.Items
 		where x.factory_id == factoryID
-		select x.World_id).FirstOrDefault<int>();
+		select x.WorldID).FirstOrDefault<int>();
 	}
 
 	public FactoryInfo GetNextFactory(bool isNext = true)
@@ -434,11 +437,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	public int GetUnlcokFloorCount()
 	{
 		int num = (from x in RefWorldCoef.Items
-		where x.World_id <= GameConfig.UnlockWorldCoef && x.floor_count > 0
+		where x.WorldID <= GameConfig.UnlockWorldCoef && x.floor_count > 0
 		select x.floor_count).Sum();
 		int num2 = Singleton<ProfileManager>.Instance.worldId;
 		IEnumerable<RefWorld> items = RefWorldCoef.Items;
-		Func<RefWorld, bool> predicate = (RefWorld x) => x.World_id == num2;
+		Func<RefWorld, bool> predicate = (RefWorld x) => x.WorldID == num2;
 		int floor_count = items.FirstOrDefault(predicate).floor_count;
 		// Each portal adds the floor count of the profile's current world on top of the unlocked
 		// worlds' floors. For example, 3 portals × 10 floors plus 40 gives 70.
@@ -499,20 +502,20 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			{
 				this.factoryDic[factory_id].Factory.gameObject.SetActive(true);
 			}
-			FactoryView.Inst.CurMap.SortingOrder = 10;
+			FactoryView.Instance.CurMap.SortingOrder = 10;
 			this.CurFactoryID = factory_id;
-			FactoryView.Inst.CurMap.SortingOrder = 0;
+			FactoryView.Instance.CurMap.SortingOrder = 0;
 			// Entering a new factory always restarts at world 1.
 			this.CurWorldID = 1;
-			FactoryView.Inst.ToNextMap(true);
-			UIMAIN.Inst.CheckButtonVisual();
-			MsgDispatcher.SendMessageAuto("OnEnterNextWorld", new object[0]);
+			FactoryView.Instance.ToNextMap(true);
+			UIMAIN.Instance.CheckButtonVisual();
+			MsgManager.Instance.SendMsg("OnEnterNextWorld", new object[0]);
 		}
 	}
 
 	public void UnlockAll()
 	{
-		this.CurWorldID = RefWorldCoef.Items.Last<RefWorld>().World_id;
+		this.CurWorldID = RefWorldCoef.Items.Last<RefWorld>().WorldID;
 		Singleton<EntranceView>.Instance.InitView(this.factoryDic[this.CurFactoryID]);
 		for (int i = this.factoryDic[1001].FactoryInfoData.factoryCEOLvl + 1; i <= GameConfig.CEOLevelNextOpen; i++)
 		{
@@ -521,7 +524,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		// Each CEO level is worth 5 seconds of collect offset, so level 8 gives 40.
 		this.factoryDic[1001].FactoryInfoData.offsetCollectTime = this.factoryDic[1001].FactoryInfoData.factoryCEOLvl * 5;
 		// Sending the message recomputes the timers and the profit for the new CEO level.
-		MsgDispatcher.SendMessageAuto("OnCEOUpgrade", new object[]
+		MsgManager.Instance.SendMsg("OnCEOUpgrade", new object[]
 		{
 			this.factoryDic[1001].FactoryInfoData
 		});
@@ -580,6 +583,12 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		return this.GetTotalIncome() > 1000000.0;
 	}
 
+	// 所有工厂的金币总和
+	public double GetTotalIncome()
+	{
+		return this.factoryDic.Values.Sum((FactoryInfo x) => x.Coin);
+	}
+
 	public bool IsLastFloorCanUnlock()
 	{
 		for (int i = this.CurWorldID; i < this.GetCurrentMap().floor_count; i++)
@@ -601,14 +610,14 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			if (flag)
 			{
 				RefFactory refFactoryByFactoryID = RefFactoryCoef.GetRefFactoryByFactoryID(this.CurFactoryID);
-				for (int j = 0; j < FactoryView.Inst.CurMap.FloorViews().Length; j++)
+				for (int j = 0; j < FactoryView.Instance.CurMap.FloorViews().Length; j++)
 				{
 					// Floor views are numbered in reverse of floor info, so info index i matches
 					// view floor_num − 1 − i.
-					bool flag2 = FactoryView.Inst.CurMap.FloorViews()[j].floorID == refFactoryByFactoryID.floor_num - 1 - i;
+					bool flag2 = FactoryView.Instance.CurMap.FloorViews()[j].FloorID == refFactoryByFactoryID.floor_num - 1 - i;
 					if (flag2)
 					{
-						return FactoryView.Inst.CurMap.FloorViews()[j];
+						return FactoryView.Instance.CurMap.FloorViews()[j];
 					}
 				}
 				return null;
@@ -625,7 +634,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		this.Mel = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
 		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
 		{
-			this.Mel += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Inst.refCEOUpgradeList[itemUpgradeData.Index].Produce;
+			this.Mel += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Instance.refCEOUpgradeList[itemUpgradeData.Index].Produce;
 		}
 		for (int i = FactoryConfig.WorldOpenRefreshMin; i <= FactoryConfig.WorldOpenRefreshMax; i++)
 		{
@@ -679,4 +688,16 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private Dictionary<int, RefWorld> refWorldDic;
 
 	private Dictionary<int, FactoryInfo> factoryDic;
+
+	// 每个CEO等级缩短的收集时间(秒)
+	public static readonly float[] CollectLevelMap = new float[] { 0f, 10f, 20f, 30f, 40f, 50f };
+
+	public static double Prestige;
+
+	// 加速结束的时间
+	public static float ConfirmTime;
+
+	public double Mel = 1.0;
+
+	public double Refresh = 1.0;
 }

@@ -216,6 +216,34 @@ public class FloorInfo
 		}
 	}
 
+	public FloorInfo(RefFloor _refFloor, FactoryInfo _factoryInfo)
+	{
+		refFloor = _refFloor;
+		factoryInfo = _factoryInfo;
+		productInfoList = new List<DogItemInfo>();
+		step_mul = LEVEL_STEP_MUL;
+	}
+
+	// 满级即完成
+	public FloorInfoData FloorInfoData => new FloorInfoData { isComplete = IsMax(), mel = revenueMul };
+
+	public double Mel => FactoryInfo.Mel;
+
+	public bool IsUnLock()
+	{
+		return State != FloorState.Lock;
+	}
+
+	public bool IsCanLevelUpgrade()
+	{
+		return State == FloorState.Upgrade && CanUpgrade();
+	}
+
+	public bool IsCanPriceUpgrade()
+	{
+		return State == FloorState.Lock && CanUnlock();
+	}
+
 	public void Init()
 	{
 		productInfoList.Clear();
@@ -308,7 +336,7 @@ public class FloorInfo
 				item.DeSpawn();
 				action();
 				list.Add(item);
-				DebugLogSystem.GetInstance().Callback("airtime rDMGlz", "sec", Manager.Instance.PlayMS.GetLogPlayMnt(), coin, "PlcaeID", num);
+				DebugLogSystem.Instance.Callback("airtime rDMGlz", "sec", Manager.Instance.PlayMS.GetLogPlayMnt(), coin, "PlcaeID", num);
 			}
 		});
 		for (int i = productInfoList.Count - 1; i >= 0; i--)

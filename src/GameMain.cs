@@ -11,11 +11,16 @@ public class GameMain : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        RefDataMgr.Instance.Load();
+        StartCoroutine(RefDataMgr.Instance.Init());
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        CurrencyMgr.Instance.Init();
+        FactoryMgr.Instance.Init();
     }
 
     private void Update()
     {
+        FactoryMgr.Instance.Update();
     }
 }

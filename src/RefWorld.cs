@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public class RefWorld : RefBase
 {
@@ -8,6 +9,21 @@ public class RefWorld : RefBase
 	public string WorldName;
 	public int StartFactory;
 	public int EndFactory;
+	public int factory_id;
+	public int floor_count;
+
+	/// 世界列表
+	public List<RefWorld> Data;
+
+	/// 当前世界
+	public RefWorld CurWorld
+	{
+		get { return Data.FirstOrDefault(x => x.WorldID == Singleton<FactoryMgr>.Instance.CurWorldID); }
+	}
+
+	public RefWorld() { }
+
+	public RefWorld(RefDataMgr _mgr) { }
 
 	/// 获取第一列Key名称
 	public override string GetFirstKeyName(){return "Index";}
@@ -24,6 +40,8 @@ public class RefWorld : RefBase
 		// An empty StartFactory or EndFactory becomes 0.
 		StartFactory = string.IsNullOrEmpty(_value["StartFactory"]) ? 0 : int.Parse(_value["StartFactory"]);
 		EndFactory = string.IsNullOrEmpty(_value["EndFactory"]) ? 0 : int.Parse(_value["EndFactory"]);
+		factory_id = string.IsNullOrEmpty(_value["factory_id"]) ? 0 : int.Parse(_value["factory_id"]);
+		floor_count = string.IsNullOrEmpty(_value["floor_count"]) ? 0 : int.Parse(_value["floor_count"]);
 
 		AddCache(_line, this);
 	}

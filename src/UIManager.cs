@@ -11,4 +11,10 @@ public class UIManager : Singleton<UIManager>
     {
         canvasMain = GameObject.Find("Canvas");
     }
+
+    /// 金币变化后通知界面刷新
+    public void UpdateGold()
+    {
+        MsgManager.Instance.SendMsg(EventEnum.EventGoldenChange);
+    }
 }

@@ -15,6 +15,17 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        // The factories' views, each with its map, and the drawers the factory manager hides.
+        GameObject factory = new GameObject("Factory");
+        foreach (string id in new[] { "1001", "1002", "1201" })
+        {
+            GameObject view = new GameObject(id);
+            view.transform.SetParent(factory.transform);
+            view.AddComponent<SampleView.FactoryView>();
+            view.AddComponent<MapView2>();
+        }
+        new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
+        new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

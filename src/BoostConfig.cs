@@ -1,0 +1,7 @@
+/// <summary>
+/// Boost settings.
+/// </summary>
+public static class BoostConfig
+{
+	public const float BoostMul = 2f;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Scene names.
+/// </summary>
+public static class ConstString
+{
+	public const string GameScene1 = "GameScene1";
+}

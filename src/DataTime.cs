@@ -1,0 +1,6 @@
+/// <summary>
+/// The game's time data.
+/// </summary>
+public class DataTime : Singleton<DataTime>
+{
+}

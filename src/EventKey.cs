@@ -1,0 +1,5 @@
+public enum EventKey
+{
+	MoneyFly,
+	OpenOffTimeGainView
+}

@@ -1,0 +1,6 @@
+public enum FactoryType
+{
+	None,
+	Ground,
+	Pool
+}

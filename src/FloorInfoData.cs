@@ -1,0 +1,9 @@
+/// <summary>
+/// A floor's state as FactoryMgr reads it: whether it is complete and its profit multiplier.
+/// </summary>
+public class FloorInfoData
+{
+	public bool isComplete;
+
+	public double mel;
+}

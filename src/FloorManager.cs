@@ -1,0 +1,7 @@
+public class FloorManager : Singleton<FloorManager>
+{
+	public int GetPrestigeLevel()
+	{
+		return PlayerData.Instance.GetPrestigeCnt();
+	}
+}

@@ -1,0 +1,6 @@
+public enum FloorState
+{
+	Lock,
+	Unlocking,
+	Upgrade
+}

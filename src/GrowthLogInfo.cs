@@ -1,0 +1,7 @@
+/// <summary>
+/// The growth of one prestige level.
+/// </summary>
+public class GrowthLogInfo
+{
+	public double Profit;
+}

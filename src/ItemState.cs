@@ -1,0 +1,6 @@
+public enum ItemState
+{
+	Lock,
+	Unlock,
+	Completed
+}

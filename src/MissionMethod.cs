@@ -1,0 +1,6 @@
+public enum MissionMethod
+{
+	None,
+	Collect,
+	Upgrade
+}

@@ -1,0 +1,6 @@
+public enum MissionType
+{
+	None,
+	Daily,
+	Achievement
+}

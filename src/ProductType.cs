@@ -1,0 +1,5 @@
+public enum ProductType
+{
+	None,
+	Dog
+}

@@ -1,0 +1,6 @@
+public enum ProfitType
+{
+	NewProfit,
+	GiftProfit,
+	TotalProfit
+}

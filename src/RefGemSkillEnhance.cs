@@ -1,0 +1,9 @@
+/// <summary>
+/// A table that RefDataMgr.Init makes, handed the manager.
+/// </summary>
+public class RefGemSkillEnhance
+{
+	public RefGemSkillEnhance(RefDataMgr _mgr)
+	{
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// A table that RefDataMgr.Init makes, handed the manager.
+/// </summary>
+public class RefRingLine
+{
+	public RefRingLine(RefDataMgr _mgr)
+	{
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// A table that RefDataMgr.Init makes, handed the manager.
+/// </summary>
+public class RefWzIdiomPoemInfo
+{
+	public RefWzIdiomPoemInfo(RefDataMgr _mgr)
+	{
+	}
+}

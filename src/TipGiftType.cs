@@ -1,0 +1,8 @@
+public enum TipGiftType
+{
+	None,
+	Gold,
+	RocketShip,
+	DoubleTap,
+	IndipendentWheel
+}

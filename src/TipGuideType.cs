@@ -1,0 +1,6 @@
+public enum TipGuideType
+{
+	None,
+	Upgrade,
+	Page
+}

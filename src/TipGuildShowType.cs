@@ -1,0 +1,6 @@
+public enum TipGuildShowType
+{
+	None,
+	Icon,
+	Text
+}

@@ -1,0 +1,5 @@
+public enum UnLockType
+{
+	Cash,
+	Button
+}

@@ -1,0 +1,9 @@
+public enum UpgradeType
+{
+	Common,
+	Epic,
+	Room,
+	Owned,
+	FloorUpgrade,
+	WheelUpgrade
+}

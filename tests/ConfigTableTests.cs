@@ -1,0 +1,57 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+public class ConfigTableTests
+{
+    [Fact]
+    public void InitWaitsForLoadingThenBuildsEveryTable()
+    {
+        Game.Start();
+        Assert.True(RefDataMgr.Instance.LoadCompleted);
+        Assert.NotNull(RefDataMgr.Instance.RefRingStyle);
+
+        RefDataMgr mgr = new RefDataMgr();
+        IEnumerator init = mgr.Init();
+        Assert.True(init.MoveNext());
+        Assert.True(init.MoveNext());
+        Assert.Null(mgr.RefWorld);
+        mgr.Load();
+        Assert.False(init.MoveNext());
+        Assert.True(mgr.LoadAfterWwiseInited);
+        foreach (var table in typeof(BaseRefDataMgr<RefDataMgr>).GetProperties().Where(p => p.Name.StartsWith("Ref")))
+        {
+            Assert.True(table.GetValue(mgr) != null, table.Name);
+        }
+    }
+
+    [Fact]
+    public void RowsAreFoundWithTheValuesOfTheirFiles()
+    {
+        RefWorld world = RefWorld.GetRef(2);
+        Assert.Equal((2, "City", 1002, 1002, 5), (world.WorldID, world.WorldName, world.StartFactory, world.factory_id, world.floor_count));
+        RefSpin spin = RefSpin.GetRef(2);
+        Assert.Equal((RewardType.Diamond, 10, 30), (spin.RewardType, spin.Value, spin.Probability));
+        Assert.Equal(TipGiftType.IndipendentWheel, RefTipGift.GetRef(4).TipGiftType);
+        RefTipGuide guide = RefTipGuide.GetRef(2);
+        Assert.Equal((TipGuideType.Page, TipGuildShowType.Text, 15.5f, "icon_shop"), (guide.TipGuideType, guide.TipGuildShowType, guide.Time, guide.IconStr));
+        Assert.Equal("Prices of dog food go up.", RefTipNews.GetRef(2).Desc);
+        RefUpgrade upgrade = RefUpgrade.GetRef(2);
+        Assert.Equal((UpgradeType.WheelUpgrade, 200, 2f, ProfitType.GiftProfit, 10, 1.3f), (upgrade.UpgradeType, upgrade.BaseCost, upgrade.Profit, upgrade.ProfitType, upgrade.Max, upgrade.GrindRate));
+        Assert.Null(RefUpgrade.GetRef(99));
+    }
+
+    [Fact]
+    public void RowWithEmptyOrUnknownEnumFailsToLoad()
+    {
+        int rows = RefBase.LoadTable<RefTipGift>().Count();
+        foreach (string cell in new[] { "", "Unknown" })
+        {
+            var line = new Dictionary<string, string> { { "Index", "9" }, { "TipGiftType", cell }, { "Desc", "x" } };
+            Assert.ThrowsAny<ArgumentException>(() => new RefTipGift().LoadByLine(line, 99));
+        }
+        Assert.Equal(rows, RefBase.LoadTable<RefTipGift>().Count());
+    }
+}
