@@ -155,7 +155,10 @@ public partial class FactoryInfo
 
 	public void Update(float speedMul = 1f)
 	{
-
+		foreach (FloorInfo floorInfo in floorDic.Values)
+		{
+			floorInfo.Update(speedMul);
+		}
 	}
 
 	private string GetSaveKey(object key)

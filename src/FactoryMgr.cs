@@ -82,6 +82,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public void Update()
 	{
+		// The floors step every frame, at the boost multiplier.
+		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
+		{
+			factoryInfo.Update(this.BoostMul);
+		}
 		// The timers and income work only on every tenth frame, so each countdown step is applied
 		// once per ten frames.
 		if (Time.frameCount % 10 != 0)

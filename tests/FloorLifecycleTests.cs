@@ -17,10 +17,10 @@ public class FloorLifecycleTests
         CurrencyMgr.Instance.Gold = floor.GetUnlockCost() + 5;
         Assert.True(floor.TryUnlock());
         Assert.Equal((5.0, FloorState.Unlocking), (CurrencyMgr.Instance.Gold, floor.State));
-        floor.Update();
+        EngineLoop.Step(1);
         Assert.Equal(FloorState.Unlocking, floor.State);
         floor.UnlockTime -= 20;
-        floor.Update();
+        EngineLoop.Step(1);
         Assert.Equal((FloorState.Upgrade, 1), (floor.State, floor.Level));
 
         CurrencyMgr.Instance.Gold = floor.GetUpgradeCost() - 1;
@@ -47,11 +47,10 @@ public class FloorLifecycleTests
         floor.AddDog();
         floor.AddDog();
         EngineLoop.Step(60);
-        floor.Update();
         Assert.True(floor.GetDogInfo(0).Progress > 0.9f);
         floor.GetDogInfo(0).CutDown(Time.realtimeSinceStartup - 20);
-        floor.Update();
-        Assert.Equal(1, floor.ProductInfoList.Count);
+        EngineLoop.Step(1);
+        Assert.Single(floor.ProductInfoList);
 
         floor.Init();
         next.Init();
