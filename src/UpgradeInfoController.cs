@@ -9,5 +9,5 @@ public class UpgradeInfoController : Singleton<UpgradeInfoController> {
     public static CurState curState;
 
     //当前可用于升级的金币
-    public double curMoney;
+    public double curMoney => CurrencyMgr.Instance.Gold;
 }

@@ -18,9 +18,10 @@ public class UpgradeTests
         Assert.Equal(100 * Mathf.Pow(1.2f, 3) * Mathf.Pow(0.9f, 2), info.GetCost(), 3);
         discount.Lv = 0;
 
-        UpgradeInfoController.Instance.curMoney = 172;
+        double gold = CurrencyMgr.Instance.Gold;
+        CurrencyMgr.Instance.Gold = 172;
         Assert.False(info.CanUpgrade());
-        UpgradeInfoController.Instance.curMoney = 173;
+        CurrencyMgr.Instance.Gold = 173;
         Assert.True(info.CanUpgrade());
         DataMgr.globalData.interestProfit.free = 1;
         Assert.Equal(0, info.GetCost());
@@ -28,7 +29,7 @@ public class UpgradeTests
         info.Lv = 10;
         Assert.False(info.CanUpgrade());
         DataMgr.globalData.interestProfit.free = 0;
-        UpgradeInfoController.Instance.curMoney = 0;
+        CurrencyMgr.Instance.Gold = gold;
     }
 
     [Fact]
