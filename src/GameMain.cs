@@ -1,3 +1,4 @@
+using LorraVia;
 using UnityEngine;
 
 /// <summary>
@@ -13,6 +14,7 @@ public class GameMain : MonoBehaviour
         Instance = this;
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        AdManager.Instance.Init();
     }
 
     private void Update()

@@ -15,6 +15,7 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

@@ -40,6 +40,12 @@ namespace LorraVia
 
         private bool m_isRemoveAD;
 
+        private InterstitialAd interstitial;
+
+        private RewardedAd rewardAd;
+
+        private BannerView bannerView;
+
         public int RewardAdCount
         {
             get
@@ -91,6 +97,8 @@ namespace LorraVia
                     ""
                 }).build();
             MobileAds.SetRequestConfiguration(requestConfiguration);
+            this.RequestInterAD();
+            this.RequestRewardAD();
             // Same key as RemoveAds writes; this only turns the flag on, never off.
             if (PlayerPrefs.GetInt("REMOVE_NO_KEY", 0) == 1)
             {
@@ -204,6 +212,17 @@ namespace LorraVia
             }
         }
 
+        private void RequestInterAD()
+        {
+            InterstitialAd.Load(AdId.INTER_UNIT_ID, new AdRequest.Builder().Build(), (InterstitialAd ad, LoadAdError error) =>
+            {
+                if (error == null && ad != null)
+                {
+                    this.interstitial = ad;
+                }
+            });
+        }
+
         private void OnInterClose()
         {
             this.IsPlayingAD = false;
@@ -276,6 +295,17 @@ namespace LorraVia
             // inside the reward callback, while a new ad is requested at once.
             base.StartCoroutine(this.CoDeleyRewardDone());
             this.RequestRewardAD();
+        }
+
+        private void RequestRewardAD()
+        {
+            RewardedAd.Load(AdId.REWARD_UNIT_ID, new AdRequest.Builder().Build(), (RewardedAd ad, LoadAdError error) =>
+            {
+                if (error == null && ad != null)
+                {
+                    this.rewardAd = ad;
+                }
+            });
         }
 
         private void OnRewardDoneCallBack()

@@ -9,6 +9,11 @@ namespace LorraVia
 
 		private float waitTime;
 		private readonly RequestType m_requestType;
+
+		public WaitLogEvent(RequestType requestType, float minValue, float maxValue)
+		{
+			this.m_requestType = requestType;
+		}
 		
 		public RequestType CurType
 		{
