@@ -1,3 +1,4 @@
+using LorraVia;
 using UnityEngine;
 
 /// <summary>
@@ -18,6 +19,7 @@ public class GameMain : MonoBehaviour
         UpgradeMgr.Instance.Init();
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
+        AdManager.Instance.Init();
     }
 
     private void Update()

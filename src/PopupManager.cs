@@ -10,6 +10,9 @@ public static class PopupManager
             case EWindow.ACHIEVEMENT:
                 AchievementWindow.Instance.Open();
                 break;
+            case EWindow.UPGRADE:
+                UpgradeWindow.Instance.Open();
+                break;
             default:
                 UIManager.Instance.ShowObject("UI/" + _window);
                 break;

@@ -29,6 +29,7 @@ public static class Program
         }
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
+        new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;
