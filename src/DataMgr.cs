@@ -1,10 +1,13 @@
 /// <summary>
-/// The game's data: the global settings, the local profit factors and the selection.
+/// The game's data: the global settings, the local profit factors, the learning steps and the
+/// selection.
 /// </summary>
 public class DataMgr : Singleton<DataMgr> {
     public static GlobalData globalData = new GlobalData();
 
     public static LocalData localData = new LocalData();
+
+    public static LearnData learnData = new LearnData();
 
     // 当前选中的工厂
     public int CurrentSelectedSID => Singleton<FactoryMgr>.Instance.CurFactoryID;

@@ -20,10 +20,13 @@ public class GameMain : MonoBehaviour
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
         AdManager.Instance.Init();
+        UpgradeInfoController.Instance.Init();
+        TipMgr.Instance.Init();
     }
 
     private void Update()
     {
+        TipMgr.Instance.Update();
         FactoryMgr.Instance.Update();
     }
 }

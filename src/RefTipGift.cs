@@ -6,6 +6,7 @@ public class RefTipGift : RefBase
 	public int Index;
 	public TipGiftType TipGiftType;
 	public string Desc;
+	public int times;
 
 	/// 获取第一列Key名称
 	public override string GetFirstKeyName(){return "Index";}
@@ -20,6 +21,7 @@ public class RefTipGift : RefBase
 		// when empty.
 		TipGiftType = (TipGiftType)(Enum.Parse(typeof(TipGiftType), _value["TipGiftType"]));
 		Desc = _value["Desc"];
+		times = string.IsNullOrEmpty(_value["times"]) ? 0 : int.Parse(_value["times"]);
 
 		AddCache(_line, this);
 	}

@@ -9,6 +9,7 @@ public class RefTipGuide : RefBase
 	public string Desc;
 	public TipGuildShowType TipGuildShowType;
 	public float Time;
+	public SystemType SystemType;
 
 	/// 获取第一列Key名称
 	public override string GetFirstKeyName(){return "Index";}
@@ -26,6 +27,7 @@ public class RefTipGuide : RefBase
 		TipGuildShowType = (TipGuildShowType)(Enum.Parse(typeof(TipGuildShowType), _value["TipGuildShowType"]));
 		// float.Parse uses the current culture, so the decimal separator in Time must match it.
 		Time = string.IsNullOrEmpty(_value["Time"]) ? 0 : float.Parse(_value["Time"]);
+		SystemType = (SystemType)(Enum.Parse(typeof(SystemType), _value["SystemType"]));
 
 		AddCache(_line, this);
 	}

@@ -28,6 +28,12 @@ public partial class TipGift : TipGroup {
         goldTime = baseGoldTime;
 
         firstGift = true;
+
+        foreach (RefTipGift refTipGift in RefBase.LoadTable<RefTipGift>()) {
+            TipGiftInfo info = new TipGiftInfo();
+            info.Init(this, TipType.Gift, refTipGift);
+            infoList.Add(info);
+        }
     }
 
     public override void m_Update() {
@@ -64,7 +70,7 @@ public partial class TipGift : TipGroup {
             // until the gold panel is active and the offline value is at least 50,000,000.
             if (curGoldTime >= goldTime) {
                 if (UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
-                    float num = GameMgr.M.CalOfflineData();
+                    float num = GameMgr.Instance.CalOfflineData();
                     if (num >= 50000000) {
                         curGoldTime = 0f;
                         goldTime = baseGoldTime;
@@ -82,7 +88,7 @@ public partial class TipGift : TipGroup {
     /// </summary>
     public override void ChangeShowCount(int count) {
         curShowCount += count;
-        UpgradeInfoController.Ins.RefreshMask();
+        UpgradeInfoController.Instance.RefreshMask();
     }
 
     public override void RandomTip() {
@@ -113,10 +119,27 @@ public partial class TipGift : TipGroup {
         }
     }
 
+    //礼物提示
+    private void ShowGift() {
+        RandomTip();
+    }
+
+    //金币提示
+    private void ShowGold() {
+        RandomGold();
+    }
+
+    //显示提示, taking a show slot
+    private void Execute(TipGiftInfo info) {
+        if (info != null) {
+            ChangeShowCount(1);
+        }
+    }
+
     public TipGiftInfo GetGiftTip(TipGiftType type) {
         // FindAll builds a new list, so shuffling it leaves infoList's order untouched. The loop
         // returns the first shuffled entry after Use(), or null when no tip of this type exists.
-        List<TipInfo> list = infoList.FindAll(x => ((TipGiftInfo)x).refTipGift.type.type == type);
+        List<TipInfo> list = infoList.FindAll(x => ((TipGiftInfo)x).refTipGift.TipGiftType == type);
         old_tools.ListShuffle(list);
 
         for (int i = 0; i < list.Count; ++i) {
@@ -160,18 +183,18 @@ public class TipGiftInfo : TipInfo {
         // that again (3x in total) and hitAllWheel adds three times (4x). Example: GiftProfit 10,
         // times 2 gives 20; in holidTap that becomes 20 + 40 = 60. Every other type pays 0.
         double num = 0;
-        switch (refTipGift.type.type) {
+        switch (refTipGift.TipGiftType) {
             case TipGiftType.Gold:
-                num = UpgradeMgr.Ins.GetProfit(ProfitType.GiftProfit) * refTipGift.times;
+                num = UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * refTipGift.times;
 
                 if (UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
                     switch (UpgradeInfoController.curState) {
                         case CurState.holidTap:
                         case CurState.wheel:
-                            num += UpgradeMgr.Ins.GetProfit(ProfitType.GiftProfit) * 2 * refTipGift.times;
+                            num += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 2 * refTipGift.times;
                             break;
                         case CurState.hitAllWheel:
-                            num += UpgradeMgr.Ins.GetProfit(ProfitType.GiftProfit) * 3 * refTipGift.times;
+                            num += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 3 * refTipGift.times;
                             break;
                     }
                 }

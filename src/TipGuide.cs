@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 [System.Serializable]
 public partial class TipGuide : TipGroup {
     private float curRandomTime;
@@ -8,6 +11,12 @@ public partial class TipGuide : TipGroup {
 
         // 300 ticks between guides. curRandomTime starts at 0.
         randomTime = 60 * 5f;
+
+        foreach (RefTipGuide refTipGuide in RefBase.LoadTable<RefTipGuide>()) {
+            TipGuideInfo info = new TipGuideInfo();
+            info.Init(this, TipType.Guide, refTipGuide);
+            infoList.Add(info);
+        }
     }
 
     public override void m_Update() {
@@ -22,6 +31,15 @@ public partial class TipGuide : TipGroup {
                 else
                     curRandomTime += 1f;
             }
+        }
+    }
+
+    //随机一个可用的引导提示, taking a show slot
+    private void ShowGuide() {
+        List<TipInfo> list = infoList.FindAll(x => ((TipGuideInfo)x).CheckCanUse());
+        if (list.Count > 0) {
+            ChangeShowCount(1);
+            list[Random.Range(0, list.Count)].Use();
         }
     }
 

@@ -18,9 +18,9 @@ public class TipGuideInfo : TipInfo {
     public override void Use() {
         base.Use();
 
-        // rewardType 0 points at the first unfinished learn step, 1 to 5, in order. Once all five
+        // Upgrade points at the first unfinished learn step, 1 to 5, in order. Once all five
         // are done, or the target isn't found, the tip recycles itself to free its slot.
-        if (refTipGuide.rewardType == 0) {
+        if (refTipGuide.TipGuideType == TipGuideType.Upgrade) {
             //引导指向引导活动
             GameObject go = null;
             if (!DataMgr.learnData.IsDone(1)) {
@@ -40,12 +40,12 @@ public class TipGuideInfo : TipInfo {
             } else {
                 Recycle();
             }
-        } else if (refTipGuide.rewardType == 1) {
+        } else if (refTipGuide.TipGuideType == TipGuideType.Page) {
             // Only FortunePrize opens a page. Other system types do nothing and do not release the
             // show slot.
-            switch (refTipGuide.refSystemType.type) {
+            switch (refTipGuide.SystemType) {
                 case SystemType.FortunePrize:
-                    FunctionCall.ChangePage(refTipGuide.refSystemType.type);
+                    FunctionCall.ChangePage(refTipGuide.SystemType);
                     break;
                 default:
                     break;

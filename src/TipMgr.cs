@@ -12,11 +12,12 @@ public class TipMgr : Singleton<TipMgr> {
         MonoBehaviour.print(DataMgr.globalData.canSpawnTipGift);
         tipGift = new TipGift();
         tipGift.Init();
+        tipGift.maxShowCount = 1;
 
         tipGuide = new TipGuide();
         tipGuide.Init();
-        // Only the guide group gets a limit here. The gift and news groups keep whatever
-        // maxShowCount they already hold.
+        // The gift and guide groups get a limit here. The news group keeps whatever
+        // maxShowCount it already holds.
         tipGuide.maxShowCount = 1;
 
         tipNews = new TipNews();
@@ -50,13 +51,13 @@ public class TipMgr : Singleton<TipMgr> {
     }
 
     private void InitMsg() {
-        FuncMgr.AddListener(FunctionKey.FloorUpgrade, FloorUpgrade);
-        FuncMgr.AddListener(FunctionKey.UpgradeRefresh, UpgradeRefresh);
+        MsgManager.Instance.RegisterMsg(FunctionKey.FloorUpgrade, FloorUpgrade);
+        MsgManager.Instance.RegisterMsg(FunctionKey.UpgradeRefresh, UpgradeRefresh);
     }
 
     private void ClearMsg() {
-        FuncMgr.RemoveListener(FunctionKey.FloorUpgrade, FloorUpgrade);
-        FuncMgr.RemoveListener(FunctionKey.UpgradeRefresh, UpgradeRefresh);
+        MsgManager.Instance.UnregisterMsg(FunctionKey.FloorUpgrade, FloorUpgrade);
+        MsgManager.Instance.UnregisterMsg(FunctionKey.UpgradeRefresh, UpgradeRefresh);
     }
 
     private void FloorUpgrade(object[] objs) {
@@ -65,12 +66,12 @@ public class TipMgr : Singleton<TipMgr> {
     private void UpgradeRefresh(object[] objs) {
     }
 
-    /// <summary>
-    /// tipGuide is not ticked here, so its timer only moves if its m_Update is called elsewhere.
-    /// </summary>
     public void Update() {
         if (tipGift != null)
             tipGift.m_Update();
+
+        if (tipGuide != null)
+            tipGuide.m_Update();
 
         if (tipNews != null)
             tipNews.m_Update();

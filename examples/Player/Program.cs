@@ -30,6 +30,23 @@ public static class Program
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
         new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
+        // The gold panel and the holes of the learning steps that the tips look up.
+        new GameObject("GoldTrans");
+        GameObject operatorTrans = new GameObject("OperatorTrans");
+        foreach (string path in new[] { "Hole", "FortuneTrans/Hole", "HosepipeTrans/Wheel/Hole", "ItemTrans/Hole", "ShipTrans/Hole" })
+        {
+            Transform parent = operatorTrans.transform;
+            foreach (string name in path.Split('/'))
+            {
+                Transform child = parent.Find(name);
+                if (child == null)
+                {
+                    child = new GameObject(name).transform;
+                    child.SetParent(parent);
+                }
+                parent = child;
+            }
+        }
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

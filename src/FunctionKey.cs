@@ -1,0 +1,9 @@
+/// <summary>
+/// Message keys on MsgManager.
+/// </summary>
+public enum FunctionKey
+{
+	FloorUpgrade,
+	UpgradeRefresh,
+	ChangePage
+}

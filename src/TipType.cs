@@ -1,0 +1,6 @@
+public enum TipType
+{
+	Gift,
+	Guide,
+	News
+}
