@@ -53,32 +53,61 @@ public class BottomPanelProxy
     // 成就按钮
     private Button btnAchievement;
     
+    public BottomPanelProxy(GameObject itemGO)
+    {
+        _itemGO = itemGO;
+        _trans = itemGO.transform;
+        btnShop = _trans.Find("BtnShop").GetComponent<Button>();
+        btnMission = _trans.Find("BtnMission").GetComponent<Button>();
+        btnCollect = _trans.Find("BtnCollect").GetComponent<Button>();
+        btnNext = _trans.Find("BtnNext").GetComponent<Button>();
+        btnPre = _trans.Find("BtnPre").GetComponent<Button>();
+        btnPortal = _trans.Find("BtnPortal").GetComponent<Button>();
+        txtCoin = _trans.Find("TxtCoin").GetComponent<Text>();
+        achTipTR = _trans.Find("BtnAchievement/AchTip");
+        txtAchTip = achTipTR.Find("TxtAchTip").GetComponent<Text>();
+        missionTipTR = _trans.Find("BtnMission/MissionTip");
+        txtMissionTip = missionTipTR.Find("TxtMissionTip").GetComponent<Text>();
+        psCoin = _trans.Find("TxtCoin").GetComponent<ParticleSystem>();
+        btnUpgrade = _trans.Find("BtnUpgrade").GetComponent<Button>();
+        btnAchievement = _trans.Find("BtnAchievement").GetComponent<Button>();
+
+        btnShop.onClick.AddListener(OnBtnShopClick);
+        btnMission.onClick.AddListener(OnBtnMissionClick);
+        btnCollect.onClick.AddListener(OnBtnCollectClick);
+        btnNext.onClick.AddListener(OnBtnNextClick);
+        btnPre.onClick.AddListener(OnBtnPreClick);
+        btnPortal.onClick.AddListener(OnBtnPortalClick);
+        btnUpgrade.onClick.AddListener(OnBtnUpgradeClick);
+        btnAchievement.onClick.AddListener(OnBtnAchievementClick);
+    }
+    
     public void OnOpen()
     {
         // Refresh runs before subscribing, so the first display does not depend on an event
         // arriving.
         Refresh();
         
-        NotificationCenter.Add((int) EventEnum.EventWorldChange, OnWorldChange);
-        NotificationCenter.Add((int)EventEnum.EventAchievementProfitChange, OnAchievementProfitChange);
-        NotificationCenter.Add((int)EventEnum.EventDailyMissionCanComplete, OnMissionTip);
-        NotificationCenter.Add((int)EventEnum.EventAchievementCanComplete, OnAchievementCanComplete);
-        NotificationCenter.Add((int)EventEnum.EventUnlockAllPart, OnUnlockAllView);
-        NotificationCenter.Add((int)EventEnum.UnlockFloor, OnFloorUnlock);
-        NotificationCenter.Add((int)EventEnum.EventFactoryCoinChange, OnFactoryCoinChange);
+        MsgManager.Instance.RegisterMsg((int) EventEnum.EventWorldChange, OnWorldChange);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventAchievementProfitChange, OnAchievementProfitChange);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventDailyMissionCanComplete, OnMissionTip);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventAchievementCanComplete, OnAchievementCanComplete);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventUnlockAllPart, OnUnlockAllView);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.UnlockFloor, OnFloorUnlock);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventFactoryCoinChange, OnFactoryCoinChange);
     }
 
     public void OnClose()
     {
         // These removals must mirror the Add calls in OnOpen handler for handler, or stale
         // handlers keep firing after close.
-        NotificationCenter.Remove((int) EventEnum.EventWorldChange, OnWorldChange);
-        NotificationCenter.Remove((int)EventEnum.EventAchievementProfitChange, OnAchievementProfitChange);
-        NotificationCenter.Remove((int)EventEnum.EventDailyMissionCanComplete, OnMissionTip);
-        NotificationCenter.Remove((int)EventEnum.EventAchievementCanComplete, OnAchievementCanComplete);
-        NotificationCenter.Remove((int)EventEnum.EventUnlockAllPart, OnUnlockAllView);
-        NotificationCenter.Remove((int)EventEnum.UnlockFloor, OnFloorUnlock);
-        NotificationCenter.Remove((int)EventEnum.EventFactoryCoinChange, OnFactoryCoinChange);
+        MsgManager.Instance.UnregisterMsg((int) EventEnum.EventWorldChange, OnWorldChange);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventAchievementProfitChange, OnAchievementProfitChange);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventDailyMissionCanComplete, OnMissionTip);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventAchievementCanComplete, OnAchievementCanComplete);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventUnlockAllPart, OnUnlockAllView);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.UnlockFloor, OnFloorUnlock);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventFactoryCoinChange, OnFactoryCoinChange);
     }
     
     private void OnWorldChange(object[] _objs)
@@ -122,24 +151,24 @@ public class BottomPanelProxy
 
     private void OnBtnPreClick()
     {
-        WorldManager.Ins.PreWorld();
+        WorldManager.Instance.PreWorld();
     }
 
     private void OnBtnNextClick()
     {
-        WorldManager.Ins.NextWorld();
+        WorldManager.Instance.NextWorld();
     }
 
     private void OnBtnPortalClick()
     {
         // 记录玩家当前位置
-        EntityManager.Ins.Player.transform.DOKill(false);
+        EntityManager.Instance.Player.transform.DOKill(false);
         // DOKill(false) stops any running move without jumping it to its end. The portal position
         // is saved only when this move completes, so an interrupted move saves nothing.
-        EntityManager.Ins.Player.transform.DOMove(Global.GetFloorPos(WorldManager.Ins.CurrWorld.ID), WorldManager.Ins.enterDur).
-            SetEase(WorldManager.Ins.enterCurve).OnComplete(() =>
+        EntityManager.Instance.Player.transform.DOMove(Global.GetFloorPos(WorldManager.Instance.CurrWorld.WorldID), WorldManager.Instance.enterDur).
+            SetEase(WorldManager.Instance.enterCurve).OnComplete(() =>
             {
-                Global.CacheUserData.SetPortalPos(EntityManager.Ins.Player.transform.position);
+                Global.CacheUserData.SetPortalPos(EntityManager.Instance.Player.transform.position);
             });
     }
     
@@ -170,30 +199,30 @@ public class BottomPanelProxy
     // 领取金币按钮
     private void OnBtnCollectClick()
     {
-        bool isNext = GameDataControl.Ins.CanPlayNext();
+        bool isNext = GameDataControl.Instance.CanPlayNext();
         // If the next floor can be played, the cost is needKeys indexed by the current floor,
         // otherwise 1. For example, needKeys[2] = 5 with 7 keys leaves 2.
-        float requireKey = isNext ? GameConfig.Ins.globalConfig.needKeys[EntityManager.Ins.Player.currFloor] : 1;
+        float requireKey = isNext ? GameConfig.Instance.globalConfig.needKeys[EntityManager.Instance.Player.currFloor] : 1;
         // 钥匙不够
-        if (EntityManager.Ins.Player.keyNum < requireKey)
+        if (EntityManager.Instance.Player.keyNum < requireKey)
         {
             // 温馨提示:条件不足
-            PromptSystem.Ins.PromptMsg(GameHelper.Ins.GetLang(LanguageKey.LK_04));
+            PromptSystem.Instance.PromptMsg(Language.GetContent(LanguageKey.LK_04));
             return;
         }
 
         // Keys are deducted before any task is queued, and only the next-floor case queues work.
-        EntityManager.Ins.Player.keyNum -= requireKey;
+        EntityManager.Instance.Player.keyNum -= requireKey;
 
         if (isNext)
         {
             // The animation group is queued ahead of the delayed floor unlock.
-            TaskManager.Ins.EnqueueGroupTask(RelationshipManager.Ins.TranslateRelationship().ToArray(), TaskType.ANIME);
-            TaskManager.Ins.EnqueueGroupTask(new List<Relationship> {new()
+            TaskManager.Instance.EnqueueGroupTask(RelationshipManager.Instance.TranslateRelationship().ToArray(), TaskType.ANIME);
+            TaskManager.Instance.EnqueueGroupTask(new List<Relationship> {new()
             {
                 mkey = MKeyHandler.CompletelyUnlockFloor,
                 mObj = null,
-                args = new object[] {WorldManager.Ins.CurrWorld.ID}
+                args = new object[] {WorldManager.Instance.CurrWorld.WorldID}
             }}.ToArray(), TaskType.DELAYCOMPLETELYUNLOCKFLOOR);
         }
     }
@@ -211,15 +240,15 @@ public class BottomPanelProxy
 
     private void RefreshFactoryCoin()
     {
-        var factoryCoin = AchievementControl.Ins.GetFactoyCoinCount();
+        var factoryCoin = AchievementControl.Instance.GetFactoyCoinCount();
         Debug.Log($"current factory coin ==> {factoryCoin}");
         // Only an increase plays the fly effect, and it flies the difference: cached 100 and new
         // 150 fly 50. A decrease just updates the text.
         if (factoryCoin > Global.CacheUserData.factoryCoin)
         {
             // 播放一个金币飞行
-            GameFlyManager.Ins.Play(RewardMode.RM_Coin, factoryCoin - Global.CacheUserData.factoryCoin,
-                EntityManager.Ins.Player.transform.position,
+            GameFlyManager.Instance.Play(RewardMode.RM_Coin, factoryCoin - Global.CacheUserData.factoryCoin,
+                EntityManager.Instance.Player.transform.position,
                 Vector3.zero);
         }
 
@@ -232,19 +261,19 @@ public class BottomPanelProxy
 
     private void RefreshWorldBtn()
     {
-        Global.CacheUserData.CurWorldId = GameDataControl.Ins.GetCurWorldId;
+        Global.CacheUserData.CurWorldId = GameDataControl.Instance.GetCurWorldId;
         // All three buttons follow the flag. The portal is then hidden unless the floor under the
         // player belongs to the current world.
-        btnNext.gameObject.SetActive(GameDataControl.Ins.CurrShowPortalBtn);
-        btnPre.gameObject.SetActive(GameDataControl.Ins.CurrShowPortalBtn);
-        btnPortal.gameObject.SetActive(GameDataControl.Ins.CurrShowPortalBtn);
+        btnNext.gameObject.SetActive(GameDataControl.Instance.CurrShowPortalBtn);
+        btnPre.gameObject.SetActive(GameDataControl.Instance.CurrShowPortalBtn);
+        btnPortal.gameObject.SetActive(GameDataControl.Instance.CurrShowPortalBtn);
         
-        var position = EntityManager.Ins.Player.transform.position;
-        if (GameDataControl.Ins.CurrShowPortalBtn)
+        var position = EntityManager.Instance.Player.transform.position;
+        if (GameDataControl.Instance.CurrShowPortalBtn)
         {
             // 获取玩家所在地板座标
-            var floorId = FloorMgr.Ins.GetTopFloorIdByWorldPos(position);
-            var portalId = WorldManager.Ins.GetWorldIdByFloorId(floorId);
+            var floorId = FloorMgr.Instance.GetTopFloorIdByWorldPos(position);
+            var portalId = WorldManager.Instance.GetWorldIdByFloorId(floorId);
             btnPortal.gameObject.SetActive(portalId == Global.CacheUserData.CurWorldId);
         }
     }
@@ -252,13 +281,13 @@ public class BottomPanelProxy
     // 刷新任务提示
     private void RefreshMissionTip()
     {
-        var baseInfoList = DMissionSystem.Ins.DailyMissonInfoList;
+        var baseInfoList = DMissionSystem.Instance.DailyMissonInfoList;
 
         // 任务系统没有完成的
         bool hasNoCompleteInDaily =
-            DailyMissionControl.Ins.GetCompleteDailyMissionViewInfoList().FirstOrDefault(a =>
-                a.configEntity.missionType != (int) DailyMissionType.UnlockNewFloor) == null
-            && AchievementControl.Ins.GetCompleteAchievementViewInfoList().Count == 0
+            DMissionSystem.Instance.GetCompleteDailyMissionViewInfoList().FirstOrDefault(a =>
+                (int) a.configEntity.MissionType != (int) DailyMissionType.UnlockNewFloor) == null
+            && AchievementControl.Instance.GetCompleteAchievementViewInfoList().Count == 0
             && baseInfoList.All(a => a.Complete);
 
         if (!hasNoCompleteInDaily)
@@ -276,31 +305,31 @@ public class BottomPanelProxy
         {
             // 没完成
             case 0:
-                txtMissionTip.text = GameHelper.Ins.GetLang("need_expand");
+                txtMissionTip.text = Language.GetContent("need_expand");
                 break;
             // 完成一个，但处理方式没完成
             case 1:
                 if (Global.CacheUserData.curFinishMissionEnterType.ContainsArray(
                         (int) DailyMissionUnlockType.Tap, (int) DailyMissionUnlockType.Stack))
                 {
-                    txtMissionTip.text = GameHelper.Ins.GetLang("need_data");
+                    txtMissionTip.text = Language.GetContent("need_data");
                 }
                 else
                 {
-                    txtMissionTip.text = GameHelper.Ins.GetLang("need_data_and_expand");
+                    txtMissionTip.text = Language.GetContent("need_data_and_expand");
                 }
 
                 break;
             // 最后一个没完成
             case 2:
-                txtMissionTip.text = GameHelper.Ins.GetLang("last_step");
+                txtMissionTip.text = Language.GetContent("last_step");
                 break;
             // 最终完成
             case 3:
                 // 如果完成数量小于3个暂时不显示成就
-                if (AchievementControl.Ins.GetCompleteAchievementNum() < 3)
+                if (AchievementControl.Instance.GetCompleteAchievementNum() < 3)
                 {
-                    txtMissionTip.text = GameHelper.Ins.GetLang("need_expand");
+                    txtMissionTip.text = Language.GetContent("need_expand");
                     return;
                 }
 
@@ -308,7 +337,7 @@ public class BottomPanelProxy
                 missionTipTR.localScale = Vector3.one;
                 break;
             default:
-                txtMissionTip.text = GameHelper.Ins.GetLang("need_expand");
+                txtMissionTip.text = Language.GetContent("need_expand");
                 break;
         }
     }
@@ -324,23 +353,23 @@ public class BottomPanelProxy
         // 有成就可以完成的显示浮动提示
         achTipTR.localScale = Vector3.zero;
         // Claimable achievements take priority over the first-achievement hint below.
-        bool taskCompleteHasComplete = AchievementControl.Ins.GetCompleteAchievementViewInfoList().Count > 0;
+        bool taskCompleteHasComplete = AchievementControl.Instance.GetCompleteAchievementViewInfoList().Count > 0;
         if (taskCompleteHasComplete)
         {
-            txtAchTip.text = GameHelper.Ins.GetLang(LanguageKey.LK_02);
+            txtAchTip.text = Language.GetContent(LanguageKey.LK_02);
             achTipTR.localScale = Vector3.one;
         }
         // 如果第一个成就没有完成则显示提示
         else
         {
             // 根据成就收入显示成就按钮
-            var achievements = AchievementMgr.Ins.AchievementEntities.Where(a => a.ID < 7).ToArray();
-            if (achievements[0].IsComplete || !UnlockSystem.Ins.IsUnlockAchievementBtn())
+            var achievements = AchievementMgr.Instance.AchievementEntities.Where(a => a.ID < 7).ToArray();
+            if (achievements[0].IsComplete || !UnlockSystem.Instance.IsUnlockAchievementBtn())
             {
                 achTipTR.localScale = Vector3.zero;
                 return;
             }
-            txtAchTip.text = GameHelper.Ins.GetLang(LanguageKey.LK_11);
+            txtAchTip.text = Language.GetContent(LanguageKey.LK_11);
             achTipTR.localScale = Vector3.one;
         }
     }

@@ -12,6 +12,8 @@ public class CEOInfo
 
 	public List<RefCEOSkill> skillList;
 
+	public double price;
+
 	public int Lv
 	{
 		get
@@ -52,7 +54,7 @@ public class CEOInfo
 
 	public string GetName()
 	{
-		return null;
+		return this.refCEO.Name;
 	}
 
 	public string GetCEOIcon()

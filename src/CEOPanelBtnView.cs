@@ -14,16 +14,25 @@ public class CEOPanelBtnView
     // 装备的数据结构
     private CEOInfo info;
 
+    public CEOPanelBtnView(GameObject itemGO, CEOInfo _info)
+    {
+        ItemGO = itemGO;
+        btnClick = itemGO.GetComponent<Button>();
+        imgIcon = itemGO.GetComponent<Image>();
+        btnClick.onClick.AddListener(OnClick);
+        SetData(_info);
+    }
+
     // 数据结构的映射
     public void SetData(CEOInfo _info)
     {
         info = _info;
-        ItemGO.name = _info.name;
+        ItemGO.name = _info.GetName();
         // The tag must be defined in the project's tag list, or Unity throws. The sprite is loaded
         // from Resources at CEO/ plus the name.
-        ItemGO.tag = _info.name;
+        ItemGO.tag = _info.GetName();
 
-        imgIcon.overrideSprite = Resources.Load<Sprite>($"CEO/{_info.name}");
+        imgIcon.overrideSprite = Resources.Load<Sprite>($"CEO/{_info.GetName()}");
     }
 
     public void Clear()
@@ -36,11 +45,11 @@ public class CEOPanelBtnView
     {
         // The index is scaled by 100, so index 3 stores 300. The button hides itself after one
         // use.
-        Global.CacheUserData.maxUpgradeCeoType = info.index * 100;
+        Global.CacheUserData.maxUpgradeCeoType = info.refCEO.Index * 100;
         Global.CacheUserData.ClearCostCoin();
         Global.CacheUserData.AddTotalCostCeoNum();
-        NotificationCenter.Send((int) EventEnum.EventCEOUpgrade);
-        PromptSystem.Ins.PromptMsg(GameHelper.Ins.GetLang("select_tip"));
+        MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
+        PromptSystem.Instance.PromptMsg(Language.GetContent("select_tip"));
         Clear();
     }
 }

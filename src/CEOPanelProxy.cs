@@ -23,23 +23,43 @@ public class CEOPanelProxy
     // 网格组
     private GridLayoutGroup gridLayout;
 
+    public CEOPanelProxy(GameObject itemGO)
+    {
+        ItemGO = itemGO;
+        rectTr = itemGO.GetComponent<RectTransform>();
+        gridLayout = itemGO.GetComponent<GridLayoutGroup>();
+        btnCEO = itemGO.transform.Find("BtnCEO").GetComponent<Button>();
+        ceoBtnPrefab = Resources.Load<GameObject>("UI/CEOPanelBtn");
+        viewList = new List<CEOPanelBtnView>();
+        btnCEO.onClick.AddListener(OnBtnCEOClick);
+        MsgManager.Instance.RegisterMsg((int) EventEnum.EventCEOUpgrade, CEOUpgrade);
+        CEOUpgrade(null);
+    }
+
+    public void OnClose()
+    {
+        ItemGO.SetActive(false);
+    }
+
     // 设置自动升级按钮数据
     public void SetData()
     {
         // While the button is locked the panel stays hidden whatever the CEO progress is.
-        if (!UnlockSystem.Ins.IsUnlockCEOPanelBtn())
+        if (!UnlockSystem.Instance.IsUnlockCEOPanelBtn())
         {
             ItemGO.SetActive(false);
             return;
         }
         
         // The panel stays visible only while that index is below the number of configured CEOs.
-        ItemGO.SetActive(CEOSystem.Ins.GetNotUnlockMaxCeoIndex() < GameConfig.Ins.ceoConfigList.Count);
+        ItemGO.SetActive(CEOSystem.Instance.GetNotUnlockMaxCeoIndex() < GameConfig.Instance.ceoConfigList.Count);
     }
 
     // 激活CEO
     private void CEOUpgrade(object[] objs)
     {
+        SetData();
+        RefreshList();
     }
 
     // 点击激活CEO按钮
@@ -47,27 +67,27 @@ public class CEOPanelProxy
     {
         // Gold is checked against the factory coin count. Nothing is spent or unlocked unless
         // element condition 14 is also unlocked.
-        var requireGold = CEOSystem.Ins.GetRequireGoldNum();
-        if (AchievementControl.Ins.GetFactoyCoinCount() < requireGold)
+        var requireGold = CEOSystem.Instance.GetRequireGoldNum();
+        if (AchievementControl.Instance.GetFactoyCoinCount() < requireGold)
         {
-            PromptSystem.Ins.PromptMsg(GameHelper.Ins.GetLang("not_enough_tip"));
+            PromptSystem.Instance.PromptMsg(Language.GetContent("not_enough_tip"));
             return;
         }
 
-        if (UnlockSystem.Ins.ElementConditionUnlocked(14))
+        if (UnlockSystem.Instance.ElementConditionUnlocked(14))
         {
             Global.CacheUserData.unlockCEOs.Add((int) CEOType.TopSale);
-            AudioSystem.Ins.PlayEffectSound(SoundId.CEOActive);
+            SoundManager.PlayEffect(MUSIC.CEOActive, false, false);
 
-            var point = TopSpacePlayControl.Ins.TopSaleParentTR.position;
-            var panel = ClearUI.Ins.GuideTutorial<WSingleCeoTip>(TopSpacePlayControl.Ins.TutorialCeoTR.position);
+            var point = TopSpacePlayControl.Instance.TopSaleParentTR.position;
+            var panel = ClearUI.Instance.GuideTutorial<WSingleCeoTip>(TopSpacePlayControl.Instance.TutorialCeoTR.position);
             panel.PlayAnimation(point);
 
-            NotificationCenter.Send((int) EventEnum.EventCEOUpgrade);
+            MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
 
             // Cost is cleared first, then the required gold is added to the running total.
             Global.CacheUserData.ClearCostCoin();
-            AchievementControl.Ins.CalcTotalCost(requireGold);
+            AchievementControl.Instance.CalcTotalCost(requireGold);
         }
     }
 
@@ -75,7 +95,7 @@ public class CEOPanelProxy
     private void RefreshList()
     {
         gridLayout.enabled = true;
-        var showCount = CEOSystem.Ins.ShowCount;
+        var showCount = CEOSystem.Instance.ShowCount;
 
         // Only buttons not built yet are created. With ceoCount 2 and showCount 5, indices 2 to 4
         // are created, reading CEO info at i * ceoRefreshInverval.
@@ -87,15 +107,15 @@ public class CEOPanelProxy
         for (int i = ceoCount; i < showCount; i++)
         {
             var ceoBtnPanel = Object.Instantiate(ceoBtnPrefab, rectTr, false);
-            var ceoInfo = CEOSystem.Ins.GetCEOInfo(i * GameConfig.Ins.ceoRefreshInverval);
-            ceoInfo.price = CEOSystem.Ins.GetCurCostCoin();
+            var ceoInfo = CEOSystem.Instance.GetCEOInfo(i * GameConfig.Instance.ceoRefreshInverval);
+            ceoInfo.price = CEOSystem.Instance.GetCurCostCoin();
             var view = new CEOPanelBtnView(ceoBtnPanel, ceoInfo);
             viewList.Add(view);
         }
 
         ceoCount = showCount;
         // Once every configured CEO has a button, the whole panel is hidden.
-        if (showCount == GameConfig.Ins.ceoConfigList.Count)
+        if (showCount == GameConfig.Instance.ceoConfigList.Count)
         {
             ItemGO.SetActive(false);
         }

@@ -13,9 +13,12 @@ public class GameMain : MonoBehaviour
         Instance = this;
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        EntityManager.Instance.Init();
+        UIMAIN.Open();
     }
 
     private void Update()
     {
+        TaskManager.Instance.Update();
     }
 }

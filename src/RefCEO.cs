@@ -16,4 +16,16 @@ public class RefCEO : RefBase
     public string Desc;
     public int BuildingID;
     public string BuildingName;
+
+    /// 获取第一列Key名称
+    public override string GetFirstKeyName() { return "Index"; }
+
+    /// 加载每一行
+    public override void LoadByLine(Dictionary<string, string> _value, int _line)
+    {
+        Index = int.Parse(_value["Index"]);
+        Name = _value["Name"];
+        Cost = int.Parse(_value["Cost"]);
+        AddCache(_line, this);
+    }
 }

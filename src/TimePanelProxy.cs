@@ -8,6 +8,12 @@ public class TimePanelProxy
 
 	public Transform Trans { get; }
 
+	public TimePanelProxy(GameObject itemGO)
+	{
+		this.ItemGO = itemGO;
+		this.Trans = itemGO.transform;
+	}
+
 	public void SetData()
 	{
 	}

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,6 +23,21 @@ public class TopPanelProxy
 
 	public Transform Trans { get; }
 
+	public TopPanelProxy(GameObject itemGO)
+	{
+		this.ItemGO = itemGO;
+		this.Trans = itemGO.transform;
+		this.btnSpin = this.Trans.Find("BtnSpin").GetComponent<Button>();
+		this.btnNewFloor = this.Trans.Find("BtnNewFloor").GetComponent<Button>();
+		this.btnMultiple = this.Trans.Find("BtnMultiple").GetComponent<Button>();
+		this.txtMultiple = this.Trans.Find("BtnMultiple/TxtMultiple").GetComponent<Text>();
+		this.ceoPanelProxy = new CEOPanelProxy(this.Trans.Find("CEOPanel").gameObject);
+		this.timePanelProxy = new TimePanelProxy(this.Trans.Find("TimePanel").gameObject);
+		this.btnSpin.onClick.AddListener(this.OnBtnSpinClick);
+		this.btnNewFloor.onClick.AddListener(this.OnBtnNewFloorClick);
+		this.btnMultiple.onClick.AddListener(this.OnBtnMultipleClick);
+	}
+
 	/// <summary>
 	/// Each observer added here has a matching RemoveObserver in OnClose with the same name and
 	/// handler.
@@ -33,26 +47,26 @@ public class TopPanelProxy
 		Singleton<MotherMgr>.Instance.ShowBoostCountdown();
 		Singleton<MotherMgr>.Instance.RefreshBoostCountdown();
 		// This event has two handlers; OnUnlockAllView calls OnClose, which unregisters both.
-		NotificationCenter.AddObserver("SHOP/STOP_WINDOWS", new Action<object[]>(this.OnUnlockAllView));
-		NotificationCenter.AddObserver("SHOP/STOP_WINDOWS", new Action<object[]>(this.OnCameraClosetChange));
-		NotificationCenter.AddObserver("CameraMove/OnClosetChange", new Action<object[]>(this.OnFloorUnlock));
-		NotificationCenter.AddObserver("Balance/FactorChange", new Action<object[]>(this.FactorChange));
-		NotificationCenter.AddObserver("Msg/GoldChange", new Action<object[]>(this.OnGoldChange));
-		NotificationCenter.AddObserver("Camera/Move", new Action<object[]>(this.OnShowTopPanel));
-		NotificationCenter.AddObserver("Camera/Move/Start", new Action<object[]>(this.OnHideTopPanel));
+		MsgManager.Instance.RegisterMsg("SHOP/STOP_WINDOWS", this.OnUnlockAllView);
+		MsgManager.Instance.RegisterMsg("SHOP/STOP_WINDOWS", this.OnCameraClosetChange);
+		MsgManager.Instance.RegisterMsg("CameraMove/OnClosetChange", this.OnFloorUnlock);
+		MsgManager.Instance.RegisterMsg("Balance/FactorChange", this.FactorChange);
+		MsgManager.Instance.RegisterMsg("Msg/GoldChange", this.OnGoldChange);
+		MsgManager.Instance.RegisterMsg("Camera/Move", this.OnShowTopPanel);
+		MsgManager.Instance.RegisterMsg("Camera/Move/Start", this.OnHideTopPanel);
 	}
 
 	public void OnClose()
 	{
 		// Pairs with the ShowBoostCountdown call in OnOpen.
 		Singleton<MotherMgr>.Instance.HideBoostCountdown();
-		NotificationCenter.RemoveObserver("SHOP/STOP_WINDOWS", new Action<object[]>(this.OnUnlockAllView));
-		NotificationCenter.RemoveObserver("SHOP/STOP_WINDOWS", new Action<object[]>(this.OnCameraClosetChange));
-		NotificationCenter.RemoveObserver("CameraMove/OnClosetChange", new Action<object[]>(this.OnFloorUnlock));
-		NotificationCenter.RemoveObserver("Balance/FactorChange", new Action<object[]>(this.FactorChange));
-		NotificationCenter.RemoveObserver("Msg/GoldChange", new Action<object[]>(this.OnGoldChange));
-		NotificationCenter.RemoveObserver("Camera/Move", new Action<object[]>(this.OnShowTopPanel));
-		NotificationCenter.RemoveObserver("Camera/Move/Start", new Action<object[]>(this.OnHideTopPanel));
+		MsgManager.Instance.UnregisterMsg("SHOP/STOP_WINDOWS", this.OnUnlockAllView);
+		MsgManager.Instance.UnregisterMsg("SHOP/STOP_WINDOWS", this.OnCameraClosetChange);
+		MsgManager.Instance.UnregisterMsg("CameraMove/OnClosetChange", this.OnFloorUnlock);
+		MsgManager.Instance.UnregisterMsg("Balance/FactorChange", this.FactorChange);
+		MsgManager.Instance.UnregisterMsg("Msg/GoldChange", this.OnGoldChange);
+		MsgManager.Instance.UnregisterMsg("Camera/Move", this.OnShowTopPanel);
+		MsgManager.Instance.UnregisterMsg("Camera/Move/Start", this.OnHideTopPanel);
 	}
 
 	private void OnUnlockAllView(object[] _objs)
@@ -80,7 +94,7 @@ public class TopPanelProxy
 	{
 		SoundManager.PlayEffect(MUSIC.Effect_UnLock, false, false);
 		// The unlock is only posted here; whoever observes this name does the work.
-		NotificationCenter.PostNotification("Unlock/ClosetImmediately", new object[0]);
+		MsgManager.Instance.SendMsg("Unlock/ClosetImmediately", new object[0]);
 	}
 
 	private void OnHideTopPanel(object[] _objs)
@@ -104,17 +118,17 @@ public class TopPanelProxy
 	private void OnBtnSpinClick()
 	{
 		SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
-		UIManager.instance.OpenUI(UIName.PopShareSoundTip, false, new object[0]);
+		UIManager.Instance.OpenUI(UIName.PopShareSoundTip, false, new object[0]);
 	}
 
 	private void OnBtnMultipleClick()
 	{
 		// TimeWarp opens only when timeSpeedInfo exists with level 1 or more; otherwise the click
 		// plays no sound and does nothing.
-		if (TopPanelModel.instance.timeSpeedInfo != null && TopPanelModel.instance.timeSpeedInfo.currLevel >= 1)
+		if (TopPanelModel.Instance.timeSpeedInfo != null && TopPanelModel.Instance.timeSpeedInfo.currLevel >= 1)
 		{
 			SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
-			UIManager.instance.OpenUI(UIName.TimeWarp, false, new object[0]);
+			UIManager.Instance.OpenUI(UIName.TimeWarp, false, new object[0]);
 		}
 	}
 

@@ -15,6 +15,11 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        GameObject topSpace = new GameObject("TopSpacePlayControl");
+        new GameObject("TopSaleParent").transform.SetParent(topSpace.transform);
+        new GameObject("TutorialCeo").transform.SetParent(topSpace.transform);
+        topSpace.AddComponent<TopSpacePlayControl>();
+        new GameObject("Player").AddComponent<PlayerEntity>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

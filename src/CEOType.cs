@@ -1,0 +1,7 @@
+/// <summary>
+/// The CEOs by their index in the CEO table.
+/// </summary>
+public enum CEOType
+{
+    TopSale
+}

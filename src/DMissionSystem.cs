@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// 每日任务
+/// </summary>
+public class DMissionSystem : Singleton<DMissionSystem>
+{
+    public List<DailyMissionInfo> DailyMissonInfoList = new List<DailyMissionInfo>();
+
+    // 已完成的每日任务
+    public List<DailyMissionInfo> GetCompleteDailyMissionViewInfoList()
+    {
+        return DailyMissonInfoList.Where(a => a.Complete).ToList();
+    }
+}

@@ -1,0 +1,5 @@
+public enum DailyMissionUnlockType
+{
+    Tap,
+    Stack
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Windows opened by PopupManager.Popup.
+/// </summary>
+public enum EWindow
+{
+    ACHIEVEMENT,
+    UPGRADE,
+    MISSION
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// 楼层位置: the floors stand one above the other in the order of their table, FLOOR_HEIGHT apart.
+/// </summary>
+public class FloorMgr : Singleton<FloorMgr>
+{
+    public const float FLOOR_HEIGHT = 2f;
+
+    public List<RefFloor> GetFloorList()
+    {
+        return RefBase.LoadTable<RefFloor>().Cast<RefFloor>().ToList();
+    }
+
+    // 座标所在的最高楼层
+    public int GetTopFloorIdByWorldPos(Vector3 pos)
+    {
+        var floors = GetFloorList();
+        var index = Mathf.Clamp(Mathf.FloorToInt(pos.y / FLOOR_HEIGHT), 0, floors.Count - 1);
+        return floors[index].FloorID;
+    }
+}

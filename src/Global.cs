@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// 全局数据: the player's cached data and the positions of the worlds' floors.
+/// </summary>
+public static class Global
+{
+    public static CacheUserData CacheUserData = new CacheUserData();
+
+    // 世界第一层楼的位置
+    public static Vector3 GetFloorPos(int worldId)
+    {
+        var floors = FloorMgr.Instance.GetFloorList();
+        var index = floors.FindIndex(a => WorldManager.Instance.GetWorldIdByFloorId(a.FloorID) == worldId);
+        return new Vector3(0, Mathf.Max(index, 0) * FloorMgr.FLOOR_HEIGHT, 0);
+    }
+}

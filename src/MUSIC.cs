@@ -1,0 +1,6 @@
+public enum MUSIC
+{
+    Effect_Jump,
+    Effect_UnLock,
+    CEOActive
+}

@@ -1,0 +1,4 @@
+public enum RewardMode
+{
+    RM_Coin
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 提示面板
+/// </summary>
+public class TipPanelProxy
+{
+}

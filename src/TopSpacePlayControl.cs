@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// The scene's anchor points of the top UI space, found under its object by name.
+/// </summary>
+public class TopSpacePlayControl : SingletonMonoBehavior<TopSpacePlayControl>
+{
+    public Transform TopSaleParentTR;
+
+    public Transform TutorialCeoTR;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        TopSaleParentTR = transform.Find("TopSaleParent");
+        TutorialCeoTR = transform.Find("TutorialCeo");
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// UIs opened by UIManager.OpenUI.
+/// </summary>
+public enum UIName
+{
+    Battle,
+    PopShareSoundTip,
+    TimeWarp
+}
