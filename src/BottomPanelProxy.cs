@@ -363,8 +363,8 @@ public class BottomPanelProxy
         else
         {
             // 根据成就收入显示成就按钮
-            var achievements = AchievementMgr.Instance.AchievementEntities.Where(a => a.ID < 7).ToArray();
-            if (achievements[0].IsComplete || !UnlockSystem.Instance.IsUnlockAchievementBtn())
+            var achievements = RefAchievement.GetAchievementDataList().Where(a => a.refAchievement.Index < 7).ToArray();
+            if (achievements[0].State == AchievementState.Complete || !UnlockSystem.Instance.IsUnlockAchievementBtn())
             {
                 achTipTR.localScale = Vector3.zero;
                 return;

@@ -3,7 +3,8 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// 楼层位置: the floors stand one above the other in the order of their table, FLOOR_HEIGHT apart.
+/// 楼层位置: the floors of every world stand one above the other in the order of their table,
+/// FLOOR_HEIGHT apart; a floor's id here is its place in that order.
 /// </summary>
 public class FloorMgr : Singleton<FloorMgr>
 {
@@ -17,8 +18,6 @@ public class FloorMgr : Singleton<FloorMgr>
     // 座标所在的最高楼层
     public int GetTopFloorIdByWorldPos(Vector3 pos)
     {
-        var floors = GetFloorList();
-        var index = Mathf.Clamp(Mathf.FloorToInt(pos.y / FLOOR_HEIGHT), 0, floors.Count - 1);
-        return floors[index].FloorID;
+        return Mathf.Clamp(Mathf.FloorToInt(pos.y / FLOOR_HEIGHT), 0, GetFloorList().Count - 1);
     }
 }

@@ -11,7 +11,7 @@ public static class Global
     public static Vector3 GetFloorPos(int worldId)
     {
         var floors = FloorMgr.Instance.GetFloorList();
-        var index = floors.FindIndex(a => WorldManager.Instance.GetWorldIdByFloorId(a.FloorID) == worldId);
+        var index = floors.FindIndex(a => FactoryMgr.Instance.GetWorldID(a.Factory) == worldId);
         return new Vector3(0, Mathf.Max(index, 0) * FloorMgr.FLOOR_HEIGHT, 0);
     }
 }

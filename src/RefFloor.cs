@@ -15,20 +15,4 @@ public class RefFloor : RefBase
     public int ProductID;
     public ProductType ProductType;
     public int TipModel;
-
-    /// 获取第一列Key名称
-    public override string GetFirstKeyName() { return "FloorID"; }
-
-    /// 加载每一行
-    public override void LoadByLine(Dictionary<string, string> _value, int _line)
-    {
-        FloorID = int.Parse(_value["FloorID"]);
-        Factory = int.Parse(_value["Factory"]);
-        AddCache(_line, this);
-    }
-
-    public static RefFloor GetRef(int floorID)
-    {
-        return GetRef<RefFloor, int>(ref cacheMap, floorID);
-    }
 }

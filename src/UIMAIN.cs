@@ -28,6 +28,7 @@ public class UIMAIN : SingletonMonoBehavior<UIMAIN>
     {
         bottomPanelProxy.OnOpen();
         topPanelProxy.OnOpen();
+        MsgManager.Instance.RegisterMsg(EventKey.MoneyFly, OnMoneyFly);
     }
 
     private void Update()
@@ -39,6 +40,13 @@ public class UIMAIN : SingletonMonoBehavior<UIMAIN>
     {
         bottomPanelProxy.OnClose();
         topPanelProxy.OnClose();
+        MsgManager.Instance.UnregisterMsg(EventKey.MoneyFly, OnMoneyFly);
+    }
+
+    // 当前工厂金币增加
+    private void OnMoneyFly(object[] objs)
+    {
+        OnCoinRefresh(0f, true);
     }
 
     // 金币刷新

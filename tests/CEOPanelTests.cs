@@ -1,0 +1,63 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CEOPanelTests
+{
+    private static GameObject Panel => GameObject.Find("Canvas/UIMAIN/TopPanel").transform.Find("CEOPanel").gameObject;
+
+    private static void Condition(int id, bool unlocked) => PlayerPrefs.SetInt("ElementCondition_" + id, unlocked ? 1 : 0);
+
+    [Fact]
+    public void PanelFollowsItsButtonBuysTheTopSaleCEOAndBuildsOneButtonPerCEO()
+    {
+        Game.Start();
+        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
+        double coin = factory.Coin;
+        CacheUserData data = Global.CacheUserData;
+        Condition(13, false);
+        MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
+        Assert.False(Panel.activeSelf);
+
+        Condition(13, true);
+        MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
+        Assert.True(Panel.activeSelf);
+        factory.Coin = 999;
+        Condition(14, true);
+        Assert.Contains("Not enough coins", Hud.Log(() => Hud.Click("TopPanel/CEOPanel/BtnCEO")));
+        Assert.Empty(data.unlockCEOs);
+
+        factory.Coin = 1000;
+        data.costCoin = 50;
+        Condition(14, false);
+        Hud.Click("TopPanel/CEOPanel/BtnCEO");
+        Assert.Empty(data.unlockCEOs);
+        Assert.Equal(50, data.costCoin);
+
+        Condition(14, true);
+        Hud.Click("TopPanel/CEOPanel/BtnCEO");
+        Assert.Equal(new[] { (int) CEOType.TopSale }, data.unlockCEOs);
+        Assert.Equal(1000, data.costCoin);
+        Assert.Equal(1, Panel.GetComponentsInChildren<UnityEngine.UI.Image>().Count(i => i.name == "TopSale"));
+
+        // All three CEOs unlocked: only the two missing buttons are made and the panel hides.
+        data.unlockCEOs.AddRange(new[] { 1, 2 });
+        MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
+        Assert.Equal(new[] { "TopSale", "Manager", "Investor" },
+            Panel.GetComponentsInChildren<UnityEngine.UI.Image>(true).Select(i => i.name));
+        Assert.False(Panel.activeSelf);
+
+        // A CEO button stores its index times 100 and hides itself.
+        Panel.transform.Find("Investor").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(200, data.maxUpgradeCeoType);
+        Assert.False(Panel.transform.Find("Investor").gameObject.activeSelf);
+
+        EngineLoop.Step(40);
+        factory.Coin = coin;
+        data.unlockCEOs.Clear();
+        data.costCoin = 0;
+        data.maxUpgradeCeoType = 0;
+        Condition(13, false);
+        Condition(14, false);
+    }
+}

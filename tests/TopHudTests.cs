@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class TopHudTests
+{
+    private static int Handlers(object target)
+    {
+        var handlers = (IDictionary) typeof(MsgManager).GetField("m_Handlers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MsgManager.Instance);
+        return handlers.Values.Cast<List<BroadcastCallBack>>().Sum(list => list.Count(callBack => callBack.Target == target));
+    }
+
+    [Fact]
+    public void SpinFollowsBoostAdNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
+    {
+        Game.Start();
+        EngineLoop.Step(1);
+        Assert.Equal(MotherMgr.Instance.CanPlayBoostAD(), Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject.activeSelf);
+
+        int posted = 0;
+        BroadcastCallBack onUnlock = objs => posted++;
+        MsgManager.Instance.RegisterMsg("Unlock/ClosetImmediately", onUnlock);
+        Hud.Click("TopPanel/BtnNewFloor");
+        MsgManager.Instance.UnregisterMsg("Unlock/ClosetImmediately", onUnlock);
+        Assert.Equal(1, posted);
+
+        TopPanelModel.Instance.timeSpeedInfo = new TimeSpeedInfo { currLevel = 0 };
+        Hud.Click("TopPanel/BtnMultiple");
+        Assert.False(UIManager.Instance.HasCache("UI/TimeWarp"));
+        TopPanelModel.Instance.timeSpeedInfo.currLevel = 1;
+        Hud.Click("TopPanel/BtnMultiple");
+        Assert.True(UIManager.Instance.HasCache("UI/TimeWarp"));
+        UIManager.Instance.HideObject("UI/TimeWarp");
+        TopPanelModel.Instance.timeSpeedInfo = null;
+
+        TopPanelProxy top = (TopPanelProxy) typeof(UIMAIN).GetField("topPanelProxy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UIMAIN.Instance);
+        Assert.Equal(7, Handlers(top));
+        MsgManager.Instance.SendMsg("SHOP/STOP_WINDOWS");
+        Assert.Equal(0, Handlers(top));
+        top.OnOpen();
+    }
+}
