@@ -2,15 +2,27 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// 游戏配置
+/// Game settings.
 /// </summary>
 public class GameConfig : Singleton<GameConfig>
 {
-    public GlobalConfig globalConfig = new GlobalConfig();
+	// 解锁的世界数
+	public const int UnlockWorldCoef = 2;
 
-    // CEO配置
-    public List<RefCEO> ceoConfigList => RefBase.LoadTable<RefCEO>().Cast<RefCEO>().ToList();
+	// 下一个开放的CEO等级
+	public const int CEOLevelNextOpen = 5;
 
-    // CEO按钮间隔
-    public int ceoRefreshInverval = 1;
+	// 离线收益倍数
+	public float IdleInactivity = 1f;
+
+	// 弹出离线收益的最低金币
+	public double RemoveAdsTips = 100;
+
+	public GlobalConfig globalConfig = new GlobalConfig();
+
+	// CEO配置
+	public List<RefCEO> ceoConfigList => RefBase.LoadTable<RefCEO>().Cast<RefCEO>().ToList();
+
+	// CEO按钮间隔
+	public int ceoRefreshInverval = 1;
 }

@@ -11,14 +11,19 @@ public class GameMain : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        RefDataMgr.Instance.Load();
+        StartCoroutine(RefDataMgr.Instance.Init());
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        CurrencyMgr.Instance.Init();
+        FactoryMgr.Instance.Init();
         EntityManager.Instance.Init();
         UIMAIN.Open();
     }
 
     private void Update()
     {
+        FactoryMgr.Instance.Update();
         TaskManager.Instance.Update();
     }
 }
