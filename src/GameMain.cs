@@ -1,3 +1,4 @@
+using LorraVia;
 using UnityEngine;
 
 /// <summary>
@@ -17,6 +18,7 @@ public class GameMain : MonoBehaviour
         ScoreMgr.Instance.Init();
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
+        AdManager.Instance.Init();
         EntityManager.Instance.Init();
         UIMAIN.Open();
     }

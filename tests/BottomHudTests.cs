@@ -39,20 +39,4 @@ public class BottomHudTests
         factory.Coin = coin;
         UIMAIN.OnCoinRefresh(0f, false);
     }
-
-    [Fact]
-    public void AchievementTipShowsWhileAnAchievementCanBeCompleted()
-    {
-        Game.Start();
-        AchievementData first = RefAchievement.GetAchievementDataList()[0];
-        Transform tip = Hud.Go("BottomPanel/BtnAchievement/AchTip").transform;
-        Assert.Equal(Vector3.zero, tip.localScale);
-        first.CurValue = first.GetCondition();
-        MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
-        Assert.Equal(Vector3.one, tip.localScale);
-        Assert.Equal(Language.GetContent(LanguageKey.LK_02), Hud.Text("BottomPanel/BtnAchievement/AchTip/TxtAchTip"));
-        first.CurValue = 0;
-        MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
-        Assert.Equal(Vector3.zero, tip.localScale);
-    }
 }

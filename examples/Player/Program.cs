@@ -26,6 +26,7 @@ public static class Program
         }
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
+        new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
         GameObject topSpace = new GameObject("TopSpacePlayControl");
         new GameObject("TopSaleParent").transform.SetParent(topSpace.transform);
         new GameObject("TutorialCeo").transform.SetParent(topSpace.transform);
