@@ -272,7 +272,7 @@ public class BottomPanelProxy
         if (GameDataControl.Instance.CurrShowPortalBtn)
         {
             // 获取玩家所在地板座标
-            var floorId = FloorMgr.Instance.GetTopFloorIdByWorldPos(position);
+            var floorId = FloorManager.Instance.GetTopFloorIdByWorldPos(position);
             var portalId = WorldManager.Instance.GetWorldIdByFloorId(floorId);
             btnPortal.gameObject.SetActive(portalId == Global.CacheUserData.CurWorldId);
         }

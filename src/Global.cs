@@ -10,8 +10,8 @@ public static class Global
     // 世界第一层楼的位置
     public static Vector3 GetFloorPos(int worldId)
     {
-        var floors = FloorMgr.Instance.GetFloorList();
+        var floors = FloorManager.Instance.GetFloorList();
         var index = floors.FindIndex(a => FactoryMgr.Instance.GetWorldID(a.Factory) == worldId);
-        return new Vector3(0, Mathf.Max(index, 0) * FloorMgr.FLOOR_HEIGHT, 0);
+        return new Vector3(0, Mathf.Max(index, 0) * FloorManager.FLOOR_HEIGHT, 0);
     }
 }

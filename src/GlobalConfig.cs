@@ -3,6 +3,6 @@
 /// </summary>
 public class GlobalConfig
 {
-    // 每层楼需要的钥匙
-    public int[] needKeys = { 1, 2, 3, 5, 8 };
+    // 上到下一层楼需要的钥匙
+    public int[] needKeys = { 1, 2, 3, 5 };
 }

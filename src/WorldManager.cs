@@ -25,6 +25,6 @@ public class WorldManager : Singleton<WorldManager>
 
     public int GetWorldIdByFloorId(int floorId)
     {
-        return FactoryMgr.Instance.GetWorldID(FloorMgr.Instance.GetFloorList()[floorId].Factory);
+        return FactoryMgr.Instance.GetWorldID(FloorManager.Instance.GetFloorList()[floorId].Factory);
     }
 }

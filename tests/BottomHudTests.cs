@@ -3,11 +3,14 @@ using Xunit;
 
 public class BottomHudTests
 {
+    private static GameObject Button(string name) => Hud.Go("BottomPanel").transform.Find(name).gameObject;
+
     [Fact]
-    public void CollectPromptsWithTooFewKeysElseSpendsThemAndUnlocksTheFloor()
+    public void CollectPromptsWithTooFewKeysElseSpendsThemAndUnlocksTheNextFloor()
     {
         Game.Start();
         PlayerEntity player = EntityManager.Instance.Player;
+        FloorInfo next = FactoryMgr.Instance.GetFacotryInfoFromID(1001).GetFloorInfo(1);
         player.currFloor = 0;
         player.keyNum = 0;
         Assert.Contains("Not enough keys", Hud.Log(() => Hud.Click("BottomPanel/BtnCollect")));
@@ -16,10 +19,20 @@ public class BottomHudTests
         player.keyNum = 3;
         Hud.Click("BottomPanel/BtnCollect");
         Assert.Equal(2, player.keyNum);
+        Assert.Equal(FloorState.Lock, next.State);
         EngineLoop.Step(2);
         Assert.Equal(1, player.currFloor);
+        Assert.NotEqual(FloorState.Lock, next.State);
+
+        // Past the last key price a collect costs one key and queues no unlock.
+        player.currFloor = GameConfig.Instance.globalConfig.needKeys.Length;
+        Hud.Click("BottomPanel/BtnCollect");
+        EngineLoop.Step(2);
+        Assert.Equal(1, player.keyNum);
+        Assert.Equal(GameConfig.Instance.globalConfig.needKeys.Length, player.currFloor);
         player.currFloor = 0;
         player.keyNum = 0;
+        next.Init();
     }
 
     [Fact]
@@ -30,13 +43,41 @@ public class BottomHudTests
         double coin = factory.Coin;
         factory.Coin = 1000;
         UIMAIN.OnCoinRefresh(0f, false);
-        factory.Coin = 1500;
-        Assert.Contains("Fly RM_Coin 500 ", Hud.Log(() => UIMAIN.OnCoinRefresh(0f, false)));
+        Assert.Contains("Fly RM_Coin 500 ", Hud.Log(() => factory.AddCoin(500)));
         Assert.Equal("1.5K", Hud.Text("BottomPanel/TxtCoin"));
         factory.Coin = 200;
         Assert.DoesNotContain("Fly", Hud.Log(() => UIMAIN.OnCoinRefresh(0f, false)));
         Assert.Equal("200", Hud.Text("BottomPanel/TxtCoin"));
         factory.Coin = coin;
         UIMAIN.OnCoinRefresh(0f, false);
+    }
+
+    [Fact]
+    public void WorldAndPortalButtonsFollowTheFlagAndThePortalMovesThePlayer()
+    {
+        Game.Start();
+        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
+        FloorInfo last = factory.GetFloorInfo(factory.RefFactory.floor_num - 1);
+        int level = last.Level;
+        Transform player = EntityManager.Instance.Player.transform;
+        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
+        Assert.False(Button("BtnNext").activeSelf || Button("BtnPre").activeSelf || Button("BtnPortal").activeSelf);
+
+        last.Level = last.RefFloor.MaxLevel;
+        player.position = Global.GetFloorPos(2);
+        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
+        Assert.True(Button("BtnNext").activeSelf && Button("BtnPre").activeSelf);
+        Assert.False(Button("BtnPortal").activeSelf);
+
+        player.position = Global.GetFloorPos(1) + Vector3.up;
+        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
+        Assert.True(Button("BtnPortal").activeSelf);
+        Hud.Click("BottomPanel/BtnPortal");
+        EngineLoop.Step(70);
+        Assert.Equal(Global.GetFloorPos(1), player.position);
+        Assert.Equal(Global.GetFloorPos(1), Global.CacheUserData.portalPos);
+
+        last.Level = level;
+        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
     }
 }

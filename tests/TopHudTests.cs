@@ -17,8 +17,15 @@ public class TopHudTests
     public void SpinFollowsBoostAdNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
     {
         Game.Start();
-        EngineLoop.Step(1);
-        Assert.Equal(MotherMgr.Instance.CanPlayBoostAD(), Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject.activeSelf);
+        GameObject spin = Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject;
+        EngineLoop.Step(10);
+        Assert.True(spin.activeSelf);
+        FactoryMgr.ConfirmTime = Time.time + 100f;
+        EngineLoop.Step(10);
+        Assert.False(spin.activeSelf);
+        FactoryMgr.ConfirmTime = 0f;
+        EngineLoop.Step(10);
+        Assert.True(spin.activeSelf);
 
         int posted = 0;
         BroadcastCallBack onUnlock = objs => posted++;
