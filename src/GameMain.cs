@@ -16,6 +16,7 @@ public class GameMain : MonoBehaviour
         StartCoroutine(RefDataMgr.Instance.Init());
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        UpgradeMgr.Instance.Init();
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
         AdManager.Instance.Init();

@@ -7,6 +7,12 @@ public static class PopupManager
     {
         switch (_window)
         {
+            case EWindow.ACHIEVEMENT:
+                AchievementWindow.Instance.Open();
+                break;
+            case EWindow.UPGRADE:
+                UpgradeWindow.Instance.Open();
+                break;
             default:
                 UIManager.Instance.ShowObject("UI/" + _window);
                 break;

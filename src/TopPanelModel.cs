@@ -1,7 +1,11 @@
 /// <summary>
-/// 顶部面板数据
+/// State of the top panel's time warp: the speed multiple and what has been bought.
 /// </summary>
 public class TopPanelModel : Singleton<TopPanelModel>
 {
+    public int multiple = 1;
+    public bool isHaveBuy;
+    public bool isHaveBuyOwn;
+
     public TimeSpeedInfo timeSpeedInfo;
 }

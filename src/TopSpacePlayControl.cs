@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class TopSpacePlayControl : SingletonMonoBehavior<TopSpacePlayControl>
 {
+    public Transform forwardPos;
+
     public Transform TopSaleParentTR;
 
     public Transform TutorialCeoTR;
@@ -12,6 +14,7 @@ public class TopSpacePlayControl : SingletonMonoBehavior<TopSpacePlayControl>
     protected override void Awake()
     {
         base.Awake();
+        forwardPos = transform.Find("forwardPos");
         TopSaleParentTR = transform.Find("TopSaleParent");
         TutorialCeoTR = transform.Find("TutorialCeo");
     }

@@ -28,6 +28,9 @@ public class UIManager : Singleton<UIManager>
     {
         switch (_name)
         {
+            case UIName.Battle:
+                BattleWindow.Instance.Open();
+                break;
             default:
                 ShowObject("UI/" + _name);
                 break;

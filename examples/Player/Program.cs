@@ -15,6 +15,11 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        GameObject topSpace = new GameObject("TopSpacePlayControl");
+        new GameObject("forwardPos").transform.SetParent(topSpace.transform);
+        new GameObject("TopSaleParent").transform.SetParent(topSpace.transform);
+        new GameObject("TutorialCeo").transform.SetParent(topSpace.transform);
+        topSpace.AddComponent<TopSpacePlayControl>();
         // The factories' views, each with its map, and the drawers the factory manager hides.
         GameObject factory = new GameObject("Factory");
         foreach (string id in new[] { "1001", "1002", "1201" })
@@ -27,10 +32,6 @@ public static class Program
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
         new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
-        GameObject topSpace = new GameObject("TopSpacePlayControl");
-        new GameObject("TopSaleParent").transform.SetParent(topSpace.transform);
-        new GameObject("TutorialCeo").transform.SetParent(topSpace.transform);
-        topSpace.AddComponent<TopSpacePlayControl>();
         new GameObject("Player").AddComponent<PlayerEntity>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
