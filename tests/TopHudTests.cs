@@ -13,6 +13,8 @@ public class TopHudTests
         return handlers.Values.Cast<List<BroadcastCallBack>>().Sum(list => list.Count(callBack => callBack.Target == target));
     }
 
+    private static bool TimeWarpShown() => UIManager.Instance.HasCache("UI/TimeWarp") && UIManager.Instance.Get("UI/TimeWarp").activeSelf;
+
     [Fact]
     public void SpinFollowsBoostAdNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
     {
@@ -34,12 +36,15 @@ public class TopHudTests
         MsgManager.Instance.UnregisterMsg("Unlock/ClosetImmediately", onUnlock);
         Assert.Equal(1, posted);
 
+        UIManager.Instance.HideObject("UI/TimeWarp");
+        TopPanelModel.Instance.timeSpeedInfo = null;
+        Hud.Click("TopPanel/BtnMultiple");
         TopPanelModel.Instance.timeSpeedInfo = new TimeSpeedInfo { currLevel = 0 };
         Hud.Click("TopPanel/BtnMultiple");
-        Assert.False(UIManager.Instance.HasCache("UI/TimeWarp"));
+        Assert.False(TimeWarpShown());
         TopPanelModel.Instance.timeSpeedInfo.currLevel = 1;
         Hud.Click("TopPanel/BtnMultiple");
-        Assert.True(UIManager.Instance.HasCache("UI/TimeWarp"));
+        Assert.True(TimeWarpShown());
         UIManager.Instance.HideObject("UI/TimeWarp");
         TopPanelModel.Instance.timeSpeedInfo = null;
 
