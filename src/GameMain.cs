@@ -20,12 +20,15 @@ public class GameMain : MonoBehaviour
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
         AdManager.Instance.Init();
+        UpgradeInfoController.Instance.Init();
+        TipMgr.Instance.Init();
         EntityManager.Instance.Init();
         UIMAIN.Open();
     }
 
     private void Update()
     {
+        TipMgr.Instance.Update();
         FactoryMgr.Instance.Update();
         TaskManager.Instance.Update();
     }
