@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ConfigData;
 using UnityEngine;
 
 public class CEOInfo
@@ -11,6 +10,8 @@ public class CEOInfo
 	private int m_lv;
 
 	public List<RefCEOSkill> skillList;
+
+	public double price;
 
 	public int Lv
 	{
@@ -52,7 +53,7 @@ public class CEOInfo
 
 	public string GetName()
 	{
-		return null;
+		return this.refCEO.Name;
 	}
 
 	public string GetCEOIcon()

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 /// <summary>
 /// Game settings.
 /// </summary>
@@ -14,4 +17,12 @@ public class GameConfig : Singleton<GameConfig>
 
 	// 弹出离线收益的最低金币
 	public double RemoveAdsTips = 100;
+
+	public GlobalConfig globalConfig = new GlobalConfig();
+
+	// CEO配置
+	public List<RefCEO> ceoConfigList => RefBase.LoadTable<RefCEO>().Cast<RefCEO>().ToList();
+
+	// CEO按钮间隔
+	public int ceoRefreshInverval = 1;
 }

@@ -22,11 +22,14 @@ public class GameMain : MonoBehaviour
         AdManager.Instance.Init();
         UpgradeInfoController.Instance.Init();
         TipMgr.Instance.Init();
+        EntityManager.Instance.Init();
+        UIMAIN.Open();
     }
 
     private void Update()
     {
         TipMgr.Instance.Update();
         FactoryMgr.Instance.Update();
+        TaskManager.Instance.Update();
     }
 }

@@ -1,5 +1,6 @@
 public enum MUSIC
 {
     Effect_Jump,
-    Effect_UnLock
+    Effect_UnLock,
+    CEOActive
 }

@@ -6,4 +6,6 @@ public class TopPanelModel : Singleton<TopPanelModel>
     public int multiple = 1;
     public bool isHaveBuy;
     public bool isHaveBuyOwn;
+
+    public TimeSpeedInfo timeSpeedInfo;
 }

@@ -7,9 +7,15 @@ public class TopSpacePlayControl : SingletonMonoBehavior<TopSpacePlayControl>
 {
     public Transform forwardPos;
 
+    public Transform TopSaleParentTR;
+
+    public Transform TutorialCeoTR;
+
     protected override void Awake()
     {
         base.Awake();
         forwardPos = transform.Find("forwardPos");
+        TopSaleParentTR = transform.Find("TopSaleParent");
+        TutorialCeoTR = transform.Find("TutorialCeo");
     }
 }

@@ -17,6 +17,8 @@ public static class Program
         canvas.AddComponent<Canvas>();
         GameObject topSpace = new GameObject("TopSpacePlayControl");
         new GameObject("forwardPos").transform.SetParent(topSpace.transform);
+        new GameObject("TopSaleParent").transform.SetParent(topSpace.transform);
+        new GameObject("TutorialCeo").transform.SetParent(topSpace.transform);
         topSpace.AddComponent<TopSpacePlayControl>();
         // The factories' views, each with its map, and the drawers the factory manager hides.
         GameObject factory = new GameObject("Factory");
@@ -47,6 +49,7 @@ public static class Program
                 parent = child;
             }
         }
+        new GameObject("Player").AddComponent<PlayerEntity>();
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;
