@@ -15,6 +15,56 @@ public class CutDownProxy
     // 缩放记录原值
     private Vector3 startScale;
 
+    private float curTime;
+    private float maxTime;
+    private Transform followTR;
+    private Vector3 offset;
+
+    // 绑定对象池取出的倒计时
+    public void Refresh(GameObject _itemGO)
+    {
+        ItemGO = _itemGO;
+        imgFill = ItemGO.transform.Find("imgFill").GetComponent<Image>();
+        startScale = ItemGO.transform.localScale;
+    }
+
+    // 跟随目标点，进度为 cur / max
+    public void SetData(float cur, float max, double gain, Transform _followTR, Vector3 _offset)
+    {
+        curTime = cur;
+        maxTime = max;
+        followTR = _followTR;
+        offset = _offset;
+        RefreshPos(followTR.position + offset);
+        Refresh(curTime, maxTime);
+    }
+
+    public void AddDeltaTime(float deltaTime)
+    {
+        curTime += deltaTime;
+        Refresh(curTime, maxTime);
+    }
+
+    public void SetPos(float y)
+    {
+        offset.y = y;
+        RefreshPos(followTR.position + offset);
+    }
+
+    // 倒计时结束，飞向收钱点并缩小
+    public void SendMoney(Transform targetTF)
+    {
+        ItemGO.transform.DOMove(targetTF.position, 0.5f);
+        Show(false, 0.5f);
+    }
+
+    // 回收到对象池
+    public void Release()
+    {
+        ClearData();
+        ItemGO.SetActive(false);
+    }
+
     public void Show(bool isShow, float durTime)
     {
         var rectTr = ItemGO.GetComponent<RectTransform>();

@@ -17,4 +17,16 @@ public class DataManager : Singleton<DataManager>
     public CharacterManager CharacterManager = new CharacterManager();
 
     public DogDataManager DogDataManager = new DogDataManager();
+
+    private readonly Dictionary<DataTR, Transform> m_TRDic = new Dictionary<DataTR, Transform>();
+
+    public void SetTR(Transform _tr, DataTR _key)
+    {
+        m_TRDic[_key] = _tr;
+    }
+
+    public T Get<T>(DataTR _key) where T : Component
+    {
+        return m_TRDic[_key].GetComponent<T>();
+    }
 }

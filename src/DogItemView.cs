@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Common;
-using MoreMountains.NiceVibrations;
 using PathCreation;
 using SampleView;
 using DG.Tweening;
@@ -48,8 +47,24 @@ public class DogItemView
     private float poolMoveSpeed;
 
     #endregion
+
+    // 走向点位已走的路程
+    private float walkDis;
     
     #region 初始化
+
+    /// <summary>
+    /// Binds a pooled dog: the skin goes under its SkinRoot child, the Animator is on the dog itself.
+    /// The view is made for a floor on screen, so it is in view at once.
+    /// </summary>
+    public DogItemView(GameObject _itemGO)
+    {
+        ItemGO = _itemGO;
+        skinRoot = ItemGO.transform.Find("SkinRoot");
+        anim = ItemGO.GetComponent<Animator>();
+        poolMoveSpeed = 1f;
+        isInView = true;
+    }
 
     /// <summary>
     /// Uses a random white dog when itemInfo is empty and there is no Cute child. The item scale is
@@ -108,6 +123,12 @@ public class DogItemView
         isInPoint = false;
         rotateTW = null;
 
+        // The walk starts where the path starts and ends on the point.
+        if (path != null)
+            toPointStartPos = path.transform.position;
+        end = EndOfPathInstruction.Stop;
+        walkDis = 0;
+
         // Applies the new state at once; this does nothing while isInView is false.
         m_Update();
 
@@ -150,11 +171,12 @@ public class DogItemView
             return;
 
 
-        //Move
-        ItemGO.transform.position = Vector3.Lerp(toPointStartPos, dogPoint.ItemGO.transform.position, path.CalculatePercentAtDistance(end == EndOfPathInstruction.Stop ? path.path.length : path.path.length * 0.8f, end));
+        //Move, one unit of the path a second
+        walkDis += Time.deltaTime;
+        ItemGO.transform.position = Vector3.Lerp(toPointStartPos, dogPoint.ItemGO.transform.position, path.CalculatePercentAtDistance(walkDis, end));
 
         // Run and Sit are cleared here so that InToPoint alone sets the pose for the point type.
-        if (path.CalculatePercentAtDistance(path.path.length - 1, end) == 1)
+        if (path.CalculatePercentAtDistance(walkDis, end) == 1)
         {
             isInPoint = true;
             SetRunAnimSpeed(1);
@@ -251,6 +273,8 @@ public class DogItemView
                 isInPoolIdle = false;
                 nextMoveTimer = 0;
                 nextMoveTime = UnityEngine.Random.value + 1f;
+                // 在点位附近随机找一个目标游过去
+                pointTargetPos = dogPoint.ItemGO.transform.position + new Vector3(UnityEngine.Random.Range(-1f, 1f), 0, UnityEngine.Random.Range(-1f, 1f));
                 AudioManager.Instance.PlayLocalAudio("sfx_notify_walk");
                 break;
             default:
@@ -446,6 +470,8 @@ public class DogItemView
             return;
 
         itemInfo = null;
+
+        dogPoint.SetUse(false);
 
         facilityView = null;
 

@@ -14,6 +14,13 @@ public partial class DogPoint
 
     private FacilityView facilityView;
 
+    public DogPoint(GameObject _itemGO, FacilityView _facilityView)
+    {
+        ItemGO = _itemGO;
+        facilityView = _facilityView;
+        particle = ItemGO.GetComponentInChildren<ParticleSystem>();
+    }
+
     public void SetUse(bool isUse)
     {
         IsUsing = isUse;

@@ -12,6 +12,13 @@ public class FacilityView
 
     #region 初始化
 
+    public FacilityView(GameObject _itemGO)
+    {
+        ItemGO = _itemGO;
+        anim = ItemGO.GetComponent<Animator>();
+        InitDogPoint();
+    }
+
     /// <summary>
     /// Every child with a PathPoint becomes a DogPoint, in child order, except Type_5.
     /// </summary>

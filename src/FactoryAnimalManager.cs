@@ -1,9 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common;
+using SampleView;
+
 /// <summary>
-/// Puts the animals of the floors on screen.
+/// Puts the animals of the floors on screen: each animal gets a DogItemView on a free point of its
+/// floor's facilities, and the view of an animal that left its floor is cleared.
 /// </summary>
 public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
 {
+    private readonly Dictionary<FloorInfo, Dictionary<DogItemInfo, DogItemView>> m_DogViews = new Dictionary<FloorInfo, Dictionary<DogItemInfo, DogItemView>>();
+
     public void UpdateAnimal(FloorInfo floorInfo)
     {
+        if (!m_DogViews.TryGetValue(floorInfo, out Dictionary<DogItemInfo, DogItemView> views))
+        {
+            views = new Dictionary<DogItemInfo, DogItemView>();
+            m_DogViews.Add(floorInfo, views);
+        }
+        foreach (DogItemInfo item in views.Keys.Where(x => !floorInfo.ProductInfoList.Contains(x)).ToList())
+        {
+            views[item].ClearData();
+            views.Remove(item);
+        }
+
+        // Only the floors of the factory on screen have views.
+        FactoryView factoryView = FactoryViewMgr.Instance.GetFactoryView();
+        if (factoryView == null || factoryView.FactoryID != floorInfo.FactoryInfo.FactoryID)
+            return;
+        FloorView floorView = factoryView.FloorView[floorInfo.GetFloorIndex()];
+        foreach (DogItemInfo item in floorInfo.ProductInfoList)
+        {
+            if (!views.TryGetValue(item, out DogItemView view))
+            {
+                DogPoint dogPoint = floorView.FacilityViewList.Select(x => x.CheckCanSetDog()).FirstOrDefault(x => x != null);
+                if (dogPoint == null)
+                    continue;
+                view = new DogItemView(ObjectPoolManager.Instance.PopPooledObject((int)PrefabType.Dog));
+                view.ItemGO.SetActive(true);
+                view.SetData(item, dogPoint, FactoryViewMgr.Instance.GetPath(), dogPoint.GetFacility(), floorView);
+                if (floorInfo.FactoryType == FactoryType.Pool)
+                    view.SwitchSwimmingState(DogItemView.SwimmingPoolState.Idle);
+                dogPoint.GetFacility().PlayAnim(true);
+                views.Add(item, view);
+            }
+            view.m_Update();
+        }
     }
 }

@@ -47,6 +47,9 @@ public partial class FactoryInfo
 
 	public List<ProductInfo> TotalProductList => totalProductList;
 
+	// 按楼层顺序
+	public List<FloorInfo> FloorInfoList => floorDic.Values.ToList();
+
 	public RefFactory RefFactory { get; private set; }
 
 	public RefWorld RefWorld { get; private set; }

@@ -84,6 +84,9 @@ public class FloorInfo
             refFloor;
     }
 
+    // 产品到达后的效果：0 收金币，1 复制两份，2 复制一份并收金币
+    public int EffectType;
+
     public float ProductTime;
 
     public float ProductMoveTime

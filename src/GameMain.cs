@@ -19,6 +19,7 @@ public class GameMain : MonoBehaviour
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
         AdManager.Instance.Init();
+        SampleView.FactoryViewMgr.Instance.Init();
     }
 
     private void Update()

@@ -3,9 +3,14 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using PathCreation;
+using SampleView;
 
 public static class Program
 {
+    // Floors of each factory, as the factory table has them.
+    private const int FLOOR_COUNT = 5;
+
     /// <summary>
     /// The scene: the camera, the UI canvas and the root object that carries GameMain.
     /// </summary>
@@ -15,7 +20,8 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
-        // The factories' views, each with its map, and the drawers the factory manager hides.
+        // The factories: one child of "Factory" per factory, named by its id, with its map, the animals'
+        // path and its floors stacked from the ground up; and the drawers the factory manager hides.
         GameObject factory = new GameObject("Factory");
         foreach (string id in new[] { "1001", "1002", "1201" })
         {
@@ -23,6 +29,13 @@ public static class Program
             view.transform.SetParent(factory.transform);
             view.AddComponent<SampleView.FactoryView>();
             view.AddComponent<MapView2>();
+            view.AddComponent<PathCreator>();
+            for (int i = 0; i < FLOOR_COUNT; i++)
+            {
+                GameObject floor = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Floor"), view.transform);
+                floor.name = "Floor" + (i + 1);
+                floor.transform.localPosition = new Vector3(0, i * FactoryViewMgr.FLOOR_HEIGHT, 0);
+            }
         }
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();

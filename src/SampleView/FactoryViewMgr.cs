@@ -3,8 +3,6 @@ using System;
 using UnityEngine;
 using DG.Tweening;
 using PathCreation;
-using UI.Utils;
-using GameAssist;
 using System.Timers;
 
 namespace SampleView
@@ -60,6 +58,7 @@ namespace SampleView
         public void Clear()
         {
             currentFactoryView?.Clear();
+            currentFactoryView = null;
             factoryViewDic?.Clear();
             portalDic?.Clear();
             ClearMsg();
@@ -136,6 +135,20 @@ namespace SampleView
             MsgManager.Instance.UnregisterMsg(InventoryText.EnvelopeMsg, OnCheckFloorSignShow);
         }
 
+        /// <summary>
+        /// Shows factory [0] at once, in place of the one on screen.
+        /// </summary>
+        private void OnFactoryPosChange(object[] _objs)
+        {
+            currentFactoryView?.Clear();
+            currentFactoryView = CreateView(FactoryMgr.Instance.GetFacotryInfoFromID(_objs[0].ConvertToInt()), _objs[0].ConvertToInt());
+        }
+
+        private void OnLanguageChange(object[] _objs)
+        {
+            RefreshUI();
+        }
+
         private void OnCheckFloorSignShow(object[] _objs)
         {
             CheckFloorSignShow();
@@ -178,7 +191,7 @@ namespace SampleView
             _floorView.productID = MapData.GetNextFloorProductID(_factoryInfo.FloorInfoList[_floor].Level);
             _floorView.SetFloorID(GetFactoryView().ID, GetFactoryView().FactoryID, _floor);
 
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.PayComplete, FactoryMsgDefine.PayComplete);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.PayComplete, FactoryMsgDefine.PayComplete);
         }
         /// <summary>
         /// Same payload layout as OnTryGetMoney, but no money is added here. It only plays the
@@ -196,7 +209,7 @@ namespace SampleView
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
                 _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCiont, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
             }, UIManager.Instance.TopTR);
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.SellerComplete, FactoryMsgDefine.SellerComplete);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.SellerComplete, FactoryMsgDefine.SellerComplete);
         }
         /// <summary>
         /// 响应单击机器排放的产品
@@ -208,7 +221,7 @@ namespace SampleView
 
             MapData.GetNextFloorProductID(_objs[1].ConvertToInt());
 
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.UnlockFloorComplete, FactoryMsgDefine.UnlockFloorComplete);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.UnlockFloorComplete, FactoryMsgDefine.UnlockFloorComplete);
 
         }
         /// <summary>
@@ -276,7 +289,7 @@ namespace SampleView
         }
         private void OnFloorPrestigeUpgrade(object[] _objs)
         {
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.ShowFloorPrestigeUpgradeRank, FactoryMsgDefine.ShowFloorPrestigeUpgradeRank);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.ShowFloorPrestigeUpgradeRank, FactoryMsgDefine.ShowFloorPrestigeUpgradeRank);
         }
         private void OnHidePortal(object[] _objs)
         {
@@ -284,7 +297,7 @@ namespace SampleView
         }
         private void OnUnlockAllView(object[] _objs)
         {
-            SingleManager.Instance.SendSingleMsg(PortalMsg.UpdateFloorUnlockCountDown, 0);
+            MsgManager.Instance.SendMsg(PortalMsg.UpdateFloorUnlockCountDown, 0);
             RefreshUI();
         }
         private void OnUnlockFloorSuccess(object[] _objs)
@@ -306,8 +319,8 @@ namespace SampleView
 
         private void OnShowNewFloor(object[] _objs)
         {
-            SingleManager.Instance.SendSingleMsg(PortalMsg.UpdateFloorUnlockCountDown, 0);
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.ShowFloorUnlock, FactoryMsgDefine.ShowFloorUnlock);
+            MsgManager.Instance.SendMsg(PortalMsg.UpdateFloorUnlockCountDown, 0);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.ShowFloorUnlock, FactoryMsgDefine.ShowFloorUnlock);
             CheckFloorSignShow();
         }
         //按钮切换
@@ -325,7 +338,7 @@ namespace SampleView
                 inChange = true;
                 NextFactor(false);
             }
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
         }
         private void OnNextFactory(object[] _objs)
         {
@@ -337,7 +350,7 @@ namespace SampleView
             {
                 inChange = true;
                 NextFactor();
-                SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
+                MsgManager.Instance.SendMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
             }
         }
 
@@ -450,7 +463,7 @@ namespace SampleView
         {
 
             //销毁产品-创建销毁产品的动画
-            SingleManager.Instance.SendSingleMsg(FactoryMsgDefine.CleanProduct, ProductSID);
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.CleanProduct, ProductSID);
 
             UIManager.Instance.ShowObject(FactoryText.GO_CoinAnimator, 
                 (go)=>{
@@ -574,6 +587,21 @@ namespace SampleView
             UIManager.Instance.ShowObject(FactoryText.GO_PortalUI, UIManager.Instance.TopTR);
             CheckFloorSignShow();
         }
+
+        /// <summary>
+        /// The factory on screen; the first call shows FactoryMgr's current factory.
+        /// </summary>
+        public FactoryView GetFactoryView()
+        {
+            if (currentFactoryView == null)
+                currentFactoryView = CreateView(FactoryMgr.Instance.GetCurrentFactory(), FactoryMgr.Instance.CurFactoryID);
+            return currentFactoryView;
+        }
+
+        /// <summary>
+        /// 有工厂显示中
+        /// </summary>
+        public bool DataFactoryView => currentFactoryView != null;
 
         public PathCreator GetPath()
         {

@@ -33,6 +33,20 @@ namespace SampleView
 
         private List<Transform> starList;
 
+        public FloorUI(GameObject _itemGO)
+        {
+            ItemGO = _itemGO;
+            Trans = ItemGO.transform;
+            fillBG = Trans.Find("fillBG").GetComponent<Image>();
+            imgFill = Trans.Find("imgFill").GetComponent<Image>();
+            imgMedal = Trans.Find("imgMedal").GetComponent<Image>();
+            txtCost = Trans.Find("txtCost").GetComponent<Text>();
+            txtLevel = Trans.Find("txtLevel").GetComponent<Text>();
+            btnReset = Trans.Find("btnReset").GetComponent<Button>();
+            btnUpgrade = Trans.Find("btnUpgrade").GetComponent<Button>();
+            btnReset.onClick.AddListener(OnResetClick);
+        }
+
         public void SetData(FloorView _floorView)
         {
             FloorView = _floorView;
@@ -111,13 +125,13 @@ namespace SampleView
 
             txtLevel.color = ToolUtil.ConvertHexToUnityColor(COLOR_UNLOCK);
             txtCost.text = FloorView.Cost.ToCoinsFormat(CacheData.GoldDisplayMultiple);
-            txtLevel.text = LanguageMgr.GetTextByType(FloorText.FLOOR_LEVEL, FloorView.FloorInfo.Level);
+            txtLevel.text = Language.GetContent(FloorText.FLOOR_LEVEL, FloorView.FloorInfo.Level);
             imgMedal.color = ToolUtil.ConvertHexToUnityColor(COLOR_UNLOCK);
 
             // FloorID is 1-based here, so floor 1 reads level index 0. The upgrade button hides
             // once maxLevel is reached.
             int level = GameData.GetFloorLevel(FloorView.FactoryID, FloorView.FloorID - 1);
-            if (level >= CenterDataMapConfigMgr.maxLevel)
+            if (level >= FactoryInfo.MAX_FLOOR_LEVEL)
             {
                 btnUpgrade.gameObject.SetActive(false);
             }
@@ -138,7 +152,7 @@ namespace SampleView
             {
                 // Stars repeat in groups of five. With 10 children and Star 2, children 1 and 6
                 // are shown. Star 0 or above 5 shows none.
-                if (i % 5 == FloorView.FloorInfo.Star - 1)
+                if (i % 5 == FloorView.FloorInfo.PrestigeLv - 1)
                 {
                     starList[i].gameObject.SetActive(true);
                 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using DG.Tweening;
 using SampleView;
 using TMPro;
 using UnityEngine;
@@ -18,6 +20,33 @@ namespace SampleView
 		{
 		}
 
+		/// <summary>
+		/// Binds a pooled pop-up, placed at offset above parent; onHide is called once it has risen.
+		/// </summary>
+		public void Refresh(Transform parent, Vector3 offset, GameObject _earnGO, Action<FxEarnProxy> _onHide)
+		{
+			earnGO = _earnGO;
+			onHide = _onHide;
+			txtEarn = earnGO.GetComponentInChildren<TextMeshPro>();
+			earnGO.transform.position = parent.position + offset;
+		}
+
+		public void Show(double gain)
+		{
+			txtEarn.text = "+" + gain.ToCoinsFormat(CacheData.GoldDisplayMultiple);
+			moveTW = earnGO.transform.DOMove(earnGO.transform.position + Vector3.up, 1f).OnComplete(() =>
+			{
+				Release();
+				onHide?.Invoke(this);
+			});
+		}
+
+		public void Release()
+		{
+			moveTW?.Kill(false);
+			earnGO.SetActive(false);
+		}
+
 		public void SetData(double gain, DogItemView _dogView)
 		{
 		}
@@ -34,5 +63,11 @@ namespace SampleView
 		private Animator animEarn;
 
 		private TextMeshPro txtEarn;
+
+		private GameObject earnGO;
+
+		private Action<FxEarnProxy> onHide;
+
+		private Tweener moveTW;
 	}
 }

@@ -1,0 +1,7 @@
+public static class DataMapConfigGlobal
+{
+    public enum KeyType
+    {
+        UnlockPayPopUps001
+    }
+}

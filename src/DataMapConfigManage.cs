@@ -1,0 +1,7 @@
+public static class DataMapConfigManage
+{
+    public static class InventoryConfigID
+    {
+        public const int PortalUIInfoConfig = 1;
+    }
+}

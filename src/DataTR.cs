@@ -1,0 +1,7 @@
+/// <summary>
+/// Scene transforms kept by DataManager.
+/// </summary>
+public enum DataTR
+{
+    FactorySelfTR
+}

@@ -1,0 +1,5 @@
+public enum MoneyMsgDefine
+{
+    GoldChange,
+    DiamondChange
+}

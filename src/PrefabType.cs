@@ -1,0 +1,12 @@
+namespace Common
+{
+    /// <summary>
+    /// Pooled objects; each is made from Resources/Prefabs/&lt;name&gt;.
+    /// </summary>
+    public enum PrefabType
+    {
+        CutDown,
+        FxEarn,
+        Dog
+    }
+}

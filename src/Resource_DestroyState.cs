@@ -1,0 +1,4 @@
+public enum Resource_DestroyState
+{
+    Default
+}

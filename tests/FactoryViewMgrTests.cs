@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using SampleView;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FactoryViewMgrTests
+{
+    private class SendNextOnEnable : MonoBehaviour
+    {
+        private void OnEnable()
+        {
+            MsgManager.Instance.SendMsg(FactoryMsgDefine.NextFactory);
+        }
+    }
+
+    [Fact]
+    public void FindsViewsAndRoutesFactoryMessages()
+    {
+        Game.Start();
+        FactoryViewMgr mgr = FactoryViewMgr.Instance;
+        mgr.Clear();
+        mgr.Init();
+        Transform factory = GameObject.Find("Factory").transform;
+        for (int i = 0; i < factory.childCount; i++)
+            Assert.False(factory.GetChild(i).gameObject.activeSelf);
+        FactoryView view = mgr.GetFactoryView();
+        Assert.True(view.gameObject.activeSelf);
+        Assert.Equal(FactoryMgr.Instance.CurFactoryID, view.FactoryID);
+
+        int payComplete = 0, worldChanging = 0;
+        List<object> cleaned = new List<object>();
+        BroadcastCallBack onPay = _ => payComplete++;
+        BroadcastCallBack onChanging = _ => worldChanging++;
+        BroadcastCallBack onClean = objs => cleaned.Add(objs[0]);
+        MsgManager.Instance.RegisterMsg(FactoryMsgDefine.PayComplete, onPay);
+        MsgManager.Instance.RegisterMsg(FactoryMsgDefine.WorldChanging, onChanging);
+        MsgManager.Instance.RegisterMsg(FactoryMsgDefine.CleanProduct, onClean);
+
+        // A pay-out on floor 2 adds the money and rolls the gold up from that floor.
+        double gold = CurrencyMgr.Instance.Gold;
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.TryGetMoney, null, 2, 50, view.fvInfo);
+        Assert.Equal(gold + 50, CurrencyMgr.Instance.Gold);
+        GameObject award = UIManager.Instance.Get(FactoryText.GO_GoldAwardAnimation);
+        Assert.True(award.activeSelf);
+        Assert.True(Vector3.Distance(view.FloorView[1].GoldStartTrans.position, award.transform.position) < 0.01f);
+        Assert.Equal("+50", award.GetComponentInChildren<Text>().text);
+        Assert.Equal(1, payComplete);
+
+        // A product reaching floor 1: effect 0 pays, 1 pushes two clones, 2 pushes a copy and pays.
+        FloorView floor = view.FloorView[0];
+        object[] move = { "P1", 0, new ProductInfo { Gain = 7 }, null, 1, view.FactoryID };
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
+        Assert.Equal(new object[] { "P1" }, cleaned);
+        Assert.Equal("+7", UIManager.Instance.Get(FactoryText.GO_CoinAnimator).GetComponentInChildren<Text>().text);
+        Assert.Empty(floor.NextProductList);
+        floor.FloorInfo.EffectType = 1;
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
+        Assert.Single(cleaned);
+        Assert.Equal(2, floor.NextProductList.Count);
+        Assert.All(floor.NextProductList, p => Assert.Equal(7, Assert.IsType<FactoryProduct>(p).Gain));
+        floor.FloorInfo.EffectType = 2;
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
+        Assert.Equal(2, cleaned.Count);
+        Assert.Equal(3, floor.NextProductList.Count);
+        floor.FloorInfo.EffectType = 0;
+        floor.NextProductList.Clear();
+
+        // A coin change refreshes the rows only for the factory on screen.
+        Text txtLevel = floor.transform.Find("FloorUI/txtLevel").GetComponent<Text>();
+        string shown = txtLevel.text;
+        floor.FloorInfo.Level++;
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.FactoryCoinChange, view.FactoryID + 1);
+        Assert.Equal(shown, txtLevel.text);
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.FactoryCoinChange, view.FactoryID);
+        Assert.NotEqual(shown, txtLevel.text);
+        floor.FloorInfo.Level--;
+
+        // The next factory slides in; a next-factory message while it switches is dropped.
+        Transform next = factory.Find((view.FactoryID + 1).ToString());
+        SendNextOnEnable reenter = next.gameObject.AddComponent<SendNextOnEnable>();
+        MsgManager.Instance.SendMsg(FactoryMsgDefine.NextFactory);
+        Assert.Equal(1, worldChanging);
+        Assert.True(next.gameObject.activeSelf);
+        Assert.Same(FactoryMgr.Instance.FactoryDic[view.FactoryID + 1], view.fvInfo);
+
+        Object.Destroy(reenter);
+        MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.PayComplete, onPay);
+        MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.WorldChanging, onChanging);
+        MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.CleanProduct, onClean);
+        next.gameObject.SetActive(false);
+        mgr.Clear();
+        mgr.Init();
+        EngineLoop.Step(60);
+    }
+}

@@ -1,0 +1,59 @@
+using SampleView;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FloorUITests
+{
+    [Fact]
+    public void RowFollowsFloorStateLevelAndStars()
+    {
+        Game.Start();
+        FactoryView view = FactoryViewMgr.Instance.GetFactoryView();
+        FloorView floor = view.FloorView[1];
+        FloorInfo info = floor.FloorInfo;
+        Transform row = floor.transform.Find("FloorUI");
+        Image fillBG = row.Find("fillBG").GetComponent<Image>();
+        Image imgFill = row.Find("imgFill").GetComponent<Image>();
+        Text txtCost = row.Find("txtCost").GetComponent<Text>();
+        Text txtLevel = row.Find("txtLevel").GetComponent<Text>();
+        GameObject btnUpgrade = row.Find("btnUpgrade").gameObject;
+
+        // Locked: empty fills, no texts.
+        view.UpdataFactoryView();
+        Assert.Equal((int)PortalUnlockInfo.Locked, floor.FloorState);
+        Assert.Equal(0, fillBG.fillAmount);
+        Assert.Equal(0, imgFill.fillAmount);
+        Assert.Equal("", txtCost.text);
+        Assert.Equal("", txtLevel.text);
+
+        // Unlocking: empty fills with its cost and level.
+        Assert.True(info.TryUnlock(true));
+        view.UpdataFactoryView();
+        Assert.Equal(0, imgFill.fillAmount);
+        Assert.Equal(info.GetUpgradeCost().ToCoinsFormat(1), txtCost.text);
+        Assert.Equal("Lv.0", txtLevel.text);
+
+        // Unlocked: full fills; the upgrade button goes at the max level.
+        Assert.True(info.TrySkipUnlockTime(UnLockType.Button));
+        view.UpdataFactoryView();
+        Assert.Equal(1, fillBG.fillAmount);
+        Assert.Equal(1, imgFill.fillAmount);
+        Assert.Equal("Lv.1", txtLevel.text);
+        Assert.True(btnUpgrade.activeSelf);
+        info.Level = FactoryInfo.MAX_FLOOR_LEVEL;
+        view.UpdataFactoryView();
+        Assert.False(btnUpgrade.activeSelf);
+
+        // Stars repeat in groups of five: two stars show the second of each group.
+        info.PrestigeLv = 2;
+        view.UpdataFactoryView();
+        Transform stars = row.Find("Stars");
+        for (int i = 0; i < stars.childCount; i++)
+            Assert.Equal(i == 1 || i == 6, stars.GetChild(i).gameObject.activeSelf);
+
+        info.PrestigeLv = 0;
+        info.Init();
+        view.UpdataFactoryView();
+    }
+}
