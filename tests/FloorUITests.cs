@@ -27,9 +27,11 @@ public class FloorUITests
         Assert.Equal("", txtCost.text);
         Assert.Equal("", txtLevel.text);
 
-        // Unlocking: empty fills with its cost and level.
-        Assert.True(info.TryUnlock(true));
-        view.UpdataFactoryView();
+        // The reset button unlocks a locked floor: empty fills with its cost and level.
+        double gold = CurrencyMgr.Instance.Gold;
+        CurrencyMgr.Instance.Gold = info.GetUnlockCost();
+        row.Find("btnReset").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(FloorState.Unlocking, info.State);
         Assert.Equal(0, imgFill.fillAmount);
         Assert.Equal(info.GetUpgradeCost().ToCoinsFormat(1), txtCost.text);
         Assert.Equal("Lv.0", txtLevel.text);
@@ -41,6 +43,9 @@ public class FloorUITests
         Assert.Equal(1, imgFill.fillAmount);
         Assert.Equal("Lv.1", txtLevel.text);
         Assert.True(btnUpgrade.activeSelf);
+        CurrencyMgr.Instance.Gold = info.GetUpgradeCost();
+        btnUpgrade.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("Lv.2", txtLevel.text);
         info.Level = FactoryInfo.MAX_FLOOR_LEVEL;
         view.UpdataFactoryView();
         Assert.False(btnUpgrade.activeSelf);
@@ -52,6 +57,7 @@ public class FloorUITests
         for (int i = 0; i < stars.childCount; i++)
             Assert.Equal(i == 1 || i == 6, stars.GetChild(i).gameObject.activeSelf);
 
+        CurrencyMgr.Instance.Gold = gold;
         info.PrestigeLv = 0;
         info.Init();
         view.UpdataFactoryView();
