@@ -39,7 +39,7 @@ public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
                 view = new DogItemView(ObjectPoolManager.Instance.PopPooledObject((int)PrefabType.Dog));
                 view.ItemGO.SetActive(true);
                 view.SetData(item, dogPoint, FactoryViewMgr.Instance.GetPath(), dogPoint.GetFacility(), floorView);
-                if (floorInfo.FactoryType == FactoryType.Pool)
+                if (floorInfo.RefFloor.FactoryType == FactoryType.Pool)
                     view.SwitchSwimmingState(DogItemView.SwimmingPoolState.Idle);
                 dogPoint.GetFacility().PlayAnim(true);
                 views.Add(item, view);

@@ -112,9 +112,11 @@ public class AnimalTests
         Game.Start();
         FloorView floorView = FactoryViewMgr.Instance.GetFactoryView().FloorView[0];
         floorView.FloorInfo.AddDog();
-        EngineLoop.Step(90);
+        EngineLoop.Step(30);
         GameObject dog = GameObject.Find("Dog(Clone)");
         Transform point = floorView.transform.Find("Facility/Point0");
+        Assert.InRange(Vector3.Distance(point.position, dog.transform.position), 0.5f, 1.5f);
+        EngineLoop.Step(60);
         Assert.True(Vector3.Distance(point.position, dog.transform.position) < 0.01f);
         int frames = 0;
         while (dog.activeSelf && frames++ < 3000)

@@ -20,8 +20,9 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
-        // The factories: one child of "Factory" per factory, named by its id, with its map, the animals'
-        // path and its floors stacked from the ground up; and the drawers the factory manager hides.
+        // The factories: one child of "Factory" per factory, named by its id, with its map, the path the
+        // animals come in by and its floors stacked from the ground up; and the drawers the factory
+        // manager hides.
         GameObject factory = new GameObject("Factory");
         foreach (string id in new[] { "1001", "1002", "1201" })
         {
@@ -29,7 +30,10 @@ public static class Program
             view.transform.SetParent(factory.transform);
             view.AddComponent<SampleView.FactoryView>();
             view.AddComponent<MapView2>();
-            view.AddComponent<PathCreator>();
+            GameObject path = new GameObject("Path");
+            path.transform.SetParent(view.transform);
+            path.transform.localPosition = new Vector3(-2, 0, 0);
+            path.AddComponent<PathCreator>();
             for (int i = 0; i < FLOOR_COUNT; i++)
             {
                 GameObject floor = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Floor"), view.transform);
