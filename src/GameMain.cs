@@ -16,14 +16,18 @@ public class GameMain : MonoBehaviour
         StartCoroutine(RefDataMgr.Instance.Init());
         UIManager.Instance.Init();
         ScoreMgr.Instance.Init();
+        UpgradeMgr.Instance.Init();
         CurrencyMgr.Instance.Init();
         FactoryMgr.Instance.Init();
         AdManager.Instance.Init();
+        UpgradeInfoController.Instance.Init();
+        TipMgr.Instance.Init();
         SampleView.FactoryViewMgr.Instance.Init();
     }
 
     private void Update()
     {
+        TipMgr.Instance.Update();
         FactoryMgr.Instance.Update();
     }
 }

@@ -21,6 +21,22 @@ public class UIManager : Singleton<UIManager>
         TopTR = canvasMain.transform;
     }
 
+    /// <summary>
+    /// A name with a window class opens that window; any other shows its layout alone.
+    /// </summary>
+    public void OpenUI(UIName _name, bool _anim, object[] _args)
+    {
+        switch (_name)
+        {
+            case UIName.Battle:
+                BattleWindow.Instance.Open();
+                break;
+            default:
+                ShowObject("UI/" + _name);
+                break;
+        }
+    }
+
     public GameObject ShowObject(string _path)
     {
         return ShowObject(_path, null, TopTR);

@@ -20,6 +20,9 @@ public static class Program
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
+        GameObject topSpace = new GameObject("TopSpacePlayControl");
+        new GameObject("forwardPos").transform.SetParent(topSpace.transform);
+        topSpace.AddComponent<TopSpacePlayControl>();
         // The factories: one child of "Factory" per factory, named by its id, with its map, the path the
         // animals come in by and its floors stacked from the ground up; and the drawers the factory
         // manager hides.
@@ -44,6 +47,23 @@ public static class Program
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
         new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
+        // The gold panel and the holes of the learning steps that the tips look up.
+        new GameObject("GoldTrans");
+        GameObject operatorTrans = new GameObject("OperatorTrans");
+        foreach (string path in new[] { "Hole", "FortuneTrans/Hole", "HosepipeTrans/Wheel/Hole", "ItemTrans/Hole", "ShipTrans/Hole" })
+        {
+            Transform parent = operatorTrans.transform;
+            foreach (string name in path.Split('/'))
+            {
+                Transform child = parent.Find(name);
+                if (child == null)
+                {
+                    child = new GameObject(name).transform;
+                    child.SetParent(parent);
+                }
+                parent = child;
+            }
+        }
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;
