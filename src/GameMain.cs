@@ -23,6 +23,7 @@ public class GameMain : MonoBehaviour
         UpgradeInfoController.Instance.Init();
         TipMgr.Instance.Init();
         EntityManager.Instance.Init();
+        SampleView.FactoryViewMgr.Instance.Init();
         UIMAIN.Open();
     }
 
