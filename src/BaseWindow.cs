@@ -17,10 +17,17 @@ public class BaseWindow : MonoBehaviour
 
     public void Open()
     {
-        if (windowGO == null)
+        bool firstOpen = windowGO == null;
+        if (firstOpen)
         {
             windowGO = Instantiate(Resources.Load<GameObject>("UI/" + GetType().Name), transform);
             windowGO.name = GetType().Name;
+        }
+        // Windows share GameMain's object, so the open window's layout goes first among its
+        // children, where the window's own transform.GetComponentInChildren finds it.
+        windowGO.transform.SetAsFirstSibling();
+        if (firstOpen)
+        {
             InitCtrl();
         }
         windowGO.SetActive(true);

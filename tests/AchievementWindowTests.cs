@@ -12,6 +12,8 @@ public class AchievementWindowTests
     public void PopupListsAchievementsShowsMilestoneOnceAndCloses()
     {
         Game.Start();
+        // An open window that also holds a list must not be taken for this one's.
+        PopupManager.Popup(EWindow.UPGRADE, true);
         PopupManager.Popup(EWindow.ACHIEVEMENT, true);
         EngineLoop.Step(30);
         Assert.Empty(GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>());
@@ -30,6 +32,7 @@ public class AchievementWindowTests
 
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);
+        UpgradeWindow.Instance.Close();
     }
 
     [Fact]
