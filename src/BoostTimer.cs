@@ -1,4 +1,3 @@
-using ConfigData;
 using Melberex;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ConfigData;
 using UnityEngine;
 
 public class CEOMgr : Singleton<CEOMgr>

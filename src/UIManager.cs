@@ -86,6 +86,6 @@ public class UIManager : Singleton<UIManager>
     /// 金币变化后通知界面刷新
     public void UpdateGold()
     {
-        MsgManager.Instance.SendMsg(EventEnum.EventGoldenChange);
+        MsgManager.Instance.SendMsg((int)EventEnum.EventGoldenChange);
     }
 }

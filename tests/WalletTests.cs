@@ -15,7 +15,7 @@ public class WalletTests
         BroadcastCallBack onOrder = objs => orders.Add((ProductOrderData)objs[0]);
         BroadcastCallBack onGold = objs => goldShown++;
         MsgManager.Instance.RegisterMsg("ProductOrderData", onOrder);
-        MsgManager.Instance.RegisterMsg(EventEnum.EventGoldenChange, onGold);
+        MsgManager.Instance.RegisterMsg((int)EventEnum.EventGoldenChange, onGold);
 
         wallet.AddCoin(100);
         wallet.MinusCoin(40);
@@ -24,7 +24,7 @@ public class WalletTests
         wallet.Init();
 
         MsgManager.Instance.UnregisterMsg("ProductOrderData", onOrder);
-        MsgManager.Instance.UnregisterMsg(EventEnum.EventGoldenChange, onGold);
+        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventGoldenChange, onGold);
         Assert.Equal(gold + 60, wallet.Gold);
         Assert.Equal(diamond + 3, wallet.Diamond);
         Assert.Equal(new[] { (gold + 100, 0.0), (gold + 60, 0.0), (0.0, diamond + 5), (0.0, diamond + 3) },
