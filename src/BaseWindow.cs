@@ -4,11 +4,16 @@ using UnityEngine;
 /// <summary>
 /// Base of the game's windows, reached through BaseWindowWrapper&lt;T&gt;.Instance.
 /// Open loads the window's layout (Resources/UI/&lt;class name&gt;) under this object the first time
-/// and binds it with InitCtrl; Close hides it again.
+/// and binds it with InitCtrl; Close hides it again. A window shows the mask behind it.
 /// </summary>
-public class BaseWindow : MonoBehaviour
+public class BaseWindow : MonoBehaviour, IUIMask
 {
     protected GameObject windowGO;
+
+    public UIMaskState UIMaskState
+    {
+        get { return UIMaskState.Mask; }
+    }
 
     public bool IsOpen
     {

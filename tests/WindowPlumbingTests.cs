@@ -25,6 +25,18 @@ public class WindowPlumbingTests
     }
 
     [Fact]
+    public void MaskItemTakesTheStateOfTheWindowBehindIt()
+    {
+        Game.Start();
+        Assert.NotNull(PlumbingWindow.Instance);
+        MaskItemView mask = new MaskItemView(new GameObject("Mask"));
+        mask.SetData(GameMain.Instance.transform);
+        Assert.Equal(UIMaskState.Mask, mask.State);
+        Assert.Throws<System.NullReferenceException>(() => mask.SetData(mask.ItemGO.transform));
+        Object.Destroy(mask.ItemGO);
+    }
+
+    [Fact]
     public void SetActiveSkipsNullAndFollowsTheFlag()
     {
         GameObject go = new GameObject("Toggled");
