@@ -22,7 +22,6 @@ namespace DG.Tweening
         internal float duration;
         internal float position;            // elapsed time, 0..duration
         internal Ease easeType;
-        internal AnimationCurve easeCurve;
         internal TweenCallback onComplete;
         internal object target;
 
@@ -52,12 +51,6 @@ namespace DG.Tweening
             float t = atPosition / duration;
             if (t < 0f) t = 0f;
             if (t > 1f) t = 1f;
-            if (easeCurve != null)
-            {
-                // The curve's own time span (up to its last key) stands for the whole tween.
-                float span = easeCurve.length > 0 ? easeCurve[easeCurve.length - 1].time : 1f;
-                return easeCurve.Evaluate(t * span);
-            }
             return EaseMath.Evaluate(easeType, t);
         }
 
@@ -209,7 +202,7 @@ namespace DG.Tweening
         {
             if (duration <= 0f) return 0f;
             if (atPosition >= duration) return duration;
-            if (easeCurve == null && easeType == Ease.Linear) return atPosition;
+            if (easeType == Ease.Linear) return atPosition;
             return EasedProgress(atPosition) * duration;
         }
 

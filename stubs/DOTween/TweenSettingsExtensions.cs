@@ -10,15 +10,6 @@ namespace DG.Tweening
         {
             if (t == null || !t.active) return t;
             t.easeType = ease;
-            t.easeCurve = null;
-            return t;
-        }
-
-        /// <summary>Eases by an AnimationCurve; the curve's time from 0 to its last key spans the tween.</summary>
-        public static T SetEase<T>(this T t, AnimationCurve animCurve) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.easeCurve = animCurve;
             return t;
         }
 

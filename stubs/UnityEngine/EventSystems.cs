@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.EventSystems): UIBehaviour, EventSystem (no pointer input) and click event data.
+// Stand-in for the Unity engine (UnityEngine.EventSystems): UIBehaviour, EventSystem (no pointer input).
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
@@ -28,23 +28,5 @@ namespace UnityEngine.EventSystems
         // There is no pointer, so it is never over anything.
         public bool IsPointerOverGameObject() => false;
         public bool IsPointerOverGameObject(int pointerId) => false;
-    }
-
-    public interface IEventSystemHandler { }
-
-    public interface IPointerClickHandler : IEventSystemHandler
-    {
-        void OnPointerClick(PointerEventData eventData);
-    }
-
-    public class BaseEventData
-    {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 position { get; set; }
     }
 }

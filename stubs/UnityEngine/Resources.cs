@@ -55,7 +55,6 @@ namespace UnityEngine
             if (path == null) return null;
             path = path.Replace('\\', '/').Trim('/');
             if (systemTypeInstance == typeof(Sprite)) return Placeholder<Sprite>(path);
-            if (systemTypeInstance == typeof(AudioClip)) return Placeholder<AudioClip>(path);
             if (systemTypeInstance == typeof(GameObject)) return LoadPrefab(path, false);
             if (systemTypeInstance == typeof(TextAsset)) return LoadText(path);
             if (systemTypeInstance == typeof(Object))

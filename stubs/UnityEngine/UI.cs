@@ -96,10 +96,9 @@ namespace UnityEngine.UI
             set => targetGraphic = value;
         }
 
-        public virtual bool IsInteractable() => interactable;
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
 
@@ -109,13 +108,6 @@ namespace UnityEngine.UI
         {
             get => m_OnClick;
             set => m_OnClick = value;
-        }
-
-        // A click reaches the listeners only while the button is active, enabled and interactable.
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (!IsActive() || !IsInteractable()) return;
-            m_OnClick.Invoke();
         }
     }
 
