@@ -3,11 +3,15 @@ using UnityEngine;
 
 public class DataManager : Singleton<DataManager>
 {
-    // 金币, 即钱包的金币
+    // 金币, 即当前工厂的金币
     public double Coin
     {
-        get => Singleton<CurrencyMgr>.Instance.Gold;
-        set => Singleton<CurrencyMgr>.Instance.Gold = value;
+        get => Singleton<FactoryMgr>.Instance.GetCurrentFactory().Coin;
+        set
+        {
+            Singleton<FactoryMgr>.Instance.GetCurrentFactory().Coin = value;
+            UIMAIN.OnCoinRefresh(0f, false);
+        }
     }
 
     public FreeUpgradeData FreeUpgradeData = new FreeUpgradeData();

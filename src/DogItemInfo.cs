@@ -35,7 +35,7 @@ public class DogItemInfo
 	public ProductState State { get; private set; }
 
 	// 走完传送带的进度
-	private const float MAX_PROGRESS = 10f;
+	public const float MAX_PROGRESS = 10f;
 
 	public string UUID { get; private set; }
 
@@ -68,15 +68,12 @@ public class DogItemInfo
 	}
 
 	/// <summary>
-	/// Moves along the conveyor with the time since it spawned; at the end it leaves the floor.
+	/// Moves along the conveyor with the time since it spawned; its floor's CutDown pays it and
+	/// takes it off at the end.
 	/// </summary>
 	public void Update(float _time, float _speedMul)
 	{
-		Progress = (_time - SpawnTime) * _speedMul;
-		if (Progress >= MaxProgress)
-		{
-			DeSpawn();
-		}
+		Progress = Mathf.Min((_time - SpawnTime) * _speedMul, MaxProgress);
 	}
 
 	/// <summary>

@@ -18,9 +18,13 @@ public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
             views = new Dictionary<DogItemInfo, DogItemView>();
             m_DogViews.Add(floorInfo, views);
         }
+        // A paid animal sends its countdown ring off and shows what it earned where it sat.
         foreach (DogItemInfo item in views.Keys.Where(x => !floorInfo.ProductInfoList.Contains(x)).ToList())
         {
+            views[item].SendMoney(floorInfo.FactoryInfo.Factory.transform);
             views[item].ClearData();
+            if (item.Gain > 0)
+                views[item].ShowEarn(item.Gain);
             views.Remove(item);
         }
 
@@ -44,6 +48,7 @@ public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
                 dogPoint.GetFacility().PlayAnim(true);
                 views.Add(item, view);
             }
+            view.RefreshCutDown(item.Progress, item.MaxProgress);
             view.m_Update();
         }
     }

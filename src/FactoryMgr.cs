@@ -73,6 +73,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		this.boostTime = 300f;
 		this.CurFactoryID = PlayerPrefsEX.GetInt("CURRENT_FACTORY_ID_KEY", 1001);
 		this.CurWorldID = PlayerPrefsEX.GetInt("CUR_WORLD_ID_KEY", 1);
+		this.RefreshTotalPerSecondIncome();
 	}
 
 	public void Clear()

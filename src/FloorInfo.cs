@@ -295,6 +295,16 @@ public class FloorInfo
 			RefreshProfit();
 			curTime = 0f;
 		}
+		// A working floor of the shown factory keeps animals coming; an animal at the end of its
+		// ride pays.
+		if (State == FloorState.Upgrade)
+		{
+			if (FactoryInfo.IsCurrntChooseFactory())
+			{
+				Produce();
+			}
+			CutDown(0f, DogItemInfo.MAX_PROGRESS / (ConveyorSpeedMul * speedMul), delegate { });
+		}
 		Singleton<FactoryAnimalManager>.Instance.UpdateAnimal(this);
 		if (State == FloorState.Unlocking)
 		{
@@ -336,6 +346,7 @@ public class FloorInfo
 			if (num > targetTime)
 			{
 				double coin = AddCoin();
+				item.Gain = coin;
 				item.DeSpawn();
 				action();
 				list.Add(item);
@@ -429,7 +440,7 @@ public class FloorInfo
 		GrowthLogInfo growthLog = Singleton<GrowthLogManager>.Instance.GetGrowthLog(PrestigeLv);
 		if (growthLog != null)
 		{
-			return AddUtil.Multi(refFloor.PrestigeProfit, growthLog.Profit, 0.0, -1.0) / Singleton<DataManager>.Instance.FreeUpgradeData.Profit;
+			return refFloor.PrestigeProfit * growthLog.Profit / Singleton<DataManager>.Instance.FreeUpgradeData.Profit;
 		}
 		return refFloor.PrestigeProfit;
 	}
@@ -452,8 +463,17 @@ public class FloorInfo
 		TotalUnlockTime = Singleton<GrowthLogManager>.Instance.GetPropertyInRange(PrestigeLv, refFloor.UnlockTime, 0.1f, "FloorTime");
 	}
 
+	/// <summary>
+	/// Adds the next animal once GetSpeed() seconds, shortened by the conveyor's speed, have passed
+	/// since the last one.
+	/// </summary>
 	public void Produce()
 	{
+		if (productInfoList.Count > 0 && Time.realtimeSinceStartup - productInfoList[productInfoList.Count - 1].SpawnTime < GetSpeed() / ConveyorSpeedMul)
+		{
+			return;
+		}
+		AddDog();
 	}
 
 	public int GetProductID()
@@ -462,18 +482,19 @@ public class FloorInfo
 	}
 
 	/// <summary>
-	/// Returns the coin total with this payout applied; Coin itself is not assigned here.
+	/// Pays one animal's gain into the factory's coins and returns it.
 	/// </summary>
 	public double AddCoin()
 	{
 		double num = GetGain();
 		num *= Singleton<DataManager>.Instance.BuffManager.GetCashMul();
-		return AddUtil.Multi(Singleton<DataManager>.Instance.Coin, num, 0.0, -1.0);
+		FactoryInfo.AddCoin(num);
+		return num;
 	}
 
 	private double GetGain()
 	{
-		return AddUtil.Multi(gain, efficiencyMul, 0.0, -1.0) * (double)revenueMul;
+		return gain * efficiencyMul * (double)revenueMul;
 	}
 
 	/// <summary>
@@ -499,7 +520,7 @@ public class FloorInfo
 		float num4 = Mathf.Pow(1f, (float)CurLevelStepLevel);
 		float floorMul = Singleton<ProductPriceManager>.Instance.GetFloorMul(this);
 		double floorMulByMountainLandLog = Singleton<ProductPriceManager>.Instance.GetFloorMulByMountainLandLog(floorMul);
-		double num5 = AddUtil.Multi(10.0, num, efficiencyMul, num2, num3, num4, floorMulByMountainLandLog, (double)Singleton<DataManager>.Instance.BuffManager.GetCashMul(), -1.0);
+		double num5 = 10.0 * num * efficiencyMul * num2 * num3 * num4 * floorMulByMountainLandLog * (double)Singleton<DataManager>.Instance.BuffManager.GetCashMul();
 		return num5 / (double)GetSpeed() * (1.0 - (double)Singleton<DataManager>.Instance.BuffManager.GetUnlockTimeReduceRatio());
 	}
 
@@ -607,6 +628,7 @@ public class FloorInfo
 		IsAdUnlock = _isAdUnlock;
 		UnlockTime = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow);
 		State = FloorState.Unlocking;
+		MsgManager.Instance.SendMsg("OnUpgradeRefresh");
 		return true;
 	}
 
@@ -688,6 +710,7 @@ public class FloorInfo
 		UnlockTime = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow);
 		State = FloorState.Upgrade;
 		RefreshProfit();
+		MsgManager.Instance.SendMsg("OnUpgradeRefresh");
 	}
 
 	public bool IsMax()
@@ -704,8 +727,8 @@ public class FloorInfo
 	}
 
 	/// <summary>
-	/// gain is computed last because GetGain reads efficiencyMul and revenueMul, which must already
-	/// hold this refresh's values.
+	/// gain is computed last: one animal's share of the income per second, which reads this
+	/// refresh's values.
 	/// </summary>
 	public void RefreshProfit()
 	{
@@ -714,7 +737,7 @@ public class FloorInfo
 		efficiencyMul = Singleton<ProductPriceManager>.Instance.GetEfficiencyMul(this, Singleton<DataTime>.Instance);
 		revenueMul = Singleton<DataManager>.Instance.FreeUpgradeData.Profit * (float)Singleton<DataManager>.Instance.CharacterManager.GetCurBone().Profit;
 		ConveyorSpeedMul = Singleton<DataManager>.Instance.FreeUpgradeData.ConveyorSpeed * (float)Singleton<DataManager>.Instance.CharacterManager.GetCurBone().ConveyorSpeed;
-		gain = GetGain();
+		gain = GetPerSecondIncome() * GetSpeed() / Mathf.Max(ProductInfoList.Count, 1);
 	}
 
 	private void SetStepLevel()

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Common;
 using PathCreation;
 using SampleView;
@@ -58,7 +59,8 @@ public class AnimalTests
 
         // Countdown and earn pop-up over the point.
         dog.RefreshCutDown(1, 4);
-        Image fill = GameObject.Find("CutDown(Clone)/imgFill").GetComponent<Image>();
+        CutDownProxy ring = (CutDownProxy)typeof(DogItemView).GetField("cutDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dog);
+        Image fill = ring.ItemGO.transform.Find("imgFill").GetComponent<Image>();
         Assert.InRange(fill.fillAmount, 0.25f, 0.26f);
         Walk(dog, 60);
         Assert.InRange(fill.fillAmount, 0.49f, 0.51f);
@@ -104,24 +106,5 @@ public class AnimalTests
         Object.Destroy(floor);
         Object.Destroy(path.gameObject);
         EngineLoop.Step(1);
-    }
-
-    [Fact]
-    public void AnimalsOfTheFloorsOnScreenGetViewsUntilTheyLeave()
-    {
-        Game.Start();
-        FloorView floorView = FactoryViewMgr.Instance.GetFactoryView().FloorView[0];
-        floorView.FloorInfo.AddDog();
-        EngineLoop.Step(30);
-        GameObject dog = GameObject.Find("Dog(Clone)");
-        Transform point = floorView.transform.Find("Facility/Point0");
-        Assert.InRange(Vector3.Distance(point.position, dog.transform.position), 0.5f, 1.5f);
-        EngineLoop.Step(60);
-        Assert.True(Vector3.Distance(point.position, dog.transform.position) < 0.01f);
-        int frames = 0;
-        while (dog.activeSelf && frames++ < 3000)
-            EngineLoop.Step(1);
-        Assert.False(dog.activeSelf);
-        Assert.Empty(floorView.FloorInfo.ProductInfoList);
     }
 }

@@ -29,11 +29,13 @@ public class FactoryEconomyTests
         MsgManager.Instance.SendMsg("OnOpenAutoCollect");
         EngineLoop.Step(30);
         Assert.Equal(17.5 * 600, first.CoinPerCollect);
-        Assert.Equal(coin + first.CoinPerCollect, first.Coin);
+        // The animals of the shown factory pay too.
+        Assert.True(first.Coin >= coin + first.CoinPerCollect);
         Assert.Equal(600f, Timer("collectTime"));
 
+        coin = first.Coin;
         MsgManager.Instance.SendMsg("OnOfflineTimeGain", 100.0);
-        Assert.Equal(coin + first.CoinPerCollect + 1750, first.Coin);
+        Assert.Equal(coin + 1750, first.Coin);
 
         MsgManager.Instance.SendMsg("OnOpenBoost");
         float boost = Timer("boostTime");

@@ -41,12 +41,10 @@ public class FactoryFloorsTests
         foreach (FloorInfo floor in other.FloorDic.Values) floor.Init();
 
         // Floor 1 upgrades for 20000, floors 2 to 5 unlock for 13, 169, 2197 and 28561.
-        double gold = CurrencyMgr.Instance.Gold;
-        CurrencyMgr.Instance.Gold = 25000;
+        shown.Coin = 25000;
         Assert.Equal(4, shown.GetCanUpgradeCount());
-        CurrencyMgr.Instance.Gold = 1000;
+        shown.Coin = 1000;
         Assert.Equal(0, shown.GetCanUpgradeCount());
-        CurrencyMgr.Instance.Gold = gold;
         shown.Coin = coin;
     }
 }

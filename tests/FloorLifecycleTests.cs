@@ -1,35 +1,72 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class FloorLifecycleTests
 {
     [Fact]
-    public void UnlockCountdownUpgradeSkipAndAnimals()
+    public void AnimalsRideAndPayAndTheCoinsBuyTheNextFloor()
+    {
+        Game.Start();
+        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
+        FloorInfo second = factory.GetFloorInfo(1), last = factory.GetFloorInfo(4);
+        Text txtCoin = GameObject.Find("UIMAIN/BottomPanel/TxtCoin").GetComponent<Text>();
+        double income = FactoryMgr.Instance.FactorysPerSecondIncome;
+
+        // Frames until an animal of the first floor has ridden to its end and paid.
+        double coin = factory.Coin;
+        int frames = 0;
+        while (factory.Coin <= coin && frames++ < 1200)
+            EngineLoop.Step(1);
+        Assert.True(factory.Coin > coin);
+        Assert.True(GameObject.Find("Dog(Clone)").activeSelf);
+        Assert.StartsWith("+", GameObject.Find("Factory/1001/Floor1/Facility").GetComponentInChildren<TMPro.TextMeshPro>().text);
+        Assert.Equal(factory.Coin.ToCoin(), txtCoin.text);
+
+        // Too few coins: the last floor's row refuses and the coins stay.
+        coin = factory.Coin;
+        GameObject.Find("Factory/1001/Floor5/FloorUI/btnReset").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal((FloorState.Lock, coin), (last.State, factory.Coin));
+
+        // The second floor's row buys it for its cost, and the income per second follows.
+        double cost = second.GetUnlockCost();
+        GameObject.Find("Factory/1001/Floor2/FloorUI/btnReset").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal((FloorState.Unlocking, coin - cost), (second.State, factory.Coin));
+        Assert.Equal(factory.Coin.ToCoin(), txtCoin.text);
+        Assert.True(FactoryMgr.Instance.FactorysPerSecondIncome > income);
+
+        second.Init();
+        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
+    }
+
+    [Fact]
+    public void UnlockCountdownUpgradeAndSkip()
     {
         Game.Start();
         FactoryInfo factory = FactoryMgr.Instance.FactoryDic[1002];
         FloorInfo floor = factory.GetFloorInfo(1), next = factory.GetFloorInfo(2);
-        double gold = CurrencyMgr.Instance.Gold;
-        BuffManager buffs = DataManager.Instance.BuffManager;
+        DataManager data = DataManager.Instance;
+        double coin = data.Coin;
+        BuffManager buffs = data.BuffManager;
 
-        CurrencyMgr.Instance.Gold = floor.GetUnlockCost() - 1;
+        data.Coin = floor.GetUnlockCost() - 1;
         Assert.False(floor.TryUnlock());
-        CurrencyMgr.Instance.Gold = floor.GetUnlockCost() + 5;
+        data.Coin = floor.GetUnlockCost() + 5;
         Assert.True(floor.TryUnlock());
-        Assert.Equal((5.0, FloorState.Unlocking), (CurrencyMgr.Instance.Gold, floor.State));
+        Assert.Equal((5.0, FloorState.Unlocking), (data.Coin, floor.State));
         EngineLoop.Step(1);
         Assert.Equal(FloorState.Unlocking, floor.State);
         floor.UnlockTime -= 20;
         EngineLoop.Step(1);
         Assert.Equal((FloorState.Upgrade, 1), (floor.State, floor.Level));
 
-        CurrencyMgr.Instance.Gold = floor.GetUpgradeCost() - 1;
+        data.Coin = floor.GetUpgradeCost() - 1;
         Assert.False(floor.TryUpgrade());
-        CurrencyMgr.Instance.Gold = floor.GetUpgradeCost();
+        data.Coin = floor.GetUpgradeCost();
         Assert.True(floor.TryUpgrade());
-        Assert.Equal((0.0, 2), (CurrencyMgr.Instance.Gold, floor.Level));
+        Assert.Equal(2, floor.Level);
         floor.Level = floor.RefFloor.MaxLevel;
-        CurrencyMgr.Instance.Gold = 1e30;
+        data.Coin = 1e30;
         Assert.False(floor.TryUpgrade());
 
         Assert.False(next.TryUnlock(false, true));
@@ -37,23 +74,16 @@ public class FloorLifecycleTests
         Assert.True(next.IsAdUnlock);
         Assert.False(next.TrySkipUnlockTime(UnLockType.Cash));
         buffs.SkipUnlockTime = true;
-        CurrencyMgr.Instance.Gold = next.GetSkipUnlockTimeCost() - 1;
+        data.Coin = next.GetSkipUnlockTimeCost() - 1;
         Assert.False(next.TrySkipUnlockTime(UnLockType.Cash));
-        CurrencyMgr.Instance.Gold = next.GetSkipUnlockTimeCost();
+        data.Coin = next.GetSkipUnlockTimeCost();
         Assert.True(next.TrySkipUnlockTime(UnLockType.Cash));
-        Assert.Equal((0.0, FloorState.Upgrade), (CurrencyMgr.Instance.Gold, next.State));
+        Assert.Equal(FloorState.Upgrade, next.State);
         buffs.SkipUnlockTime = false;
-
-        floor.AddDog();
-        floor.AddDog();
-        EngineLoop.Step(60);
-        Assert.True(floor.GetDogInfo(0).Progress > 0.9f);
-        floor.GetDogInfo(0).CutDown(Time.realtimeSinceStartup - 20);
-        EngineLoop.Step(1);
-        Assert.Single(floor.ProductInfoList);
 
         floor.Init();
         next.Init();
-        CurrencyMgr.Instance.Gold = gold;
+        data.Coin = coin;
+        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
     }
 }

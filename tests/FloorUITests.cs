@@ -28,8 +28,8 @@ public class FloorUITests
         Assert.Equal("", txtLevel.text);
 
         // The reset button unlocks a locked floor: empty fills with its cost and level.
-        double gold = CurrencyMgr.Instance.Gold;
-        CurrencyMgr.Instance.Gold = info.GetUnlockCost();
+        double gold = DataManager.Instance.Coin;
+        DataManager.Instance.Coin = info.GetUnlockCost();
         row.Find("btnReset").GetComponent<Button>().onClick.Invoke();
         Assert.Equal(FloorState.Unlocking, info.State);
         Assert.Equal(0, imgFill.fillAmount);
@@ -43,7 +43,7 @@ public class FloorUITests
         Assert.Equal(1, imgFill.fillAmount);
         Assert.Equal("Lv.1", txtLevel.text);
         Assert.True(btnUpgrade.activeSelf);
-        CurrencyMgr.Instance.Gold = info.GetUpgradeCost();
+        DataManager.Instance.Coin = info.GetUpgradeCost();
         btnUpgrade.GetComponent<Button>().onClick.Invoke();
         Assert.Equal("Lv.2", txtLevel.text);
         info.Level = FactoryInfo.MAX_FLOOR_LEVEL;
@@ -57,7 +57,7 @@ public class FloorUITests
         for (int i = 0; i < stars.childCount; i++)
             Assert.Equal(i == 1 || i == 6, stars.GetChild(i).gameObject.activeSelf);
 
-        CurrencyMgr.Instance.Gold = gold;
+        DataManager.Instance.Coin = gold;
         info.PrestigeLv = 0;
         info.Init();
         view.UpdataFactoryView();

@@ -198,6 +198,10 @@ namespace UnityEngine
                 if (s_ComponentTypes.TryGetValue(typeName, out Type cached) && cached != null) return cached;
                 Type found = null;
                 Type simple = null;
+                // The game's plug-ins load only when first used, so their references are loaded here.
+                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                    foreach (AssemblyName reference in asm.GetReferencedAssemblies())
+                        try { Assembly.Load(reference); } catch (Exception) { }
                 foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     Type[] types;
