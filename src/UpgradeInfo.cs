@@ -15,7 +15,7 @@ public class UpgradeInfo {
     //等级
     private const string UPGRADE_LV_KEY = "{0}_UpgradeLv";
     /// <summary>
-    /// InitData sets this to 0. The setter does no range check against maxLv.
+    /// InitData reads this back from UPGRADE_LV_KEY. The setter does no range check against maxLv.
     /// </summary>
     private int m_Lv;
 
@@ -30,8 +30,17 @@ public class UpgradeInfo {
 
     #region 初始化数据
 
+    public void Init(RefUpgrade _ref) {
+        refUpgrade = _ref;
+        curUpgradeInfo = new UpgradeItemInfo { ParentItemType = _ref.UpgradeType.ToString() };
+        InitData();
+    }
+
     private void InitData() {
-        Lv = 0;
+        Lv = PlayerPrefs.GetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index));
+        if (Lv > 0) {
+            SetProfit();
+        }
     }
 
     #endregion
@@ -217,8 +226,36 @@ public class UpgradeInfo {
         return ProfitExchangeStr.ExchangeStr(profit * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
     }
 
-    //升级
+    //升级: 免费时消耗一次免费次数, 否则扣金币
     public void Upgrade(bool isFree = false) {
+        // A free upgrade skips only the money check.
+        if (isFree ? !IsUnLock() || IsMax() : !CanUpgrade()) {
+            return;
+        }
+        if (CanFreeUpgradeCount() > 0) {
+            UseFree();
+        } else if (!isFree) {
+            CurrencyMgr.Instance.MinusCoin(GetCost());
+        }
+        Lv++;
+        PlayerPrefs.SetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index), Lv);
+        SetProfit();
+        MsgManager.Instance.SendMsg((int)EventEnum.EventGameUpgradeBuyChange, (CastingType)refUpgrade.UpgradeType);
+    }
+
+    //把收益写到按ProfitType读取它的本地收益系数
+    private void SetProfit() {
+        switch (refUpgrade.ProfitType) {
+            case ProfitType.NewProfit:
+                DataMgr.localData.newProfit = GetProfit();
+                break;
+            case ProfitType.GiftProfit:
+                DataMgr.localData.giftProfit = GetProfit();
+                break;
+            case ProfitType.TotalProfit:
+                DataMgr.localData.profit = GetProfit();
+                break;
+        }
     }
 
     #endregion
@@ -251,11 +288,21 @@ public class UpgradeInfo {
         return can;
     }
 
+    //消耗一次免费升级次数, 来源同CanFreeUpgradeCount
+    private void UseFree() {
+        GlobalData data = DataMgr.globalData;
+        ProfitData[] sources = refUpgrade.UpgradeType == UpgradeType.FloorUpgrade
+            ? new[] { data.offlineProfit, data.investProfit, data.speedProfit, data.profitTestProfit, data.interestProfit }
+            : new[] { data.wheelProfit, data.testWheelProfit };
+        System.Array.Find(sources, source => source.free > 0).free--;
+    }
+
     #endregion
 
     //重置
     public void ResetAll() {
-        // Only the level is reset.
+        // Only the level is reset, the saved one too.
+        PlayerPrefs.SetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index), 0);
         InitData();
     }
 

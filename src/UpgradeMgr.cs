@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 public class UpgradeMgr : Singleton<UpgradeMgr> {
     /// <summary>
-    /// InitDic creates this empty, so GetTypeList finds only types added after Init.
+    /// InitDic fills this with one UpgradeInfo per row of the upgrade table, keyed by its UpgradeType.
     /// </summary>
     private Dictionary<UpgradeType, List<UpgradeInfo>> upgradeDic;
 
@@ -26,6 +26,14 @@ public class UpgradeMgr : Singleton<UpgradeMgr> {
     //初始化所有升级系统
     private void InitDic() {
         upgradeDic = new Dictionary<UpgradeType, List<UpgradeInfo>>();
+        foreach (RefUpgrade row in RefBase.LoadTable<RefUpgrade>()) {
+            if (!upgradeDic.ContainsKey(row.UpgradeType)) {
+                upgradeDic[row.UpgradeType] = new List<UpgradeInfo>();
+            }
+            UpgradeInfo info = new UpgradeInfo();
+            info.Init(row);
+            upgradeDic[row.UpgradeType].Add(info);
+        }
     }
 
     #region 获取升级系统
@@ -64,7 +72,9 @@ public class UpgradeMgr : Singleton<UpgradeMgr> {
     //获取可升级数
     public int GetCanUpgradeCount() {
         int can = 0;
-
+        foreach (List<UpgradeInfo> list in upgradeDic.Values) {
+            can += list.FindAll(info => info.CanUpgrade()).Count;
+        }
         return can;
     }
 
