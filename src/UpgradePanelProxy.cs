@@ -74,6 +74,7 @@ public class UpgradePanelProxy
 	public void SetData()
 	{
 		this.viewPrefab = this.circularScroll.nodePrefab;
+		this.circularScroll._CellForRow = this.ScrollCallBack;
 		this.btnTitle.onClick.RemoveAllListeners();
 		this.btnTitle.onClick.AddListener(new UnityAction(this.OnTitleClick));
 		// Room uses one title sprite, and every other type uses the other.
@@ -99,6 +100,7 @@ public class UpgradePanelProxy
 
 	private void ScrollCallBack(GameObject cell, int ID)
 	{
+		cell.GetComponent<UpgradeView>().SetData(cell, this.infoList[ID]);
 	}
 
 	public void OnTitleClick()
@@ -129,5 +131,8 @@ public class UpgradePanelProxy
 
 	public void RefreshList()
 	{
+		this.infoList = UpgradeMgr.Instance.GetTypeList(this.upgradeType);
+		this.circularScroll.SetCellCount(this.infoList.Count);
+		this.circularScroll.ReloadData();
 	}
 }

@@ -61,6 +61,7 @@ public class UpgradeView : MonoBehaviour
 		this.imgFill = this.ItemGO.transform.Find("Image_Progress").GetComponent<Image>();
 		this.txtFill = this.ItemGO.transform.Find("Text_Progress").GetComponent<Text>();
 		this.btnUpgrade = this.ItemGO.transform.Find("Button_Upgrade").GetComponent<Button>();
+		this.btnUpgrade.onClick.AddListener(this.OnUpgradeClick);
 		this.trBtnUnactive = this.ItemGO.transform.Find("Image_Unactive");
 		this.txtCost = this.ItemGO.transform.Find("Text_UpgradeTip").GetComponent<Text>();
 		this.imgLock = this.ItemGO.transform.Find("Image_Lock").GetComponent<Image>();
@@ -112,6 +113,10 @@ public class UpgradeView : MonoBehaviour
 				this.txtFreeCount.text = string.Empty;
 			}
 		}
+		else
+		{
+			this.imgLock.gameObject.SetActive(!_info.IsUnLock());
+		}
 		this.Refresh();
 	}
 
@@ -126,13 +131,30 @@ public class UpgradeView : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The cost shows MAX at the max level and the free count while upgrades are free; the unactive
+	/// button shows while the upgrade can't be bought.
+	/// </summary>
 	private void Refresh()
 	{
+		this.canUpgrade = this.upgradeInfo.CanUpgrade();
+		this.isMax = this.upgradeInfo.IsMax();
+		this.txtName.text = this.upgradeInfo.refUpgrade.Name;
+		this.txtLv.text = "Lv." + this.upgradeInfo.Lv;
+		this.txtDesc.text = this.upgradeInfo.refUpgrade.Desc;
+		this.imgFill.fillAmount = this.upgradeInfo.GetLvProgress();
+		this.txtFill.text = "x" + this.upgradeInfo.GetProfitStr();
+		int free = this.upgradeInfo.CanFreeUpgradeCount();
+		this.txtCost.text = this.isMax ? "MAX" : (free > 0 ? "Free x" + free : ProfitExchangeStr.ExchangeStr(this.upgradeInfo.GetCost()));
+		this.imgOver.gameObject.SetActive(this.isMax);
+		this.trBtnUnactive.gameObject.SetActive(!this.canUpgrade);
 	}
 
+	//金币不足或满级时Upgrade不做任何事; 升级后窗口收到消息刷新各行
 	private void OnUpgradeClick()
 	{
 		SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
+		this.upgradeInfo.Upgrade();
 	}
 
 	private void OnFreeClick()

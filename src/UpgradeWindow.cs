@@ -21,6 +21,9 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
 
     // 当前操作的升级类型
     private UpgradeType upgradeType;
+
+    // 切换页签的警告小弹框
+    private WStackWarning warning;
     
     
     /// <summary>
@@ -30,6 +33,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
     protected override void InitCtrl()
     {
         btnClose = GetComp<Button>("Panel/UpgradeTitle/BtnClose");
+        btnClose.onClick.AddListener(OnCloseClick);
 
         if (common == null)
             common = InitProxy("Panel/CommonUpgradePanel", "Panel/TopToggle/CommonButton", UpgradeType.Common);
@@ -90,9 +94,11 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
         RemoveMsgList(MsgManager.Instance, messages);
     }
 
+    // 金币变化后刷新两个页签的可升级状态
     private void GoldChange(object[] objs)
     {
-        
+        common.Refresh();
+        epic.Refresh();
     }
 
     private void DiamondChange(object[] objs)
@@ -126,7 +132,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
     
     /// <summary>
     /// The warning popup appears only on a real switch between the two tabs. It is parented under
-    /// the top part of the tab being left, so re-selecting the current tab shows nothing.
+    /// the tab being shown, in place of the last one, so re-selecting the current tab shows nothing.
     /// </summary>
     public void ChangeUpgradeType(UpgradeType _type)
     {
@@ -138,9 +144,11 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 if (upgradeType == UpgradeType.Epic)
                 {
                     var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
-                    var parent = epic.TopPart.parent.gameObject;
-                    var popup = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
-                    popup.ItemGO.SetActive(true);
+                    var parent = common.TopPart.parent.gameObject;
+                    if (warning != null)
+                        Destroy(warning.ItemGO);
+                    warning = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
+                    warning.ItemGO.SetActive(true);
                 }
             }
             else if (_type == UpgradeType.Epic)
@@ -149,9 +157,11 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 if (upgradeType == UpgradeType.Common)
                 {
                     var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
-                    var parent = common.TopPart.parent.gameObject;
-                    var popup = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
-                    popup.ItemGO.SetActive(true);
+                    var parent = epic.TopPart.parent.gameObject;
+                    if (warning != null)
+                        Destroy(warning.ItemGO);
+                    warning = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
+                    warning.ItemGO.SetActive(true);
                 }
             }
         }

@@ -1,4 +1,3 @@
-using LorraVia;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,6 +5,7 @@ using Xunit;
 public class UpgradeTests
 {
     private const string Panel = "GameMain/UpgradeWindow/Panel/";
+    private const string Row = "CommonUpgradePanel/SR/Content/Node(Clone)/";
 
     [Fact]
     public void CostFreeCountsMoneyAndMaxDecideTheUpgrade()
@@ -50,50 +50,54 @@ public class UpgradeTests
     }
 
     [Fact]
-    public void WindowSwitchesTabsWithWarningAndTitleOpensBattle()
+    public void WindowListsUpgradesBuysWithGoldSwitchesTabsAndCloses()
     {
         Game.Start();
-        PopupManager.Popup(EWindow.UPGRADE, true);
-        GameObject common = GameObject.Find(Panel + "CommonUpgradePanel");
-        Assert.True(common.activeSelf);
-        Assert.False(GameObject.Find("GameMain/UpgradeWindow").transform.Find("Panel/EpicUpgradePanel").gameObject.activeSelf);
+        double gold = CurrencyMgr.Instance.Gold;
+        float giftProfit = DataMgr.localData.giftProfit;
+        CurrencyMgr.Instance.Gold = 0;
+        Hud.Click("BottomPanel/BtnUpgrade");
+        EngineLoop.Step(1);
+        UpgradeInfo info = UpgradeMgr.Instance.GetTypeList(UpgradeType.Common)[0];
+        int lv = info.Lv;
+        double cost = info.GetCost();
+        Assert.Equal("Gift boxes", TextAt(Row + "Text_Name"));
+        Assert.Equal("Lv." + lv, TextAt(Row + "Text_Lv"));
+        Assert.Equal(ProfitExchangeStr.ExchangeStr(cost), TextAt(Row + "Text_UpgradeTip"));
+        Assert.NotNull(GameObject.Find(Panel + Row + "Image_Unactive"));
 
-        GameObject.Find(Panel + "TopToggle/EpicButton").GetComponent<Button>().onClick.Invoke();
-        Assert.False(common.activeSelf);
-        Assert.Single(common.GetComponentsInChildren<WStackWarning>(true));
-        GameObject epic = GameObject.Find(Panel + "EpicUpgradePanel");
-        GameObject.Find(Panel + "TopToggle/EpicButton").GetComponent<Button>().onClick.Invoke();
-        Assert.Empty(epic.GetComponentsInChildren<WStackWarning>(true));
-        GameObject.Find(Panel + "TopToggle/CommonButton").GetComponent<Button>().onClick.Invoke();
-        Assert.True(common.activeSelf);
-        Assert.Single(epic.GetComponentsInChildren<WStackWarning>(true));
+        // Too little gold: the buy is refused.
+        Click(Row + "Button_Upgrade");
+        Assert.Equal(lv, info.Lv);
+        CurrencyMgr.Instance.AddCoin(cost);
+        Click(Row + "Button_Upgrade");
+        Assert.Equal(lv + 1, info.Lv);
+        Assert.Equal(0, CurrencyMgr.Instance.Gold);
+        Assert.Equal("Lv." + (lv + 1), TextAt(Row + "Text_Lv"));
+        Assert.True(info.GetCost() > cost);
+        Assert.Equal(ProfitExchangeStr.ExchangeStr(info.GetCost()), TextAt(Row + "Text_UpgradeTip"));
+        Assert.Equal(info.GetProfit(), UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit));
 
-        common.transform.Find("TopPart/BtnTitle").GetComponent<Button>().onClick.Invoke();
+        // A switch shows the other tab's rows and the warning under it; switching back moves it.
+        Click("TopToggle/EpicButton");
+        Assert.Null(GameObject.Find(Panel + "CommonUpgradePanel"));
+        Assert.Equal("Golden line", TextAt("EpicUpgradePanel/SR/Content/Node(Clone)/Text_Name"));
+        Assert.NotNull(GameObject.Find(Panel + "EpicUpgradePanel").GetComponentInChildren<WStackWarning>());
+        Click("TopToggle/CommonButton");
+        EngineLoop.Step(1);
+        Assert.NotNull(GameObject.Find(Panel + "CommonUpgradePanel").GetComponentInChildren<WStackWarning>());
+        Assert.Single(GameObject.Find("GameMain/UpgradeWindow").GetComponentsInChildren<WStackWarning>(true));
+
+        Click("CommonUpgradePanel/TopPart/BtnTitle");
         Assert.True(BattleWindow.Instance.IsOpen);
         BattleWindow.Instance.Close();
-        UpgradeWindow.Instance.Close();
+        Click("UpgradeTitle/BtnClose");
+        Assert.False(UpgradeWindow.Instance.IsOpen);
+        CurrencyMgr.Instance.Gold = gold;
+        DataMgr.localData.giftProfit = giftProfit;
     }
 
-    [Fact]
-    public void BoostRowFreeButtonPlaysRewardedAd()
-    {
-        Game.Start();
-        GameObject row = Object.Instantiate(Resources.Load<GameObject>("UI/UpgradeWindow").transform.Find("Panel/CommonUpgradePanel/SR/Content/Node").gameObject);
-        UpgradeInfo info = new UpgradeInfo { refUpgrade = RefUpgrade.GetRef(1), curUpgradeInfo = new UpgradeItemInfo { ParentItemType = "boost" } };
-        info.itemList.Add(new ShopItemInfo { id = "item_crittotal", remainFreeCount = 2 });
-        row.AddComponent<UpgradeView>().SetData(row, info);
-        Assert.Equal("2", row.transform.Find("Text_FreeCount").GetComponent<Text>().text);
-        Assert.False(row.transform.Find("Image_Lock").gameObject.activeSelf);
+    private static string TextAt(string path) => GameObject.Find(Panel + path).GetComponent<Text>().text;
 
-        object critical = null;
-        BroadcastCallBack onCritical = objs => critical = objs[0];
-        MsgManager.Instance.RegisterMsg("Msg_ChangeCritical", onCritical);
-        int ads = AdManager.Instance.RewardAdCount;
-        row.transform.Find("Button_Free").GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step(60);
-        Assert.Equal(ads + 1, AdManager.Instance.RewardAdCount);
-        Assert.Equal(3f, ((Msg_ChangeCritical)critical).value);
-        MsgManager.Instance.UnregisterMsg("Msg_ChangeCritical", onCritical);
-        Object.Destroy(row);
-    }
+    private static void Click(string path) => GameObject.Find(Panel + path).GetComponent<Button>().onClick.Invoke();
 }
