@@ -20,7 +20,12 @@ public class GoldItemWindow : BaseWindowWrapper<GoldItemWindow>
 
     protected override void InitCtrl()
     {
-        
+        btnSell = GetTransform<Button>("btnSell");
+        btnSell.onClick.AddListener(OnSellClick);
+        txtTitle = GetTransform<Text>("txtTitle");
+        txtDesc = GetTransform<Text>("txtDesc");
+        txtCount = GetTransform<Text>("txtCount");
+        imgIcon = GetTransform<Image>("imgIcon");
     }
 
     protected override void OnPreOpen()
@@ -30,7 +35,7 @@ public class GoldItemWindow : BaseWindowWrapper<GoldItemWindow>
 
     protected override void OnOpen()
     {
-        
+        Refresh();
     }
 
     protected override void OnPreClose()
@@ -48,14 +53,21 @@ public class GoldItemWindow : BaseWindowWrapper<GoldItemWindow>
         
     }
 
+    /// 领取: the reward goes into the wallet's gold and the tip frees its slot.
     private void OnSellClick()
     {
-        
+        CurrencyMgr.Instance.AddCoin(reward);
+        tipGiftInfo.Recycle();
+        Close();
     }
 
     private void Refresh()
     {
-        
+        reward = tipGiftInfo.GetRewardCount();
+        txtTitle.text = tipGiftInfo.refTipGift.TipGiftType.ToString();
+        txtDesc.text = tipGiftInfo.refTipGift.Desc;
+        txtCount.text = reward.ToString();
+        imgIcon.sprite = CommonTools.LoadSprite(tipGiftInfo.GetIconStr(false, factoryID), false);
     }
 
     /// <summary>
@@ -63,6 +75,8 @@ public class GoldItemWindow : BaseWindowWrapper<GoldItemWindow>
     /// </summary>
     public void OpenWindow(TipGiftInfo _info, int _factoryID = 0)
     {
-        
+        tipGiftInfo = _info;
+        factoryID = _factoryID;
+        Open();
     }
 }

@@ -67,9 +67,10 @@ public partial class TipGift : TipGroup {
 
         if (DataMgr.globalData.canTipGold) {
             // Once the gold timer reaches goldTime it stops counting. It then retries every tick
-            // until the gold panel is active and the offline value is at least 50,000,000.
+            // until a show slot is free, the gold panel is active and the offline value is at
+            // least 50,000,000.
             if (curGoldTime >= goldTime) {
-                if (UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
+                if (curShowCount < maxShowCount && UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
                     float num = GameMgr.Instance.CalOfflineData();
                     if (num >= 50000000) {
                         curGoldTime = 0f;
@@ -129,10 +130,11 @@ public partial class TipGift : TipGroup {
         RandomGold();
     }
 
-    //显示提示, taking a show slot
+    //显示提示, taking a show slot, in its window
     private void Execute(TipGiftInfo info) {
         if (info != null) {
             ChangeShowCount(1);
+            GoldItemWindow.Instance.OpenWindow(info);
         }
     }
 
@@ -167,9 +169,15 @@ public class TipGiftInfo : TipInfo {
     }
 
     public override void Use() {
+        base.Use();
     }
 
+    /// <summary>
+    /// Frees the show slot that Execute took, so the next gift comes after its interval.
+    /// </summary>
     public override void Recycle() {
+        tipGift.ChangeShowCount(-1);
+        base.Recycle();
     }
 
     public override void m_Update() {

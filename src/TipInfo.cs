@@ -2,16 +2,22 @@
 public partial class TipInfo {
     public TipType tipType;
 
+    /// <summary>
+    /// False while the tip is shown: Use takes it, Recycle gives it back.
+    /// </summary>
     public bool canUse;
 
     public void Init(TipType _type) {
         tipType = _type;
+        canUse = true;
     }
 
     public virtual void Use() {
+        canUse = false;
     }
 
     public virtual void Recycle() {
+        canUse = true;
     }
 
     public virtual void m_Update() {

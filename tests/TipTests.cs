@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TipTests
@@ -9,46 +10,39 @@ public class TipTests
         TipMgr.Instance.Init();
     }
 
+    private const string WINDOW = "GameMain/GoldItemWindow";
+
+    private static string Shown(string name) => GameObject.Find(WINDOW + "/" + name)?.GetComponent<Text>().text;
+
+    private static void Claim() => GameObject.Find(WINDOW + "/btnSell").GetComponent<Button>().onClick.Invoke();
+
     [Fact]
-    public void GiftTipsAndGoldOffersShowOnTheFrameLoop()
+    public void AGiftShowsItsRewardAndClaimingPaysItOnceClosesAndTheNextComesAfterTheInterval()
     {
         Game.Start();
-        Restart();
-        TipGift gift = TipMgr.Instance.tipGift;
-        EngineLoop.Step(20);
-        Assert.Equal(0, gift.curShowCount);
-        EngineLoop.Step(1);
-        Assert.Equal(1, gift.curShowCount);
-
-        // The slot is taken, so the timer waits; once freed, the next gift comes after its interval.
-        EngineLoop.Step(400);
-        Assert.Equal(1, gift.curShowCount);
-        gift.ChangeShowCount(-1);
-        EngineLoop.Step(300);
-        Assert.Equal(0, gift.curShowCount);
-        EngineLoop.Step(1);
-        Assert.Equal(1, gift.curShowCount);
-
-        // The gold offer's timer has run out: it waits for the active panel and a large offline value.
-        GameObject panel = UpgradeInfoController.goldTrans.gameObject;
-        try
+        // Frames until a gift of gold shows; gifts of other kinds pay no gold and are claimed on the way.
+        for (int i = 0; Shown("txtTitle") != "Gold"; i++)
         {
-            EngineLoop.Step(300);
-            Assert.Equal(1, gift.curShowCount);
-            DataMgr.localData.profit = 10000f;
-            panel.SetActive(false);
-            EngineLoop.Step(10);
-            Assert.Equal(1, gift.curShowCount);
-            panel.SetActive(true);
+            Assert.True(i < 10000);
+            if (Shown("txtTitle") != null) Claim();
             EngineLoop.Step(1);
-            Assert.Equal(2, gift.curShowCount);
         }
-        finally
-        {
-            DataMgr.localData.profit = 1f;
-            panel.SetActive(true);
-            Restart();
-        }
+        Assert.Equal("Free gold", Shown("txtDesc"));
+        double reward = double.Parse(Shown("txtCount"));
+        Assert.True(reward > 0);
+
+        // Left unclaimed, the gift keeps its slot, so no other gift comes.
+        EngineLoop.Step(400);
+        Assert.Equal(1, TipMgr.Instance.tipGift.curShowCount);
+
+        double gold = CurrencyMgr.Instance.Gold;
+        Claim();
+        Assert.Null(GameObject.Find(WINDOW));
+        EngineLoop.Step(300);
+        Assert.Null(GameObject.Find(WINDOW));
+        Assert.Equal(gold + reward, CurrencyMgr.Instance.Gold);
+        EngineLoop.Step(1);
+        Assert.NotNull(GameObject.Find(WINDOW));
     }
 
     [Fact]
