@@ -20,6 +20,9 @@ public partial class TipGuide : TipGroup {
     }
 
     public override void m_Update() {
+        // Shown guides count their time and recycle themselves.
+        infoList.ForEach(x => x.m_Update());
+
         if (DataMgr.globalData.canSpawnTipGuide) {
             // The timer pauses while a guide is showing. TipGuideInfo.Recycle lowers the count
             // again.

@@ -21,28 +21,29 @@ public class TipGuideInfo : TipInfo {
         // Upgrade points at the first unfinished learn step, 1 to 5, in order. Once all five
         // are done, or the target isn't found, the tip recycles itself to free its slot.
         if (refTipGuide.TipGuideType == TipGuideType.Upgrade) {
-            //引导指向引导活动
-            GameObject go = null;
+            //引导指向引导活动; the holes are hidden until then, so they are found from OperatorTrans
+            Transform operatorTrans = GameObject.Find("OperatorTrans").transform;
+            Transform go = null;
             if (!DataMgr.learnData.IsDone(1)) {
-                go = GameObject.Find("OperatorTrans/Hole");
+                go = operatorTrans.Find("Hole");
             } else if (!DataMgr.learnData.IsDone(2) && DataMgr.learnData.IsDone(1)) {
-                go = GameObject.Find("OperatorTrans/FortuneTrans/Hole");
+                go = operatorTrans.Find("FortuneTrans/Hole");
             } else if (!DataMgr.learnData.IsDone(3) && DataMgr.learnData.IsDone(2)) {
-                go = GameObject.Find("OperatorTrans/HosepipeTrans/Wheel/Hole");
+                go = operatorTrans.Find("HosepipeTrans/Wheel/Hole");
             } else if (!DataMgr.learnData.IsDone(4) && DataMgr.learnData.IsDone(3)) {
-                go = GameObject.Find("OperatorTrans/ItemTrans/Hole");
+                go = operatorTrans.Find("ItemTrans/Hole");
             } else if (!DataMgr.learnData.IsDone(5) && DataMgr.learnData.IsDone(4)) {
-                go = GameObject.Find("OperatorTrans/ShipTrans/Hole");
+                go = operatorTrans.Find("ShipTrans/Hole");
             }
 
             if (go != null) {
-                go.SetActive(true);
+                go.gameObject.SetActive(true);
             } else {
                 Recycle();
             }
         } else if (refTipGuide.TipGuideType == TipGuideType.Page) {
-            // Only FortunePrize opens a page. Other system types do nothing and do not release the
-            // show slot.
+            // Only FortunePrize opens a page. Other system types do nothing; m_Update frees the
+            // show slot after the row's Time.
             switch (refTipGuide.SystemType) {
                 case SystemType.FortunePrize:
                     FunctionCall.ChangePage(refTipGuide.SystemType);
@@ -64,7 +65,16 @@ public class TipGuideInfo : TipInfo {
         base.Recycle();
     }
 
+    /// <summary>
+    /// A shown tip recycles itself once its row's Time, in seconds, has passed.
+    /// </summary>
     public override void m_Update() {
+        if (canUse)
+            return;
+
+        curTime += Time.deltaTime;
+        if (curTime >= refTipGuide.Time)
+            Recycle();
     }
 
     /// <summary>

@@ -16,12 +16,12 @@ public class TipMgr : Singleton<TipMgr> {
 
         tipGuide = new TipGuide();
         tipGuide.Init();
-        // The gift and guide groups get a limit here. The news group keeps whatever
-        // maxShowCount it already holds.
+        // Each group shows one tip at a time.
         tipGuide.maxShowCount = 1;
 
         tipNews = new TipNews();
         tipNews.Init();
+        tipNews.maxShowCount = 1;
 
         // Listeners are added after the groups exist. ClearMsg removes the same method delegates,
         // so both lists must stay in step.

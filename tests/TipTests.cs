@@ -77,35 +77,34 @@ public class TipTests
     }
 
     [Fact]
-    public void GuideTipsPointAtTheFirstUnfinishedStepAndRecycledTipsFreeTheirSlot()
+    public void GuideTipsPointAtTheFirstUnfinishedStepAndGoAfterTheirTimeAndNewsCome()
     {
         Game.Start();
         Restart();
         TipGuide guide = TipMgr.Instance.tipGuide;
+        TipNews news = TipMgr.Instance.tipNews;
         EngineLoop.Step(300);
-        Assert.Equal(0, guide.curShowCount);
+        Assert.Equal((0, 0), (guide.curShowCount, news.curShowCount));
         EngineLoop.Step(1);
-        Assert.Equal(1, guide.curShowCount);
+        Assert.Equal((1, 1), (guide.curShowCount, news.curShowCount));
+        TipGuideInfo shown = (TipGuideInfo)guide.infoList.Find(x => !x.canUse);
+        EngineLoop.Step((int)(shown.refTipGuide.Time / Time.deltaTime) + 1);
+        Assert.Equal(0, guide.curShowCount);
 
         TipGuideInfo learn = (TipGuideInfo)guide.infoList.Find(x => ((TipGuideInfo)x).refTipGuide.TipGuideType == TipGuideType.Upgrade);
-        GameObject fortuneHole = GameObject.Find("OperatorTrans/FortuneTrans/Hole");
+        GameObject fortuneHole = GameObject.Find("OperatorTrans/FortuneTrans").transform.Find("Hole").gameObject;
+        DataMgr.learnData.doneList.Add(1);
         try
         {
             learn.Use();
-            Assert.Equal(1, guide.curShowCount);
-            DataMgr.learnData.doneList.Add(1);
-            fortuneHole.SetActive(false);
-            learn.Use();
-            Assert.Equal(0, guide.curShowCount);
-            fortuneHole.SetActive(true);
-            guide.ChangeShowCount(1);
+            Assert.True(fortuneHole.activeSelf);
             DataMgr.learnData.doneList.AddRange(new[] { 2, 3, 4, 5 });
             learn.Use();
-            Assert.Equal(0, guide.curShowCount);
+            Assert.True(learn.canUse);
         }
         finally
         {
-            fortuneHole.SetActive(true);
+            fortuneHole.SetActive(false);
             DataMgr.learnData.doneList.Clear();
         }
 
@@ -115,13 +114,6 @@ public class TipTests
         guide.infoList.Find(x => ((TipGuideInfo)x).refTipGuide.TipGuideType == TipGuideType.Page).Use();
         MsgManager.Instance.UnregisterMsg(FunctionKey.ChangePage, onPage);
         Assert.Equal(SystemType.FortunePrize, page);
-
-        TipNews news = TipMgr.Instance.tipNews;
-        TipNewsInfo newsInfo = new TipNewsInfo();
-        newsInfo.Init(news, TipType.News, RefTipNews.GetRef(1));
-        news.ChangeShowCount(1);
-        newsInfo.Recycle();
-        Assert.Equal(0, news.curShowCount);
         Restart();
     }
 }

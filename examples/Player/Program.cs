@@ -49,7 +49,8 @@ public static class Program
         new GameObject("DrawerFactoryStand").AddComponent<FactoryStand>().gameObject.AddComponent<FadeInOut>();
         new GameObject("DrawerPlayer").AddComponent<PlayerDrawer>().gameObject.AddComponent<FadeInOut>();
         new GameObject("LogManager").AddComponent<LorraVia.Bundles.LogManager>();
-        // The gold panel and the holes of the learning steps that the tips look up.
+        // The gold panel and the holes of the learning steps that the tips look up, hidden until a
+        // guide tip shows one.
         new GameObject("GoldTrans");
         GameObject operatorTrans = new GameObject("OperatorTrans");
         foreach (string path in new[] { "Hole", "FortuneTrans/Hole", "HosepipeTrans/Wheel/Hole", "ItemTrans/Hole", "ShipTrans/Hole" })
@@ -65,6 +66,7 @@ public static class Program
                 }
                 parent = child;
             }
+            parent.gameObject.SetActive(false);
         }
         new GameObject("Player").AddComponent<PlayerEntity>();
         GameObject root = new GameObject("GameMain");
