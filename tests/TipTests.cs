@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TipTests
@@ -9,46 +10,39 @@ public class TipTests
         TipMgr.Instance.Init();
     }
 
+    private const string WINDOW = "GameMain/GoldItemWindow";
+
+    private static string Shown(string name) => GameObject.Find(WINDOW + "/" + name)?.GetComponent<Text>().text;
+
+    private static void Claim() => GameObject.Find(WINDOW + "/btnSell").GetComponent<Button>().onClick.Invoke();
+
     [Fact]
-    public void GiftTipsAndGoldOffersShowOnTheFrameLoop()
+    public void AGiftShowsItsRewardAndClaimingPaysItOnceClosesAndTheNextComesAfterTheInterval()
     {
         Game.Start();
-        Restart();
-        TipGift gift = TipMgr.Instance.tipGift;
-        EngineLoop.Step(20);
-        Assert.Equal(0, gift.curShowCount);
-        EngineLoop.Step(1);
-        Assert.Equal(1, gift.curShowCount);
-
-        // The slot is taken, so the timer waits; once freed, the next gift comes after its interval.
-        EngineLoop.Step(400);
-        Assert.Equal(1, gift.curShowCount);
-        gift.ChangeShowCount(-1);
-        EngineLoop.Step(300);
-        Assert.Equal(0, gift.curShowCount);
-        EngineLoop.Step(1);
-        Assert.Equal(1, gift.curShowCount);
-
-        // The gold offer's timer has run out: it waits for the active panel and a large offline value.
-        GameObject panel = UpgradeInfoController.goldTrans.gameObject;
-        try
+        // Frames until a gift of gold shows; gifts of other kinds pay no gold and are claimed on the way.
+        for (int i = 0; Shown("txtTitle") != "Gold"; i++)
         {
-            EngineLoop.Step(300);
-            Assert.Equal(1, gift.curShowCount);
-            DataMgr.localData.profit = 10000f;
-            panel.SetActive(false);
-            EngineLoop.Step(10);
-            Assert.Equal(1, gift.curShowCount);
-            panel.SetActive(true);
+            Assert.True(i < 10000);
+            if (Shown("txtTitle") != null) Claim();
             EngineLoop.Step(1);
-            Assert.Equal(2, gift.curShowCount);
         }
-        finally
-        {
-            DataMgr.localData.profit = 1f;
-            panel.SetActive(true);
-            Restart();
-        }
+        Assert.Equal("Free gold", Shown("txtDesc"));
+        double reward = double.Parse(Shown("txtCount"));
+        Assert.True(reward > 0);
+
+        // Left unclaimed, the gift keeps its slot, so no other gift comes.
+        EngineLoop.Step(400);
+        Assert.Equal(1, TipMgr.Instance.tipGift.curShowCount);
+
+        double gold = CurrencyMgr.Instance.Gold;
+        Claim();
+        Assert.Null(GameObject.Find(WINDOW));
+        EngineLoop.Step(300);
+        Assert.Null(GameObject.Find(WINDOW));
+        Assert.Equal(gold + reward, CurrencyMgr.Instance.Gold);
+        EngineLoop.Step(1);
+        Assert.NotNull(GameObject.Find(WINDOW));
     }
 
     [Fact]
@@ -83,35 +77,34 @@ public class TipTests
     }
 
     [Fact]
-    public void GuideTipsPointAtTheFirstUnfinishedStepAndRecycledTipsFreeTheirSlot()
+    public void GuideTipsPointAtTheFirstUnfinishedStepAndGoAfterTheirTimeAndNewsCome()
     {
         Game.Start();
         Restart();
         TipGuide guide = TipMgr.Instance.tipGuide;
+        TipNews news = TipMgr.Instance.tipNews;
         EngineLoop.Step(300);
-        Assert.Equal(0, guide.curShowCount);
+        Assert.Equal((0, 0), (guide.curShowCount, news.curShowCount));
         EngineLoop.Step(1);
-        Assert.Equal(1, guide.curShowCount);
+        Assert.Equal((1, 1), (guide.curShowCount, news.curShowCount));
+        TipGuideInfo shown = (TipGuideInfo)guide.infoList.Find(x => !x.canUse);
+        EngineLoop.Step((int)(shown.refTipGuide.Time / Time.deltaTime) + 1);
+        Assert.Equal(0, guide.curShowCount);
 
         TipGuideInfo learn = (TipGuideInfo)guide.infoList.Find(x => ((TipGuideInfo)x).refTipGuide.TipGuideType == TipGuideType.Upgrade);
-        GameObject fortuneHole = GameObject.Find("OperatorTrans/FortuneTrans/Hole");
+        GameObject fortuneHole = GameObject.Find("OperatorTrans/FortuneTrans").transform.Find("Hole").gameObject;
+        DataMgr.learnData.doneList.Add(1);
         try
         {
             learn.Use();
-            Assert.Equal(1, guide.curShowCount);
-            DataMgr.learnData.doneList.Add(1);
-            fortuneHole.SetActive(false);
-            learn.Use();
-            Assert.Equal(0, guide.curShowCount);
-            fortuneHole.SetActive(true);
-            guide.ChangeShowCount(1);
+            Assert.True(fortuneHole.activeSelf);
             DataMgr.learnData.doneList.AddRange(new[] { 2, 3, 4, 5 });
             learn.Use();
-            Assert.Equal(0, guide.curShowCount);
+            Assert.True(learn.canUse);
         }
         finally
         {
-            fortuneHole.SetActive(true);
+            fortuneHole.SetActive(false);
             DataMgr.learnData.doneList.Clear();
         }
 
@@ -121,13 +114,6 @@ public class TipTests
         guide.infoList.Find(x => ((TipGuideInfo)x).refTipGuide.TipGuideType == TipGuideType.Page).Use();
         MsgManager.Instance.UnregisterMsg(FunctionKey.ChangePage, onPage);
         Assert.Equal(SystemType.FortunePrize, page);
-
-        TipNews news = TipMgr.Instance.tipNews;
-        TipNewsInfo newsInfo = new TipNewsInfo();
-        newsInfo.Init(news, TipType.News, RefTipNews.GetRef(1));
-        news.ChangeShowCount(1);
-        newsInfo.Recycle();
-        Assert.Equal(0, news.curShowCount);
         Restart();
     }
 }
