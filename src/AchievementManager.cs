@@ -6,4 +6,10 @@ using System.Collections.Generic;
 public class AchievementManager : Singleton<AchievementManager>
 {
 	public List<AchievementData> AchievementDatas => RefAchievement.GetAchievementDataList();
+
+	/// 产出一个产品: counts it on the achievements of its type and product
+	public void AddValue(AchievementType type, int productID, int value)
+	{
+		AchievementDatas.ForEach(data => data.AddValue(type, productID, value));
+	}
 }

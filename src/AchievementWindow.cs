@@ -44,7 +44,8 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 
 	protected override void OnPreOpen()
     {
-		
+		// The milestone panel shows only when ShowComplete opens the window.
+		completePanel.gameObject.SetActive(false);
 	}
 	
 	protected override void OnOpen()

@@ -121,10 +121,11 @@ public class BottomPanelProxy
     }
 
     /// <summary>
-    /// The mission tip also counts completed achievements, so this event refreshes the mission tip.
+    /// The mission tip also counts completed achievements, so this event refreshes both tips.
     /// </summary>
     private void OnAchievementCanComplete(object[] _objs)
     {
+        RefreshAchievement();
         RefreshMissionTip();
     }
 

@@ -227,6 +227,13 @@ public partial class FactoryInfo
 	{
 		Coin += gain;
 
+		// 工厂盈利第一次达到1000,立刻弹出成就窗口的提示
+		if (Coin >= 1000 && !DataManager2020Mgr.Instance.WorldMoneyMgr.isHasCompleteOpen[(int)RefFactory.FactoryType])
+		{
+			PopupManager.Popup(EWindow.ACHIEVEMENT, true);
+			AchievementWindow.Instance.ShowComplete(RefFactory.FactoryType, (float)Coin);
+		}
+
 		// If current factory add flyEffect
 		if (IsCurrntChooseFactory())
 		{

@@ -296,14 +296,17 @@ public class FloorInfo
 			curTime = 0f;
 		}
 		// A working floor of the shown factory keeps animals coming; an animal at the end of its
-		// ride pays.
+		// ride pays and counts as a product made.
 		if (State == FloorState.Upgrade)
 		{
 			if (FactoryInfo.IsCurrntChooseFactory())
 			{
 				Produce();
 			}
-			CutDown(0f, DogItemInfo.MAX_PROGRESS / (ConveyorSpeedMul * speedMul), delegate { });
+			CutDown(0f, DogItemInfo.MAX_PROGRESS / (ConveyorSpeedMul * speedMul), delegate
+			{
+				Singleton<AchievementManager>.Instance.AddValue(AchievementType.Product, GetProductID(), 1);
+			});
 		}
 		Singleton<FactoryAnimalManager>.Instance.UpdateAnimal(this);
 		if (State == FloorState.Unlocking)

@@ -16,7 +16,7 @@ public class RefAchievement : RefBase
     public float Profit;
     public float Difficulty;
 
-    /// 每个成就的进度数据,第一次获取时按表建立
+    /// 每个成就的进度数据,第一次获取时按表建立,读回保存的进度
     private static List<AchievementData> dataList;
 
     /// 获取第一列Key名称
@@ -44,7 +44,9 @@ public class RefAchievement : RefBase
             dataList = new List<AchievementData>();
             foreach (RefAchievement row in LoadTable<RefAchievement>())
             {
-                dataList.Add(new AchievementData { refAchievement = row, State = AchievementState.Doing });
+                AchievementData data = new AchievementData { refAchievement = row };
+                data.LoadData();
+                dataList.Add(data);
             }
         }
         return dataList;

@@ -9,55 +9,70 @@ public class AchievementWindowTests
     private static Text TextAt(string path) => GameObject.Find(Win + path).GetComponent<Text>();
 
     [Fact]
-    public void PopupListsAchievementsShowsMilestoneOnceAndCloses()
+    public void MilestonePopsUpOnceWithListAndCloses()
     {
         Game.Start();
+        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
+        double coin = factory.Coin;
         // An open window that also holds a list must not be taken for this one's.
         PopupManager.Popup(EWindow.UPGRADE, true);
-        PopupManager.Popup(EWindow.ACHIEVEMENT, true);
-        EngineLoop.Step(30);
-        Assert.Empty(GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>());
-        EngineLoop.Step(30);
+        DataManager2020Mgr.Instance.WorldMoneyMgr.isHasCompleteOpen[(int)FactoryType.Ground] = false;
+        factory.Coin = 999;
+        for (int i = 0; i < 900 && !AchievementWindow.Instance.IsOpen; i++) EngineLoop.Step(1);
+        GameObject panel = GameObject.Find(Win + "CompletePanel");
+        Assert.StartsWith("Candy Factory reached a profit of 10", TextAt("CompletePanel/txtTip").text);
+        GameObject.Find(Win + "CompletePanel/btnOK").GetComponent<Button>().onClick.Invoke();
+        Assert.False(panel.activeSelf);
+        EngineLoop.Step(60);
         AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>();
         Assert.Equal(3, cells.Length);
         Assert.Equal("Make 50 products", cells[1].transform.Find("txtDesc").GetComponent<Text>().text);
         Assert.Equal("0/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
 
-        AchievementWindow.Instance.ShowComplete(FactoryType.Ground, 1001f);
-        Assert.True(GameObject.Find(Win + "CompletePanel").activeSelf);
-        Assert.Equal("Candy Factory reached a profit of 1001! The 50% bonus gives 1501.", TextAt("CompletePanel/txtTip").text);
-        TextAt("CompletePanel/txtTip").text = "";
-        AchievementWindow.Instance.ShowComplete(FactoryType.Ground, 5000f);
-        Assert.Equal("", TextAt("CompletePanel/txtTip").text);
-
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);
+
+        // Past 1000 again nothing pops up; opened by its button, the window shows no milestone.
+        factory.Coin = 999;
+        EngineLoop.Step(60);
+        Assert.False(AchievementWindow.Instance.IsOpen);
+        GameObject.Find("UIMAIN/BottomPanel/BtnAchievement").GetComponent<Button>().onClick.Invoke();
+        Assert.False(panel.activeSelf);
+        AchievementWindow.Instance.Close();
         UpgradeWindow.Instance.Close();
+        factory.Coin = coin;
     }
 
     [Fact]
-    public void ReachedAchievementCanBeCompletedOnce()
+    public void ProductsMadeCompleteTheFirstAchievementOnceAndPay()
     {
         Game.Start();
-        AchievementData data = RefAchievement.GetAchievementDataList()[0];
-        data.CurValue = 4;
-        Assert.Equal(0.4f, data.GetProgress(), 3);
-        Assert.False(data.CanComplete());
-        data.CurValue = 12;
-        Assert.Equal(1f, data.GetProgress());
+        AchievementData first = RefAchievement.GetAchievementDataList()[0];
+        first.CurValue = 0;
+        first.State = AchievementState.Doing;
+        for (int i = 0; i < 30 && !first.CanComplete(); i++) EngineLoop.Step(60);
+        EngineLoop.Step(120);
+        Assert.Equal(10, first.CurValue);
+        Assert.Equal(Vector3.one, GameObject.Find("UIMAIN/BottomPanel/BtnAchievement/AchTip").transform.localScale);
 
-        PopupManager.Popup(EWindow.ACHIEVEMENT, true);
+        GameObject.Find("UIMAIN/BottomPanel/BtnAchievement").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Step(60);
         Transform cell = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>()[0].transform;
-        Assert.True(cell.Find("btnComplete").gameObject.activeSelf);
-        cell.Find("btnComplete").GetComponent<Button>().onClick.Invoke();
-        Assert.Equal(AchievementState.Complete, data.State);
-        Assert.False(data.CanComplete());
-        Assert.False(cell.Find("btnComplete").gameObject.activeSelf);
-        Assert.True(cell.Find("imgComplete").gameObject.activeSelf);
+        Assert.Equal("10/10", cell.Find("txtFill").GetComponent<Text>().text);
+        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
+        double coin = factory.Coin;
+        Button complete = cell.Find("btnComplete").GetComponent<Button>();
+        complete.onClick.Invoke();
+        Assert.Equal(coin + 100, factory.Coin);
+        Assert.Equal((int)AchievementState.Complete, PlayerPrefs.GetInt("AchievementState_1"));
+        Assert.False(complete.gameObject.activeSelf);
+        // A second click pays nothing.
+        complete.onClick.Invoke();
+        Assert.Equal(coin + 100, factory.Coin);
 
         AchievementWindow.Instance.Close();
-        data.CurValue = 0;
-        data.State = AchievementState.Doing;
+        factory.Coin = coin;
+        first.CurValue = 0;
+        first.State = AchievementState.Doing;
     }
 }

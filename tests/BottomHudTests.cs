@@ -87,7 +87,6 @@ public class BottomHudTests
         Game.Start();
         AchievementData first = RefAchievement.GetAchievementDataList()[0];
         Transform tip = Hud.Go("BottomPanel/BtnAchievement/AchTip").transform;
-        Assert.Equal(Vector3.zero, tip.localScale);
         first.CurValue = first.GetCondition();
         MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
         Assert.Equal(Vector3.one, tip.localScale);
