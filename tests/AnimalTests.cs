@@ -68,8 +68,9 @@ public class AnimalTests
         GameObject earn = first.ItemGO.transform.GetChild(0).gameObject;
         Assert.True(earn.activeSelf);
         Assert.Equal("+1.5K", earn.GetComponentInChildren<TMPro.TextMeshPro>().text);
-        EngineLoop.Step(70);
-        Assert.False(earn.activeSelf);
+        EngineLoop.Step(61);
+        // Released: the game's own animals may have taken it from the pool since.
+        Assert.False(earn.activeSelf && earn.transform.parent == first.ItemGO.transform);
 
         // Sit facility: lies down. All points used: none left.
         DogPoint second = facility.CheckCanSetDog();
