@@ -4,6 +4,10 @@ using UnityEngine.UI;
 
 public class BoostGroup : ShopGroupView
 {
+    public BoostGroup(GameObject _itemGO) : base(_itemGO)
+    {
+    }
+
     /// <summary>
     /// Every item must be a BoostInfo, or the call throws. Tip states are updated before the base
     /// refresh so it sees current values.

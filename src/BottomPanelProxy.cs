@@ -52,6 +52,10 @@ public class BottomPanelProxy
     
     // 成就按钮
     private Button btnAchievement;
+
+    // 商店的加速分组和时间加速分组
+    private BoostGroup boostGroup;
+    private TimeWarpGroup timeWarpGroup;
     
     public BottomPanelProxy(GameObject itemGO)
     {
@@ -236,6 +240,12 @@ public class BottomPanelProxy
     // 打开商店面板
     private void OnBtnShopClick()
     {
+        PopupManager.Popup(EWindow.SHOP, true);
+        Transform shopTR = UIManager.Instance.Get("UI/SHOP").transform;
+        boostGroup ??= new BoostGroup(shopTR.Find("BoostGroup").gameObject) { items = RefShopItem.GetItems(true) };
+        timeWarpGroup ??= new TimeWarpGroup(shopTR.Find("TimeWarpGroup").gameObject) { items = RefShopItem.GetItems(false) };
+        boostGroup.SetData();
+        timeWarpGroup.SetData();
     }
 
     private void RefreshFactoryCoin()

@@ -5,5 +5,6 @@ public enum EWindow
 {
     ACHIEVEMENT,
     UPGRADE,
-    MISSION
+    MISSION,
+    SHOP
 }

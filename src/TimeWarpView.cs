@@ -55,6 +55,8 @@ public class TimeWarpView : GroupItemView
 		ShopItemInfo info = this.info.Clone();
 		// Refresh runs on every SetData, so old handlers are cleared first to keep one per click.
 		this.btnFree.onClick.RemoveAllListeners();
+		// 用过时间加速条目后, 时间加速就有了等级, BtnMultiple才能打开TimeWarp
+		this.btnFree.onClick.AddListener(() => TopPanelModel.Instance.timeSpeedInfo = new TimeSpeedInfo { currLevel = info.curUpgradeInfo.level });
 		if (info.freeType.Equals("daily"))
 		{
 			// Hidden only when isHaveBuyOwn is set and this object is named "Item_manualMove".

@@ -19,6 +19,8 @@ public class TopPanelProxy
 
 	private TimePanelProxy timePanelProxy;
 
+	private TimeWarpGroup timeWarpGroup;
+
 	public GameObject ItemGO { get; }
 
 	public Transform Trans { get; }
@@ -54,6 +56,8 @@ public class TopPanelProxy
 		MsgManager.Instance.RegisterMsg("Msg/GoldChange", this.OnGoldChange);
 		MsgManager.Instance.RegisterMsg("Camera/Move", this.OnShowTopPanel);
 		MsgManager.Instance.RegisterMsg("Camera/Move/Start", this.OnHideTopPanel);
+		MsgManager.Instance.RegisterMsg("Msg_ChangeCritical", this.OnTotalBoostMulChange);
+		MsgManager.Instance.RegisterMsg("Msg_ADTime", this.OnADTime);
 	}
 
 	public void OnClose()
@@ -67,6 +71,8 @@ public class TopPanelProxy
 		MsgManager.Instance.UnregisterMsg("Msg/GoldChange", this.OnGoldChange);
 		MsgManager.Instance.UnregisterMsg("Camera/Move", this.OnShowTopPanel);
 		MsgManager.Instance.UnregisterMsg("Camera/Move/Start", this.OnHideTopPanel);
+		MsgManager.Instance.UnregisterMsg("Msg_ChangeCritical", this.OnTotalBoostMulChange);
+		MsgManager.Instance.UnregisterMsg("Msg_ADTime", this.OnADTime);
 	}
 
 	private void OnUnlockAllView(object[] _objs)
@@ -106,13 +112,14 @@ public class TopPanelProxy
 	}
 
 	/// <summary>
-	/// Polled every frame, so the spin button follows boost-ad availability without events; it
-	/// stays hidden while MotherMgr is null.
+	/// Polled every frame, so the spin button follows boost-ad availability and TxtMultiple the time
+	/// warp's multiple without events; the spin button stays hidden while MotherMgr is null.
 	/// </summary>
 	public void Update()
 	{
 		bool active = Singleton<MotherMgr>.Instance != null && Singleton<MotherMgr>.Instance.CanPlayBoostAD();
 		this.btnSpin.gameObject.SetActive(active);
+		this.txtMultiple.text = "x" + TopPanelModel.Instance.multiple;
 	}
 
 	private void OnBtnSpinClick()
@@ -129,11 +136,20 @@ public class TopPanelProxy
 		{
 			SoundManager.PlayEffect(MUSIC.Effect_Jump, false, false);
 			UIManager.Instance.OpenUI(UIName.TimeWarp, false, new object[0]);
+			this.timeWarpGroup ??= new TimeWarpGroup(UIManager.Instance.Get("UI/TimeWarp").transform.Find("TimeWarpGroup").gameObject) { items = RefShopItem.GetItems(false) };
+			this.timeWarpGroup.SetData();
 		}
 	}
 
+	// 广告暴击: 收益的金币倍数变为消息给的值, 持续Msg_ADTime给的时间
 	private void OnTotalBoostMulChange(object[] _objs)
 	{
+		Singleton<DataManager>.Instance.BuffManager.CashMul = ((Msg_ChangeCritical)_objs[0]).value;
+	}
+
+	private void OnADTime(object[] _objs)
+	{
+		Timer.DelayInvoke(() => Singleton<DataManager>.Instance.BuffManager.CashMul = 1f, ((Msg_ADTime)_objs[0]).time);
 	}
 
 	private void RefreshBoost()

@@ -49,7 +49,7 @@ public class TopHudTests
         TopPanelModel.Instance.timeSpeedInfo = null;
 
         TopPanelProxy top = (TopPanelProxy) typeof(UIMAIN).GetField("topPanelProxy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UIMAIN.Instance);
-        Assert.Equal(7, Handlers(top));
+        Assert.Equal(9, Handlers(top));
         MsgManager.Instance.SendMsg("SHOP/STOP_WINDOWS");
         Assert.Equal(0, Handlers(top));
         top.OnOpen();

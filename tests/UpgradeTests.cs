@@ -94,6 +94,7 @@ public class UpgradeTests
         Assert.Equal(ads + 1, AdManager.Instance.RewardAdCount);
         Assert.Equal(3f, ((Msg_ChangeCritical)critical).value);
         MsgManager.Instance.UnregisterMsg("Msg_ChangeCritical", onCritical);
+        DataManager.Instance.BuffManager.CashMul = 1f;
         Object.Destroy(row);
     }
 }
