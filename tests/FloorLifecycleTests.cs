@@ -13,8 +13,8 @@ public class FloorLifecycleTests
         Text txtCoin = GameObject.Find("UIMAIN/BottomPanel/TxtCoin").GetComponent<Text>();
         double income = FactoryMgr.Instance.FactorysPerSecondIncome;
 
-        // Frames until an animal of the first floor has ridden to its end and paid.
-        double coin = factory.Coin;
+        // From empty coins (other tests leave theirs), frames until an animal has ridden and paid.
+        double saved = factory.Coin, coin = factory.Coin = 0;
         int frames = 0;
         while (factory.Coin <= coin && frames++ < 1200)
             EngineLoop.Step(1);
@@ -36,6 +36,7 @@ public class FloorLifecycleTests
         Assert.True(FactoryMgr.Instance.FactorysPerSecondIncome > income);
 
         second.Init();
+        factory.Coin = saved;
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
     }
 

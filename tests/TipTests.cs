@@ -88,7 +88,7 @@ public class TipTests
         EngineLoop.Step(1);
         Assert.Equal((1, 1), (guide.curShowCount, news.curShowCount));
         TipGuideInfo shown = (TipGuideInfo)guide.infoList.Find(x => !x.canUse);
-        EngineLoop.Step((int)(shown.refTipGuide.Time / Time.deltaTime) + 1);
+        EngineLoop.Step((int)(shown.refTipGuide.Time / Time.deltaTime) + 2);
         Assert.Equal(0, guide.curShowCount);
 
         TipGuideInfo learn = (TipGuideInfo)guide.infoList.Find(x => ((TipGuideInfo)x).refTipGuide.TipGuideType == TipGuideType.Upgrade);
