@@ -16,7 +16,9 @@ public class CurrencyMgr : Singleton<CurrencyMgr> {
             // PlayerPrefs only stores floats, so after a restart Gold comes back with float
             // precision, not double.
             PlayerPrefs.SetFloat(GOLD, (float)m_gold);
-            BrighterHelper.OrderSendMessage(L.ProductOrderData.GetOrderData(value, 0));
+            // Sent under each key that the gold listeners register (floor rows, top panel, upgrades).
+            foreach (object key in new object[] { MoneyMsgDefine.GoldChange, "Msg/GoldChange", (int)EventEnum.EventGoldenChange })
+                MsgManager.Instance.SendMsg(key, value);
         }
     }
 
@@ -27,7 +29,8 @@ public class CurrencyMgr : Singleton<CurrencyMgr> {
         set {
             m_diamond = value;
             PlayerPrefs.SetFloat(DIAMOND_KEY, (float)m_diamond);
-            BrighterHelper.OrderSendMessage(L.ProductOrderData.GetOrderData(0, value));
+            foreach (object key in new object[] { MoneyMsgDefine.DiamondChange, (int)EventEnum.EventDiamondChange })
+                MsgManager.Instance.SendMsg(key, value);
         }
     }
 
@@ -60,7 +63,6 @@ public class CurrencyMgr : Singleton<CurrencyMgr> {
 
     public void MinusCoin(double value) {
         Gold -= value;
-        UIManager.Instance.UpdateGold();
     }
 
     public void AddDiamond(double value) {

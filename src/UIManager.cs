@@ -82,10 +82,4 @@ public class UIManager : Singleton<UIManager>
     {
         return HasCache(_path) ? m_Cache[_path] : Resources.Load<GameObject>(_path);
     }
-
-    /// 金币变化后通知界面刷新
-    public void UpdateGold()
-    {
-        MsgManager.Instance.SendMsg((int)EventEnum.EventGoldenChange);
-    }
 }

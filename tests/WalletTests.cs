@@ -1,35 +1,38 @@
 using System.Collections.Generic;
-using L;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class WalletTests
 {
     [Fact]
-    public void GoldAndDiamondsSurviveInitAndEachChangeIsAnnounced()
+    public void GoldAndDiamondsSurviveInitAndEachChangeReachesTheGamesListeners()
     {
         Game.Start();
         CurrencyMgr wallet = CurrencyMgr.Instance;
         double gold = wallet.Gold, diamond = wallet.Diamond;
-        List<ProductOrderData> orders = new List<ProductOrderData>();
-        int goldShown = 0;
-        BroadcastCallBack onOrder = objs => orders.Add((ProductOrderData)objs[0]);
-        BroadcastCallBack onGold = objs => goldShown++;
-        MsgManager.Instance.RegisterMsg("ProductOrderData", onOrder);
-        MsgManager.Instance.RegisterMsg((int)EventEnum.EventGoldenChange, onGold);
+        // The floor rows refresh on MoneyMsgDefine's keys; the top panel and the upgrades window
+        // listen under these.
+        object[] keys = { "Msg/GoldChange", (int)EventEnum.EventGoldenChange, (int)EventEnum.EventDiamondChange };
+        List<object> heard = new List<object>();
+        BroadcastCallBack onChange = objs => heard.Add(objs[0]);
+        foreach (object key in keys) MsgManager.Instance.RegisterMsg(key, onChange);
+        Text level = GameObject.Find("Factory/1001/Floor1/FloorUI/txtLevel").GetComponent<Text>();
 
+        level.text = "";
         wallet.AddCoin(100);
+        Assert.NotEqual("", level.text);
         wallet.MinusCoin(40);
+        level.text = "";
         wallet.AddDiamond(5);
+        Assert.NotEqual("", level.text);
         wallet.MinusDiamond(2);
         wallet.Init();
 
-        MsgManager.Instance.UnregisterMsg("ProductOrderData", onOrder);
-        MsgManager.Instance.UnregisterMsg((int)EventEnum.EventGoldenChange, onGold);
+        foreach (object key in keys) MsgManager.Instance.UnregisterMsg(key, onChange);
         Assert.Equal(gold + 60, wallet.Gold);
         Assert.Equal(diamond + 3, wallet.Diamond);
-        Assert.Equal(new[] { (gold + 100, 0.0), (gold + 60, 0.0), (0.0, diamond + 5), (0.0, diamond + 3) },
-            orders.ConvertAll(o => (o.Gold, o.Diamond)));
-        Assert.Equal(1, goldShown);
+        Assert.Equal(new object[] { gold + 100, gold + 100, gold + 60, gold + 60, diamond + 5, diamond + 3 }, heard);
         wallet.Gold = gold;
         wallet.Diamond = diamond;
     }
