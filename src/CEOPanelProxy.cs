@@ -66,7 +66,7 @@ public class CEOPanelProxy
     private void OnBtnCEOClick()
     {
         // Gold is checked against the factory coin count. Nothing is spent or unlocked unless
-        // element condition 14 is also unlocked.
+        // element condition 14 is also unlocked; then the price leaves the shown factory's coins.
         var requireGold = CEOSystem.Instance.GetRequireGoldNum();
         if (AchievementControl.Instance.GetFactoyCoinCount() < requireGold)
         {
@@ -77,6 +77,7 @@ public class CEOPanelProxy
         if (UnlockSystem.Instance.ElementConditionUnlocked(14))
         {
             Global.CacheUserData.unlockCEOs.Add((int) CEOType.TopSale);
+            DataManager.Instance.Coin -= requireGold;
             SoundManager.PlayEffect(MUSIC.CEOActive, false, false);
 
             var point = TopSpacePlayControl.Instance.TopSaleParentTR.position;

@@ -9,7 +9,7 @@ public class CEOPanelTests
     private static void Condition(int id, bool unlocked) => PlayerPrefs.SetInt("ElementCondition_" + id, unlocked ? 1 : 0);
 
     [Fact]
-    public void PanelFollowsItsButtonBuysTheTopSaleCEOAndBuildsOneButtonPerCEO()
+    public void PanelFollowsItsButtonBuysTheTopSaleCEOWithTheFactoryCoinsAndBuildsOneButtonPerCEO()
     {
         Game.Start();
         FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
@@ -26,8 +26,9 @@ public class CEOPanelTests
         Condition(14, true);
         Assert.Contains("Not enough coins", Hud.Log(() => Hud.Click("TopPanel/CEOPanel/BtnCEO")));
         Assert.Empty(data.unlockCEOs);
+        Assert.Equal(999, factory.Coin);
 
-        factory.Coin = 1000;
+        factory.Coin = 1500;
         data.costCoin = 50;
         Condition(14, false);
         Hud.Click("TopPanel/CEOPanel/BtnCEO");
@@ -38,6 +39,8 @@ public class CEOPanelTests
         Hud.Click("TopPanel/CEOPanel/BtnCEO");
         Assert.Equal(new[] { (int) CEOType.TopSale }, data.unlockCEOs);
         Assert.Equal(1000, data.costCoin);
+        Assert.Equal(500, factory.Coin);
+        Assert.Equal("500", Hud.Text("BottomPanel/TxtCoin"));
         Assert.Equal(1, Panel.GetComponentsInChildren<UnityEngine.UI.Image>().Count(i => i.name == "TopSale"));
 
         // All three CEOs unlocked: only the two missing buttons are made and the panel hides.
