@@ -4,11 +4,15 @@ using UnityEngine;
 /// <summary>
 /// Base of the game's windows, reached through BaseWindowWrapper&lt;T&gt;.Instance.
 /// Open loads the window's layout (Resources/UI/&lt;class name&gt;) under this object the first time
-/// and binds it with InitCtrl; Close hides it again. A window shows the mask behind it.
+/// and binds it with InitCtrl; Close hides it again. While open, a window shows the mask behind it
+/// (MaskItemView), as its IUIMask state tells.
 /// </summary>
 public class BaseWindow : MonoBehaviour, IUIMask
 {
     protected GameObject windowGO;
+
+    // 窗口后面的遮罩
+    private MaskItemView maskView;
 
     public UIMaskState UIMaskState
     {
@@ -27,10 +31,15 @@ public class BaseWindow : MonoBehaviour, IUIMask
         {
             windowGO = Instantiate(Resources.Load<GameObject>("UI/" + GetType().Name), transform);
             windowGO.name = GetType().Name;
+            maskView = new MaskItemView(new GameObject("Mask"));
+            maskView.ItemGO.transform.SetParent(transform, false);
         }
         // Windows share GameMain's object, so the open window's layout goes first among its
-        // children, where the window's own transform.GetComponentInChildren finds it.
+        // children, where the window's own transform.GetComponentInChildren finds it; only its
+        // mask, which has no components, goes before it, behind the window.
         windowGO.transform.SetAsFirstSibling();
+        maskView.ItemGO.transform.SetAsFirstSibling();
+        maskView.SetData(transform);
         if (firstOpen)
         {
             InitCtrl();
@@ -46,6 +55,7 @@ public class BaseWindow : MonoBehaviour, IUIMask
         OnPreClose();
         ClearMsg();
         windowGO.SetActive(false);
+        maskView.ClearData();
         OnClose();
     }
 

@@ -13,14 +13,16 @@ public class MaskItemView
 
     /// <summary>
     /// winTR must carry a component implementing IUIMask, or GetComponent returns null and reading
-    /// UIMaskState throws.
+    /// UIMaskState throws. The mask shows unless that state is None.
     /// </summary>
     public void SetData(Transform winTR)
     {
         State = winTR.GetComponent<IUIMask>().UIMaskState;
+        ItemGO.SetActive(State != UIMaskState.None);
     }
 
     public void ClearData()
     {
+        ItemGO.SetActive(false);
     }
 }
