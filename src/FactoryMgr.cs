@@ -206,6 +206,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		// Starting one step below the stopped value sets the boost countdown running.
 		this.boostTime = 300f - (float)GameTime.FPS / (float)GameTime.Rate;
+		// BoostOpen holds while Time.time is before ConfirmTime.
+		FactoryMgr.ConfirmTime = Time.time + this.GetBoostTime();
 		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
 		// rate of 4, and never when the rate is 1 or less.
 		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.BOOST_RATE) > 1f;

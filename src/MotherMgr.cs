@@ -13,12 +13,20 @@ public class MotherMgr : Singleton<MotherMgr>
         m_isShowBoostCountdown = true;
     }
 
+    // 上次显示的加速剩余秒数
+    private int m_boostLeft = -1;
+
+    /// <summary>
+    /// Shows the whole seconds left of the running boost each time they change, and "off" once it ends.
+    /// </summary>
     public void RefreshBoostCountdown()
     {
-        if (m_isShowBoostCountdown)
+        int left = FactoryMgr.Instance.BoostOpen ? (int)Mathf.Ceil(FactoryMgr.ConfirmTime - Time.time) : 0;
+        if (m_isShowBoostCountdown && left != m_boostLeft)
         {
-            Debug.Log($"Boost countdown: {(FactoryMgr.Instance.BoostOpen ? "on" : "off")}");
+            Debug.Log(left > 0 ? $"Boost countdown: {left}s" : "Boost countdown: off");
         }
+        m_boostLeft = left;
     }
 
     public void HideBoostCountdown()

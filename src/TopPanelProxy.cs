@@ -106,13 +106,14 @@ public class TopPanelProxy
 	}
 
 	/// <summary>
-	/// Polled every frame, so the spin button follows boost-ad availability without events; it
-	/// stays hidden while MotherMgr is null.
+	/// Polled every frame, so the spin button follows boost-ad availability and the boost countdown
+	/// counts without events; the button stays hidden while MotherMgr is null.
 	/// </summary>
 	public void Update()
 	{
 		bool active = Singleton<MotherMgr>.Instance != null && Singleton<MotherMgr>.Instance.CanPlayBoostAD();
 		this.btnSpin.gameObject.SetActive(active);
+		Singleton<MotherMgr>.Instance?.RefreshBoostCountdown();
 	}
 
 	private void OnBtnSpinClick()

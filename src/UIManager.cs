@@ -31,6 +31,9 @@ public class UIManager : Singleton<UIManager>
             case UIName.Battle:
                 BattleWindow.Instance.Open();
                 break;
+            case UIName.PopShareSoundTip:
+                PopShareSoundTip.Instance.Open();
+                break;
             default:
                 ShowObject("UI/" + _name);
                 break;

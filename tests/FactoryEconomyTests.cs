@@ -45,6 +45,7 @@ public class FactoryEconomyTests
         EngineLoop.Step(30);
         Assert.True(Timer("boostTime") < boost);
         mgr.InPortal = false;
+        FactoryMgr.ConfirmTime = 0f;
 
         mgr.UnlockAll();
         Assert.Equal(3, mgr.CurWorldID);

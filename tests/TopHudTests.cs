@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TopHudTests
@@ -16,18 +17,25 @@ public class TopHudTests
     private static bool TimeWarpShown() => UIManager.Instance.HasCache("UI/TimeWarp") && UIManager.Instance.Get("UI/TimeWarp").activeSelf;
 
     [Fact]
-    public void SpinFollowsBoostAdNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
+    public void SpinPaysARowAndRunsTheBoostNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
     {
         Game.Start();
         GameObject spin = Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject;
         EngineLoop.Step(10);
         Assert.True(spin.activeSelf);
-        FactoryMgr.ConfirmTime = Time.time + 100f;
-        EngineLoop.Step(10);
+        double gold = CurrencyMgr.Instance.Gold, diamond = CurrencyMgr.Instance.Diamond;
+        Hud.Click("TopPanel/BtnSpin");
+        GameObject.Find("GameMain/PopShareSoundTip/BtnWatch").GetComponent<Button>().onClick.Invoke();
+        string log = Hud.Log(() => EngineLoop.Step(60));
+        Assert.Contains(CurrencyMgr.Instance.Gold - gold + CurrencyMgr.Instance.Diamond - diamond, RefBase.LoadTable<RefSpin>().Select(row => (double)((RefSpin)row).Value));
+        // While the boost runs no other spin can be started.
         Assert.False(spin.activeSelf);
-        FactoryMgr.ConfirmTime = 0f;
-        EngineLoop.Step(10);
+        Assert.Contains($"Boost countdown: {FactoryMgr.Instance.GetBoostTime()}s", log);
+        log = Hud.Log(() => EngineLoop.Step(FactoryMgr.Instance.GetBoostTime() * 60));
+        Assert.Contains("Boost countdown: 1s", log);
         Assert.True(spin.activeSelf);
+        CurrencyMgr.Instance.Gold = gold;
+        CurrencyMgr.Instance.Diamond = diamond;
 
         int posted = 0;
         BroadcastCallBack onUnlock = objs => posted++;
