@@ -112,14 +112,16 @@ public class TopPanelProxy
 	}
 
 	/// <summary>
-	/// Polled every frame, so the spin button follows boost-ad availability and TxtMultiple the time
-	/// warp's multiple without events; the spin button stays hidden while MotherMgr is null.
+	/// Polled every frame, so the spin button follows boost-ad availability, the boost countdown
+	/// counts and TxtMultiple shows the time warp's multiple without events; the spin button stays
+	/// hidden while MotherMgr is null.
 	/// </summary>
 	public void Update()
 	{
 		bool active = Singleton<MotherMgr>.Instance != null && Singleton<MotherMgr>.Instance.CanPlayBoostAD();
 		this.btnSpin.gameObject.SetActive(active);
 		this.txtMultiple.text = "x" + TopPanelModel.Instance.multiple;
+		Singleton<MotherMgr>.Instance?.RefreshBoostCountdown();
 	}
 
 	private void OnBtnSpinClick()

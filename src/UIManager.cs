@@ -31,6 +31,9 @@ public class UIManager : Singleton<UIManager>
             case UIName.Battle:
                 BattleWindow.Instance.Open();
                 break;
+            case UIName.PopShareSoundTip:
+                PopShareSoundTip.Instance.Open();
+                break;
             default:
                 ShowObject("UI/" + _name);
                 break;
@@ -81,11 +84,5 @@ public class UIManager : Singleton<UIManager>
     public GameObject Get(string _path)
     {
         return HasCache(_path) ? m_Cache[_path] : Resources.Load<GameObject>(_path);
-    }
-
-    /// 金币变化后通知界面刷新
-    public void UpdateGold()
-    {
-        MsgManager.Instance.SendMsg((int)EventEnum.EventGoldenChange);
     }
 }
