@@ -16,9 +16,9 @@ public class AchievementWindowTests
         PopupManager.Popup(EWindow.UPGRADE, true);
         PopupManager.Popup(EWindow.ACHIEVEMENT, true);
         EngineLoop.Step(30);
-        Assert.Empty(GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>());
+        Assert.Empty(GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false));
         EngineLoop.Step(30);
-        AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>();
+        AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false);
         Assert.Equal(3, cells.Length);
         Assert.Equal("Make 50 products", cells[1].transform.Find("txtDesc").GetComponent<Text>().text);
         Assert.Equal("0/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
@@ -48,7 +48,7 @@ public class AchievementWindowTests
 
         PopupManager.Popup(EWindow.ACHIEVEMENT, true);
         EngineLoop.Step(60);
-        Transform cell = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>()[0].transform;
+        Transform cell = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false)[0].transform;
         Assert.True(cell.Find("btnComplete").gameObject.activeSelf);
         cell.Find("btnComplete").GetComponent<Button>().onClick.Invoke();
         Assert.Equal(AchievementState.Complete, data.State);

@@ -52,7 +52,6 @@ public class AdTests
     public void InterstitialWaitsForItsIntervalAndNeverShowsAfterRemoveAds()
     {
         Game.Start();
-        PlayerPrefs.DeleteKey("REMOVE_NO_KEY");
         GameObject go = new GameObject("Ads");
         AdManager ads = go.AddComponent<AdManager>();
         ads.Init();
@@ -75,7 +74,7 @@ public class AdTests
         AdManager again = go.AddComponent<AdManager>();
         again.Init();
         Assert.True(again.IsRemoveAD);
-        PlayerPrefs.DeleteKey("REMOVE_NO_KEY");
+        PlayerPrefs.SetInt("REMOVE_NO_KEY", 0);
         UnityEngine.Object.Destroy(go);
         EngineLoop.Step();
     }

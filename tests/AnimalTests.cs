@@ -115,9 +115,9 @@ public class AnimalTests
         EngineLoop.Step(30);
         GameObject dog = GameObject.Find("Dog(Clone)");
         Transform point = floorView.transform.Find("Facility/Point0");
-        Assert.InRange(Vector3.Distance(point.position, dog.transform.position), 0.5f, 1.5f);
+        Assert.InRange((point.position - dog.transform.position).magnitude, 0.5f, 1.5f);
         EngineLoop.Step(60);
-        Assert.True(Vector3.Distance(point.position, dog.transform.position) < 0.01f);
+        Assert.True((point.position - dog.transform.position).magnitude < 0.01f);
         int frames = 0;
         while (dog.activeSelf && frames++ < 3000)
             EngineLoop.Step(1);

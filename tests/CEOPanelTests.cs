@@ -38,7 +38,7 @@ public class CEOPanelTests
         Hud.Click("TopPanel/CEOPanel/BtnCEO");
         Assert.Equal(new[] { (int) CEOType.TopSale }, data.unlockCEOs);
         Assert.Equal(1000, data.costCoin);
-        Assert.Equal(1, Panel.GetComponentsInChildren<UnityEngine.UI.Image>().Count(i => i.name == "TopSale"));
+        Assert.Equal(1, Panel.GetComponentsInChildren<UnityEngine.UI.Image>(false).Count(i => i.name == "TopSale"));
 
         // All three CEOs unlocked: only the two missing buttons are made and the panel hides.
         data.unlockCEOs.AddRange(new[] { 1, 2 });

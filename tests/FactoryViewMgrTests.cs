@@ -43,7 +43,7 @@ public class FactoryViewMgrTests
         Assert.Equal(gold + 50, CurrencyMgr.Instance.Gold);
         GameObject award = UIManager.Instance.Get(FactoryText.GO_GoldAwardAnimation);
         Assert.True(award.activeSelf);
-        Assert.True(Vector3.Distance(view.FloorView[1].GoldStartTrans.position, award.transform.position) < 0.01f);
+        Assert.True((view.FloorView[1].GoldStartTrans.position - award.transform.position).magnitude < 0.01f);
         Assert.Equal("+50", award.GetComponentInChildren<Text>().text);
         Assert.Equal(1, payComplete);
 

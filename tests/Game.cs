@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// Starts the game once per test run the way the Player does, with "tick 60" then "quit" typed on
-/// standard input, on fresh PlayerPrefs, and keeps the Player's exit code.
+/// standard input, on a fresh save (the PlayerPrefs file deleted), and keeps the Player's exit code.
 /// </summary>
 public static class Game
 {
@@ -16,7 +16,8 @@ public static class Game
     {
         if (m_ExitCode == null)
         {
-            UnityEngine.PlayerPrefs.DeleteAll();
+            string saved = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+            if (Directory.Exists(saved)) Directory.Delete(saved, true);
             TextReader input = Console.In;
             Console.SetIn(new StringReader("tick 60\nquit\n"));
             m_ExitCode = Program.Main();

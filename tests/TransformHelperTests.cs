@@ -5,7 +5,7 @@ public class TransformHelperTests
 {
     private static void Near(Vector3 expected, Vector3 actual)
     {
-        Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"{expected} != {actual}");
+        Assert.True((expected - actual).magnitude < 1e-3f, $"{expected} != {actual}");
     }
 
     [Fact]
@@ -14,14 +14,15 @@ public class TransformHelperTests
         Vector3 p0 = new Vector3(0, 0, 0), p1 = new Vector3(1, 2, 0), p2 = new Vector3(3, 2, 0), p3 = new Vector3(4, 0, 0);
         Near(p0, TransformHelper.BezierPoint(0, p0, p1, p2, p3));
         Near(p3, TransformHelper.BezierPoint(1, p0, p1, p2, p3));
-        Near((p0 + 3 * p1 + 3 * p2 + p3) / 8, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
+        Near((p0 + p1 * 3 + p2 * 3 + p3) * 0.125f, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
 
         TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
         Assert.Equal(2, radius, 3);
 
-        Assert.Equal(90, TransformHelper.GetAngle(Vector3.forward, Vector3.right, Vector3.up), 3);
-        Assert.Equal(-90, TransformHelper.GetAngle(Vector3.forward, Vector3.left, Vector3.up), 3);
-        Assert.Equal(-180, TransformHelper.GetAngle(Vector3.forward, Vector3.back, Vector3.up), 3);
+        Vector3 forward = new Vector3(0, 0, 1);
+        Assert.Equal(90, TransformHelper.GetAngle(forward, new Vector3(1, 0, 0), Vector3.up), 3);
+        Assert.Equal(-90, TransformHelper.GetAngle(forward, new Vector3(-1, 0, 0), Vector3.up), 3);
+        Assert.Equal(-180, TransformHelper.GetAngle(forward, new Vector3(0, 0, -1), Vector3.up), 3);
 
         Near(new Vector3(0, 0, -1), TransformHelper.GetRotPos(new Vector3(1, 0, 0), Vector3.zero, 90));
         Near(new Vector3(0, 1, 0), TransformHelper.GetRotPos(new Vector3(1, 0, 0), Vector3.zero, 90, false));

@@ -15,13 +15,13 @@ public class WindowPlumbingTests
         PlumbingWindow first = PlumbingWindow.Instance;
         Assert.Same(GameMain.Instance.gameObject, first.gameObject);
         Assert.Same(first, PlumbingWindow.Instance);
-        Assert.Single(GameMain.Instance.GetComponents<PlumbingWindow>());
+        Assert.Single(GameMain.Instance.GetComponentsInChildren<PlumbingWindow>(true));
 
         Object.Destroy(first);
         EngineLoop.Step();
         PlumbingWindow second = PlumbingWindow.Instance;
         Assert.NotSame(first, second);
-        Assert.Single(GameMain.Instance.GetComponents<PlumbingWindow>());
+        Assert.Single(GameMain.Instance.GetComponentsInChildren<PlumbingWindow>(true));
     }
 
     [Fact]

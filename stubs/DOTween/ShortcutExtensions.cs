@@ -9,14 +9,14 @@ namespace DG.Tweening
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
         {
             return TweenFactory.Play(new ValueTweener<Vector3>(target, () => target.position,
-                v => target.position = v, endValue, duration, Vector3.LerpUnclamped));
+                v => target.position = v, endValue, duration, Vector3.Lerp));
         }
 
         /// <summary>Tweens the local scale.</summary>
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             return TweenFactory.Play(new ValueTweener<Vector3>(target, () => target.localScale,
-                v => target.localScale = v, endValue, duration, Vector3.LerpUnclamped));
+                v => target.localScale = v, endValue, duration, Vector3.Lerp));
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace DG.Tweening
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             return TweenFactory.Play(new ValueTweener<Vector3>(target, () => target.rotation.eulerAngles,
-                v => target.rotation = Quaternion.Euler(v), endValue, duration,
+                v => target.rotation = Quaternion.Euler(v.x, v.y, v.z), endValue, duration,
                 (a, b, t) =>
                 {
                     Vector3 change = new Vector3(ShortestAngle(b.x - a.x), ShortestAngle(b.y - a.y), ShortestAngle(b.z - a.z));
@@ -34,11 +34,11 @@ namespace DG.Tweening
                 }));
         }
 
-        /// <summary>Tweens the world rotation to the given quaternion (spherical interpolation).</summary>
+        /// <summary>Tweens the world rotation to the given quaternion.</summary>
         public static Tweener DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
         {
             return TweenFactory.Play(new ValueTweener<Quaternion>(target, () => target.rotation,
-                q => target.rotation = q, endValue, duration, Quaternion.SlerpUnclamped));
+                q => target.rotation = q, endValue, duration, Quaternion.Lerp));
         }
 
         /// <summary>Kills every live tween whose target is this component; returns how many.</summary>

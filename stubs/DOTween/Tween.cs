@@ -271,9 +271,7 @@ namespace DG.Tweening
         {
             if (runner == null)
             {
-                GameObject go = new GameObject("[DOTween]");
-                UnityEngine.Object.DontDestroyOnLoad(go);
-                runner = go.AddComponent<DOTweenComponent>();
+                runner = new GameObject("[DOTween]").AddComponent<DOTweenComponent>();
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Camera (projection math from its transform) and Screen (1080 x 1920).
+// Stand-in for the Unity engine (UnityEngine): Camera (perspective projection from its transform) and Screen (1080 x 1920).
 namespace UnityEngine
 {
     public static class Screen
@@ -9,25 +9,10 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        private float m_Aspect = -1f;
+        public float fieldOfView { get; } = 60f;
 
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
-        public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
-
-        // Width over height of the screen unless set.
-        public float aspect
-        {
-            get => m_Aspect > 0f ? m_Aspect : (float)pixelWidth / pixelHeight;
-            set => m_Aspect = value;
-        }
-
-        public void ResetAspect() => m_Aspect = -1f;
+        // Width over height of the screen.
+        public float aspect => (float)Screen.width / Screen.height;
 
         // The first enabled Camera on an active scene object tagged "MainCamera" or, failing that, named "Main Camera".
         public static Camera main
@@ -40,7 +25,7 @@ namespace UnityEngine
                     if (!go.activeInHierarchy) continue;
                     Camera cam = go.GetComponent<Camera>();
                     if (cam == null || !cam.enabled) continue;
-                    if (go.CompareTag("MainCamera")) return cam;
+                    if (go.tag == "MainCamera") return cam;
                     if (byName == null && go.name == "Main Camera") byName = cam;
                 }
                 return byName;
@@ -50,7 +35,7 @@ namespace UnityEngine
         // Half size of the view at the given distance in front of the camera.
         private Vector2 HalfExtents(float depth)
         {
-            float halfH = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * depth;
+            float halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * depth;
             return new Vector2(halfH * aspect, halfH);
         }
 
@@ -65,33 +50,26 @@ namespace UnityEngine
             return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
         }
 
-        public Vector3 ViewportToWorldPoint(Vector3 position)
+        // Screen: pixels from the bottom left; z is the distance in front of the camera.
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = WorldToViewportPoint(position);
+            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             Transform t = transform;
             Vector2 half = HalfExtents(position.z);
-            Vector3 local = new Vector3((position.x * 2f - 1f) * half.x, (position.y * 2f - 1f) * half.y, position.z);
+            Vector3 local = new Vector3((position.x / Screen.width * 2f - 1f) * half.x, (position.y / Screen.height * 2f - 1f) * half.y, position.z);
             return t.position + t.rotation * local;
         }
 
-        public Vector3 WorldToScreenPoint(Vector3 position) => ViewportToScreenPoint(WorldToViewportPoint(position));
-        public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(ScreenToViewportPoint(position));
-        public Vector3 ViewportToScreenPoint(Vector3 position) => new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z);
-        public Vector3 ScreenToViewportPoint(Vector3 position) => new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z);
-
-        // Origin on the near plane and direction of the ray through a screen point.
+        // The ray from the camera through a screen point.
         internal void ScreenRay(Vector2 screenPoint, out Vector3 origin, out Vector3 direction)
         {
-            Vector3 near = ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, nearClipPlane));
-            if (orthographic)
-            {
-                origin = near;
-                direction = transform.forward;
-            }
-            else
-            {
-                origin = transform.position;
-                direction = (near - origin).normalized;
-            }
+            origin = transform.position;
+            direction = (ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, 1f)) - origin).normalized;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine
 
         internal GameObject m_GameObject;
 
-        public Component()
+        protected Component()
         {
             // Lets field initialisers and constructors of a component see its GameObject.
             m_GameObject = s_Owner;
@@ -40,28 +40,9 @@ namespace UnityEngine
         public GameObject gameObject => m_GameObject;
         public Transform transform => m_GameObject != null ? m_GameObject.m_Transform : null;
 
-        public string tag
-        {
-            get => m_GameObject.tag;
-            set => m_GameObject.tag = value;
-        }
-
-        public bool CompareTag(string tag) => m_GameObject.CompareTag(tag);
-
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
-        public Component[] GetComponents(Type type) => m_GameObject.GetComponents(type);
-        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type type) => m_GameObject.GetComponentInChildren(type, false);
-        public Component GetComponentInChildren(Type type, bool includeInactive) => m_GameObject.GetComponentInChildren(type, includeInactive);
-        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>(false);
+        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_GameObject.GetComponentsInChildren(type, includeInactive);
-        public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>(false);
-        public T GetComponentInParent<T>(bool includeInactive) => m_GameObject.GetComponentInParent<T>(includeInactive);
-        public Component GetComponentInParent(Type type) => m_GameObject.GetComponentInParent(type, false);
     }
 
     public class Behaviour : Component
@@ -81,6 +62,6 @@ namespace UnityEngine
 
         internal virtual void OnEnabledChanged() { }
 
-        public bool isActiveAndEnabled => m_Enabled && !m_Destroyed && m_GameObject != null && m_GameObject.activeInHierarchy;
+        internal bool isActiveAndEnabled => m_Enabled && !m_Destroyed && m_GameObject != null && m_GameObject.activeInHierarchy;
     }
 }

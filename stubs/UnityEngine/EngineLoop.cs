@@ -2,7 +2,6 @@
 // and the scene bookkeeping behind it.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -13,16 +12,14 @@ namespace UnityEngine
         private static readonly List<GameObject> s_SceneObjects = new List<GameObject>();
         private static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
-        private static readonly List<PendingDestroy> s_PendingDestroys = new List<PendingDestroy>();
+        private static readonly List<Object> s_PendingDestroys = new List<Object>();
         private static readonly object s_StepLock = new object();
         private static bool s_InFrame;
-        private static bool s_InEndOfFrame;
 
         /// <summary>
-        /// Runs frames of the game. Each frame: Time advances by 1/60 s (times timeScale); Start runs for
-        /// behaviours not started yet; Update; due coroutines and Invokes; LateUpdate; coroutines waiting for
-        /// the end of the frame; then due Destroys. Everything added during a frame begins on the next one.
+        /// Runs frames of the game. Each frame: Time advances by 1/60 s; Start runs for behaviours not started
+        /// yet; Update; due coroutines; then the objects given to Destroy go. Everything added during a frame
+        /// begins on the next one.
         /// </summary>
         public static void Step(int frames = 1)
         {
@@ -50,16 +47,7 @@ namespace UnityEngine
                     if (b.m_Started && b.isActiveAndEnabled) b.SendMessageByName("Update");
 
                 foreach (Coroutine c in s_Coroutines.ToArray())
-                    if (c.IsReady(false)) c.Advance();
-                RunInvokes();
-
-                foreach (MonoBehaviour b in behaviours)
-                    if (b.m_Started && b.isActiveAndEnabled) b.SendMessageByName("LateUpdate");
-
-                s_InEndOfFrame = true;
-                foreach (Coroutine c in s_Coroutines.ToArray())
-                    if (c.IsReady(true)) c.Advance();
-                s_InEndOfFrame = false;
+                    if (c.IsReady) c.Advance();
 
                 RunDestroys();
                 s_Coroutines.RemoveAll(c => c.m_Done);
@@ -69,12 +57,8 @@ namespace UnityEngine
             finally
             {
                 s_InFrame = false;
-                s_InEndOfFrame = false;
             }
         }
-
-        // The frame in which a WaitForEndOfFrame made now resumes.
-        internal static int EndOfFrameTarget() => s_InFrame && !s_InEndOfFrame ? Time.frameCount : Time.frameCount + 1;
 
         // ---------------------------------------------------------------- registry
 
@@ -109,116 +93,34 @@ namespace UnityEngine
             foreach (Transform child in root.transform.m_Children.ToArray()) RefreshHierarchy(child.gameObject);
         }
 
-        // Active components of the scene of the given type, in creation order.
-        internal static IEnumerable<Object> FindObjects(Type type)
+        // The first live component of the type on an active scene object, in creation order.
+        internal static Component FindObject(Type type)
         {
             foreach (GameObject go in SceneObjectsSnapshot())
             {
                 if (!go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go))
-                {
-                    yield return go;
-                    continue;
-                }
-                foreach (Component c in go.m_Components.ToArray())
-                    if (!c.m_Destroyed && type.IsInstanceOfType(c)) yield return c;
+                foreach (Component c in go.m_Components)
+                    if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             }
-        }
-
-        // ---------------------------------------------------------------- Invoke
-
-        internal sealed class InvokeEntry
-        {
-            internal readonly MonoBehaviour Owner;
-            internal readonly string Name;
-            internal readonly MethodInfo Method;
-            internal readonly float Repeat;
-            internal double Time;
-            internal int Frame;
-            internal bool Cancelled;
-
-            internal InvokeEntry(MonoBehaviour owner, string name, MethodInfo method, float delay, float repeat)
-            {
-                Owner = owner;
-                Name = name;
-                Method = method;
-                Repeat = repeat;
-                Time = UnityEngine.Time.timeAsDouble + Math.Max(0f, delay);
-                Frame = UnityEngine.Time.frameCount + 1;
-            }
-        }
-
-        internal static void RegisterInvoke(InvokeEntry entry) => s_Invokes.Add(entry);
-
-        internal static void CancelInvokes(MonoBehaviour owner, string name)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-                if (ReferenceEquals(e.Owner, owner) && (name == null || e.Name == name)) e.Cancelled = true;
-            s_Invokes.RemoveAll(e => e.Cancelled);
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string name)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-                if (!e.Cancelled && ReferenceEquals(e.Owner, owner) && (name == null || e.Name == name)) return true;
-            return false;
-        }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeEntry e in s_Invokes.ToArray())
-            {
-                if (e.Cancelled) continue;
-                if (!e.Owner) { e.Cancelled = true; continue; }
-                if (Time.frameCount < e.Frame || Time.timeAsDouble + TimeEpsilon < e.Time) continue;
-                if (e.Repeat > 0f)
-                {
-                    e.Time += e.Repeat;
-                    e.Frame = Time.frameCount + 1;
-                }
-                else e.Cancelled = true;
-                try
-                {
-                    e.Method.Invoke(e.Owner, null);
-                }
-                catch (TargetInvocationException ex)
-                {
-                    Debug.LogException(ex.InnerException ?? ex);
-                }
-            }
-            s_Invokes.RemoveAll(e => e.Cancelled);
+            return null;
         }
 
         // ---------------------------------------------------------------- Destroy
 
-        private struct PendingDestroy
-        {
-            internal Object Target;
-            internal double Time;
-        }
+        internal static void QueueDestroy(Object obj) => s_PendingDestroys.Add(obj);
 
-        internal static void QueueDestroy(Object obj, float delay)
-        {
-            s_PendingDestroys.Add(new PendingDestroy { Target = obj, Time = Time.timeAsDouble + Math.Max(0f, delay) });
-        }
-
+        // What OnDestroy destroys goes in the same frame.
         private static void RunDestroys()
         {
-            for (int round = 0; round < 100; round++)
+            while (s_PendingDestroys.Count > 0)
             {
-                var due = new List<Object>();
-                for (int i = 0; i < s_PendingDestroys.Count; i++)
-                {
-                    if (Time.timeAsDouble + TimeEpsilon < s_PendingDestroys[i].Time) continue;
-                    due.Add(s_PendingDestroys[i].Target);
-                    s_PendingDestroys.RemoveAt(i--);
-                }
-                if (due.Count == 0) return;
+                Object[] due = s_PendingDestroys.ToArray();
+                s_PendingDestroys.Clear();
                 foreach (Object o in due) DestroyNow(o);
             }
         }
 
-        internal static void DestroyNow(Object obj)
+        private static void DestroyNow(Object obj)
         {
             if (!obj) return;
             switch (obj)
@@ -227,7 +129,7 @@ namespace UnityEngine
                     DestroyGameObject(go);
                     break;
                 case Transform t:
-                    Debug.LogError("Destroying the Transform component of " + t.name + " is not permitted. Destroy the GameObject instead.");
+                    Debug.LogError("Destroy: the Transform of " + t.name + " goes only with its GameObject.");
                     break;
                 case Component c:
                     DestroyComponent(c);
@@ -254,7 +156,6 @@ namespace UnityEngine
                     if (c is MonoBehaviour mb && !mb.m_Destroyed)
                     {
                         mb.StopAllCoroutines();
-                        CancelInvokes(mb, null);
                         if (mb.m_Awoken) mb.SendMessageByName("OnDestroy");
                     }
             Transform parent = go.transform.m_Parent;
@@ -284,7 +185,6 @@ namespace UnityEngine
                     mb.SendMessageByName("OnDisable");
                 }
                 mb.StopAllCoroutines();
-                CancelInvokes(mb, null);
                 if (mb.m_Awoken) mb.SendMessageByName("OnDestroy");
             }
             c.m_Destroyed = true;

@@ -11,20 +11,12 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         // False for the templates that Resources.Load makes: they are not in the scene and get no messages.
         internal bool m_InScene;
-        internal string m_Tag = "Untagged";
-        internal int m_Layer;
+        internal string m_Tag = "";
         private string m_GoName;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true, true)
         {
             EngineLoop.RegisterGameObject(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
         }
 
         internal GameObject(string name, bool inScene, bool createTransform)
@@ -42,22 +34,13 @@ namespace UnityEngine
         internal override string GetObjectName() => m_GoName;
         internal override void SetObjectName(string value) => m_GoName = value ?? "";
 
-        public GameObject gameObject => this;
         public Transform transform => m_Transform;
 
         public string tag
         {
             get => m_Tag;
-            set => m_Tag = value ?? "Untagged";
+            set => m_Tag = value ?? "";
         }
-
-        public int layer
-        {
-            get => m_Layer;
-            set => m_Layer = value;
-        }
-
-        public bool CompareTag(string tag) => m_Tag == tag;
 
         public bool activeSelf => m_ActiveSelf;
 
@@ -83,23 +66,15 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        public Component AddComponent(Type componentType)
+        internal Component AddComponent(Type componentType)
         {
-            if (componentType == null || !typeof(Component).IsAssignableFrom(componentType))
-                throw new ArgumentException("AddComponent: " + componentType + " is not a Component type");
             if (typeof(Transform).IsAssignableFrom(componentType))
             {
                 if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform)) ReplaceTransform(new RectTransform());
                 return m_Transform;
             }
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
-            if (componentType.IsDefined(typeof(DisallowMultipleComponent), true) && GetComponent(componentType) != null)
-            {
-                Debug.LogError("Can't add component '" + componentType.Name + "' to " + name + " because such a component is already added to the game object!");
-                return null;
-            }
+                if (GetComponent(req.Required) == null) AddComponent(req.Required);
 
             Component c = Component.Create(componentType, this);
             m_Components.Add(c);
@@ -135,84 +110,43 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in m_Components)
                 if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            var result = new List<T>();
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && c is T t) result.Add(t);
-            return result.ToArray();
-        }
+        // Depth first, this object first; inactive objects are skipped.
+        public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
 
-        public Component[] GetComponents(Type type)
+        private Component GetComponentInChildren(Type type)
         {
-            var result = new List<Component>();
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) result.Add(c);
-            return result.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-
-        // Depth first, this object first; inactive objects are skipped unless includeInactive.
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return null;
+            if (!activeInHierarchy) return null;
             Component c = GetComponent(type);
             if (c != null) return c;
             foreach (Transform child in m_Transform.m_Children.ToArray())
             {
-                c = child.gameObject.GetComponentInChildren(type, includeInactive);
+                c = child.gameObject.GetComponentInChildren(type);
                 if (c != null) return c;
             }
             return null;
         }
-
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var result = new List<T>();
-            CollectInChildren(typeof(T), includeInactive, c => result.Add((T)(object)c));
+            CollectInChildren(includeInactive, result);
             return result.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            var result = new List<Component>();
-            CollectInChildren(type, includeInactive, result.Add);
-            return result.ToArray();
-        }
-
-        private void CollectInChildren(Type type, bool includeInactive, Action<Component> add)
+        private void CollectInChildren<T>(bool includeInactive, List<T> into)
         {
             if (!includeInactive && !activeInHierarchy) return;
             foreach (Component c in m_Components)
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) add(c);
+                if (!c.m_Destroyed && c is T t) into.Add(t);
             foreach (Transform child in m_Transform.m_Children.ToArray())
-                child.gameObject.CollectInChildren(type, includeInactive, add);
-        }
-
-        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
-        public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
-
-        public Component GetComponentInParent(Type type, bool includeInactive = false)
-        {
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                Component c = t.gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
+                child.gameObject.CollectInChildren(includeInactive, into);
         }
 
         // ---------------------------------------------------------------- find

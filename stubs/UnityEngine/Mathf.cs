@@ -5,10 +5,7 @@ namespace UnityEngine
 {
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
-        public static readonly float Epsilon = float.Epsilon;
+        public const float Deg2Rad = (float)(Math.PI / 180.0);
 
         public static float Tan(float f) => (float)Math.Tan(f);
         public static float Abs(float f) => Math.Abs(f);
@@ -19,7 +16,7 @@ namespace UnityEngine
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Log(float f, float p) => (float)Math.Log(f, p);
         public static float Ceil(float f) => (float)Math.Ceiling(f);
-        // Unity rounds halves to even, as Math.Round does.
+        // Halves go to the even neighbour, as Math.Round does.
         public static float Round(float f) => (float)Math.Round(f);
         public static int FloorToInt(float f) => (int)Math.Floor(f);
 
@@ -36,6 +33,5 @@ namespace UnityEngine
         }
 
         public static float Clamp01(float value) => value < 0f ? 0f : (value > 1f ? 1f : value);
-        public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
     }
 }

@@ -54,7 +54,7 @@ namespace UnityEngine
 
         private static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
 
-        internal static MethodInfo FindMethod(Type type, string methodName)
+        private static MethodInfo FindMethod(Type type, string methodName)
         {
             lock (s_Methods)
             {
@@ -93,81 +93,25 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- coroutines
 
-        public Coroutine StartCoroutine(IEnumerator routine) => StartCoroutineCore(routine, null);
-
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(IEnumerator routine)
         {
-            MethodInfo m = null;
-            for (Type t = GetType(); t != null && m == null; t = t.BaseType)
-                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == methodName && mi.GetParameters().Length == (value == null ? 0 : 1)) { m = mi; break; }
-            if (m == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
-            return StartCoroutineCore(routine, methodName);
-        }
-
-        private Coroutine StartCoroutineCore(IEnumerator routine, string methodName)
-        {
-            if (routine == null) throw new NullReferenceException("routine is null");
+            if (routine == null) throw new ArgumentNullException(nameof(routine));
             if (m_Destroyed || m_GameObject == null || !m_GameObject.m_InScene || !m_GameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                Debug.LogError("StartCoroutine: " + name + " is not active in the scene.");
                 return null;
             }
-            var c = new Coroutine(this, routine, methodName);
+            var c = new Coroutine(this, routine);
             m_Coroutines.Add(c);
             EngineLoop.RegisterCoroutine(c);
             c.Advance();
             return c;
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-                if (ReferenceEquals(c.m_Routine, routine)) c.Stop();
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.m_Owner, this)) routine.Stop();
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-                if (c.m_MethodName == methodName) c.Stop();
-        }
-
-        public void StopAllCoroutines()
+        internal void StopAllCoroutines()
         {
             foreach (Coroutine c in m_Coroutines.ToArray()) c.Stop();
         }
-
-        // ---------------------------------------------------------------- Invoke
-
-        public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            MethodInfo m = FindMethod(GetType(), methodName);
-            if (m == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
-                return;
-            }
-            EngineLoop.RegisterInvoke(new EngineLoop.InvokeEntry(this, methodName, m, time, repeatRate));
-        }
-
-        public void CancelInvoke() => EngineLoop.CancelInvokes(this, null);
-        public void CancelInvoke(string methodName) => EngineLoop.CancelInvokes(this, methodName);
-        public bool IsInvoking() => EngineLoop.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => EngineLoop.IsInvoking(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }

@@ -3,23 +3,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
     public class Object
     {
-        private static int s_NextInstanceID;
-
-        internal int m_InstanceID;
         internal bool m_Destroyed;
         private string m_Name = "";
-
-        public Object()
-        {
-            m_InstanceID = NewInstanceID();
-        }
-
-        internal static int NewInstanceID() => ++s_NextInstanceID;
 
         public string name
         {
@@ -30,10 +21,7 @@ namespace UnityEngine
         internal virtual string GetObjectName() => m_Name;
         internal virtual void SetObjectName(string value) => m_Name = value ?? "";
 
-        public int GetInstanceID() => m_InstanceID;
-
-        public override string ToString() => name + " (" + GetType().FullName + ")";
-        public override int GetHashCode() => m_InstanceID;
+        public override int GetHashCode() => RuntimeHelpers.GetHashCode(this);
 
         public override bool Equals(object other)
         {
@@ -56,45 +44,22 @@ namespace UnityEngine
         public static bool operator !=(Object x, Object y) => !CompareObjects(x, y);
         public static implicit operator bool(Object exists) => !CompareObjects(exists, null);
 
-        internal Object MemberwiseCopy() => (Object)MemberwiseClone();
-
         // ---------------------------------------------------------------- Instantiate
 
-        public static Object Instantiate(Object original) => InstantiateCore(original, null, false, default, default);
-        public static Object Instantiate(Object original, Transform parent) => InstantiateCore(original, parent, true, default, default);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
-            InstantiateCore(original, parent, true, default, default, keepWorld: instantiateInWorldSpace);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-            InstantiateCore(original, null, false, position, rotation, placeAt: true);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) =>
-            InstantiateCore(original, parent, true, position, rotation, placeAt: true);
-
-        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
+        // Without a parent the copy is a root at the original's world position; under a parent it keeps the
+        // original's local position, or its world position when worldPositionStays.
+        public static T Instantiate<T>(T original) where T : Object => (T)InstantiateCore(original, null, false);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)InstantiateCore(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Instantiate((Object)original, parent, worldPositionStays);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Instantiate((Object)original, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T)Instantiate((Object)original, position, rotation, parent);
+            (T)InstantiateCore(original, parent, worldPositionStays);
 
-        private static Object InstantiateCore(Object original, Transform parent, bool hasParent, Vector3 position,
-            Quaternion rotation, bool placeAt = false, bool keepWorld = false)
+        private static Object InstantiateCore(Object original, Transform parent, bool keepWorld)
         {
-            if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject sourceGO = original as GameObject ?? (original as Component)?.gameObject;
-            if (sourceGO == null)
-            {
-                // A plain asset (Sprite, TextAsset, ...): a shallow copy.
-                Object copy = original.MemberwiseCopy();
-                copy.m_InstanceID = NewInstanceID();
-                copy.m_Destroyed = false;
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            if (!original) throw new ArgumentException("Instantiate: the original is null or destroyed.");
+            GameObject sourceGO = original as GameObject ?? throw new ArgumentException("Instantiate: only a GameObject is copied here.");
 
             Transform src = sourceGO.transform;
-            bool inScene = !hasParent || parent == null || parent.gameObject.m_InScene;
+            bool inScene = parent == null || parent.gameObject.m_InScene;
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject clone = CloneHierarchy(sourceGO, map, inScene);
             clone.name = sourceGO.name + "(Clone)";
@@ -102,21 +67,18 @@ namespace UnityEngine
                 if (pair.Value is Component c && !(c is Transform)) RemapFields(c, map);
 
             Transform t = clone.transform;
-            if (hasParent && parent != null)
+            if (parent != null)
             {
                 t.AttachRaw(parent);
-                if (placeAt) { t.position = position; t.rotation = rotation; }
-                else if (keepWorld) { t.position = src.position; t.rotation = src.rotation; t.localScale = Transform.SafeDivide(src.lossyScale, parent.lossyScale); }
+                if (keepWorld) { t.position = src.position; t.rotation = src.rotation; t.localScale = Transform.SafeDivide(src.lossyScale, parent.lossyScale); }
             }
-            else if (placeAt) { t.localPosition = position; t.localRotation = rotation; }
-            else { t.localPosition = src.position; t.localRotation = src.rotation; }
+            else { t.localPosition = src.position; t.m_LocalRotation = src.rotation; }
 
             if (inScene)
             {
                 EngineLoop.RegisterHierarchy(clone);
                 EngineLoop.RefreshHierarchy(clone);
             }
-            if (original is Component oc) return (Object)map[oc];
             return clone;
         }
 
@@ -125,14 +87,11 @@ namespace UnityEngine
             var go = new GameObject(src.name, inScene, createTransform: false);
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.m_Tag = src.m_Tag;
-            go.m_Layer = src.m_Layer;
             map[src] = go;
             foreach (Component c in src.m_Components)
             {
                 if (c.m_Destroyed) continue;
-                var copy = (Component)c.MemberwiseCopy();
-                copy.m_InstanceID = NewInstanceID();
-                copy.m_Destroyed = false;
+                var copy = (Component)c.MemberwiseClone();
                 copy.ResetForClone(go);
                 go.m_Components.Add(copy);
                 if (copy is Transform ct) go.m_Transform = ct;
@@ -166,7 +125,7 @@ namespace UnityEngine
         private static object RemapValue(object value, Dictionary<Object, Object> map)
         {
             if (value is Object o) return map.TryGetValue(o, out Object m) ? m : value;
-            if (value is Events.UnityEventBase ev) return ev.CopyForClone();
+            if (value is Events.UnityEvent) return Activator.CreateInstance(value.GetType());
             if (value is Array array && array.Rank == 1)
             {
                 var copy = (Array)array.Clone();
@@ -188,35 +147,11 @@ namespace UnityEngine
         // ---------------------------------------------------------------- Destroy and find
 
         // The object goes at the end of the frame (of the next EngineLoop.Step when called between frames), as in Unity.
-        public static void Destroy(Object obj) => Destroy(obj, 0f);
-
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
-            if (!obj) return;
-            EngineLoop.QueueDestroy(obj, t);
+            if (obj) EngineLoop.QueueDestroy(obj);
         }
 
-        public static void DestroyImmediate(Object obj) => EngineLoop.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => EngineLoop.DestroyNow(obj);
-
-        // There is only one scene and it is never unloaded, so everything already survives.
-        public static void DontDestroyOnLoad(Object target) { }
-
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (Object o in EngineLoop.FindObjects(type)) return o;
-            return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var result = new List<T>();
-            foreach (Object o in EngineLoop.FindObjects(typeof(T))) result.Add((T)o);
-            return result.ToArray();
-        }
-
-        public static Object[] FindObjectsOfType(Type type) => new List<Object>(EngineLoop.FindObjects(type)).ToArray();
+        public static T FindObjectOfType<T>() where T : Object => EngineLoop.FindObject(typeof(T)) as T;
     }
 }

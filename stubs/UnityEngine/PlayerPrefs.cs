@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): PlayerPrefs, kept in PlayerPrefs.json under Application.persistentDataPath, and Application.
+// Stand-in for the Unity engine (UnityEngine): PlayerPrefs, kept in PersistentData/PlayerPrefs.json beside the running program.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,20 +7,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static class Application
-    {
-        // A "PersistentData" folder beside the running program; created on first use.
-        public static string persistentDataPath
-        {
-            get
-            {
-                string path = Path.Combine(AppContext.BaseDirectory, "PersistentData");
-                Directory.CreateDirectory(path);
-                return path;
-            }
-        }
-    }
-
     // Values are written to the file on Save(), at the end of each EngineLoop.Step call and when the process exits.
     public static class PlayerPrefs
     {
@@ -34,7 +20,16 @@ namespace UnityEngine
         private static Dictionary<string, Entry> s_Values;
         private static bool s_Dirty;
 
-        private static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+        // The folder is made on first use.
+        private static string FilePath
+        {
+            get
+            {
+                string dir = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+                Directory.CreateDirectory(dir);
+                return Path.Combine(dir, "PlayerPrefs.json");
+            }
+        }
 
         private static Dictionary<string, Entry> Values
         {
@@ -49,7 +44,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Debug.LogWarning("PlayerPrefs: could not read " + FilePath + ": " + e.Message);
+                    Debug.Log("PlayerPrefs: could not read " + FilePath + ": " + e.Message);
                 }
                 AppDomain.CurrentDomain.ProcessExit += (s, a) => SaveIfDirty();
                 return s_Values;
@@ -65,6 +60,7 @@ namespace UnityEngine
             }
         }
 
+        // A missing key, or one set as the other type, reads as the default.
         private static bool TryGet(string key, string type, out string value)
         {
             lock (s_Lock)
@@ -78,40 +74,12 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => Set(key, "int", value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, "float", value.ToString("R", CultureInfo.InvariantCulture));
-        public static void SetString(string key, string value) => Set(key, "string", value ?? "");
 
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) =>
             TryGet(key, "int", out string v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) =>
-            TryGet(key, "float", out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-
-        public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string defaultValue) => TryGet(key, "string", out string v) ? v : defaultValue;
-
-        public static bool HasKey(string key)
-        {
-            lock (s_Lock) return key != null && Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (s_Lock)
-            {
-                if (key != null && Values.Remove(key)) s_Dirty = true;
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_Lock)
-            {
-                Values.Clear();
-                s_Dirty = true;
-            }
-        }
+        public static float GetFloat(string key) => TryGet(key, "float", out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : 0f;
 
         public static void Save()
         {
@@ -133,7 +101,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Debug.LogWarning("PlayerPrefs: could not write " + FilePath + ": " + e.Message);
+                    Debug.Log("PlayerPrefs: could not write " + FilePath + ": " + e.Message);
                 }
             }
         }

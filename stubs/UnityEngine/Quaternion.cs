@@ -1,40 +1,32 @@
-// Stand-in for the Unity engine (UnityEngine): Quaternion rotations (Unity's Z, then X, then Y Euler order).
+// Stand-in for the Unity engine (UnityEngine): Quaternion rotations (Euler angles turn about z, then x, then y).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
     public struct Quaternion : IEquatable<Quaternion>
     {
-        public float x;
-        public float y;
+        internal float x;
+        internal float y;
         public float z;
-        public float w;
+        internal float w;
 
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-        public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
+        internal static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-        public Vector3 eulerAngles
-        {
-            get { return ToEuler(this); }
-            set { this = Euler(value); }
-        }
+        // Each angle in 0..360.
+        public Vector3 eulerAngles => ToEuler(this);
 
-        public Quaternion normalized => Normalize(this);
-        public void Normalize() { this = Normalize(this); }
-        public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-
-        public static Quaternion Normalize(Quaternion q)
+        internal static Quaternion Normalize(Quaternion q)
         {
             float mag = (float)Math.Sqrt(Dot(q, q));
-            if (mag < Mathf.Epsilon) return identity;
+            if (mag < 1e-12f) return identity;
             return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
         }
 
-        public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+        private static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        private static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             Vector3 n = axis.normalized;
             double half = angle * Mathf.Deg2Rad * 0.5;
@@ -42,13 +34,9 @@ namespace UnityEngine
             return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
         }
 
-        // Unity applies the Euler angles as a rotation about z, then about x, then about y.
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-        }
-
-        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
+        // A turn about z, then about x, then about y.
+        public static Quaternion Euler(float x, float y, float z) =>
+            Multiply(Multiply(AngleAxis(y, new Vector3(0f, 1f, 0f)), AngleAxis(x, new Vector3(1f, 0f, 0f))), AngleAxis(z, new Vector3(0f, 0f, 1f)));
 
         private static Vector3 ToEuler(Quaternion q)
         {
@@ -62,13 +50,10 @@ namespace UnityEngine
             float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
             double ex, ey, ez;
             double sx = -m12;
-            if (sx >= 0.99999)
+            // Looking straight up or down: the turn about y takes it all.
+            if (Math.Abs(sx) > 1 - 1e-5)
             {
-                ex = Math.PI / 2; ey = Math.Atan2(-m20, m00); ez = 0;
-            }
-            else if (sx <= -0.99999)
-            {
-                ex = -Math.PI / 2; ey = Math.Atan2(-m20, m00); ez = 0;
+                ex = Math.Sign(sx) * Math.PI / 2; ey = Math.Atan2(-m20, m00); ez = 0;
             }
             else
             {
@@ -86,17 +71,17 @@ namespace UnityEngine
             return f >= 360f ? 0f : f;
         }
 
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
+        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, new Vector3(0f, 1f, 0f));
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
             if (f == Vector3.zero) return identity;
             Vector3 r = Vector3.Cross(upwards, f);
-            if (r.sqrMagnitude < 1E-10f)
+            if (r.sqrMagnitude < 1e-10f)
             {
                 // Up is parallel to forward: pick any axis at a right angle to forward.
-                r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f);
+                r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? new Vector3(1f, 0f, 0f) : new Vector3(0f, 1f, 0f), f);
                 r = Vector3.Cross(r, f);
             }
             r = r.normalized;
@@ -135,52 +120,23 @@ namespace UnityEngine
             return Normalize(q);
         }
 
-        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
-        {
-            Vector3 from = fromDirection.normalized, to = toDirection.normalized;
-            Vector3 axis = Vector3.Cross(from, to);
-            float angle = Vector3.Angle(from, to);
-            if (axis.sqrMagnitude < 1E-10f)
-            {
-                if (angle < 90f) return identity;
-                axis = Vector3.Cross(Math.Abs(from.x) < 0.9f ? Vector3.right : Vector3.up, from);
-            }
-            return AngleAxis(angle, axis);
-        }
-
-        public static Quaternion Inverse(Quaternion rotation)
+        internal static Quaternion Inverse(Quaternion rotation)
         {
             float n = Dot(rotation, rotation);
-            if (n < Mathf.Epsilon) return identity;
+            if (n < 1e-12f) return identity;
             return new Quaternion(-rotation.x / n, -rotation.y / n, -rotation.z / n, rotation.w / n);
         }
 
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-
-        public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
+        // Straight between the two, t kept within 0..1, then made unit length again.
+        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
+            t = Mathf.Clamp01(t);
             if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            Quaternion r = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-            return Normalize(r);
+            return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
         }
 
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
-
-        public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            a = Normalize(a);
-            b = Normalize(b);
-            double dot = Dot(a, b);
-            if (dot < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); dot = -dot; }
-            if (dot > 0.9995) return LerpUnclamped(a, b, t);
-            double theta = Math.Acos(Math.Min(dot, 1.0));
-            double sin = Math.Sin(theta);
-            float wa = (float)(Math.Sin((1 - t) * theta) / sin);
-            float wb = (float)(Math.Sin(t * theta) / sin);
-            return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
-        }
-
-        public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
+        // The rotation lhs after rhs.
+        internal static Quaternion Multiply(Quaternion lhs, Quaternion rhs)
         {
             return new Quaternion(
                 lhs.w * rhs.x + lhs.x * rhs.w + lhs.y * rhs.z - lhs.z * rhs.y,
@@ -201,18 +157,12 @@ namespace UnityEngine
                 (xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z);
         }
 
-        // As in Unity, two rotations are equal when their dot product is almost 1.
-        public static bool operator ==(Quaternion lhs, Quaternion rhs) => Dot(lhs, rhs) > 0.999999f;
+        // q and -q are the same rotation; two rotations within a hair of each other count as equal.
+        public static bool operator ==(Quaternion lhs, Quaternion rhs) => Math.Abs(Dot(lhs, rhs)) > 1f - 1e-6f;
         public static bool operator !=(Quaternion lhs, Quaternion rhs) => !(lhs == rhs);
 
         public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
         public override bool Equals(object other) => other is Quaternion q && Equals(q);
-        public override int GetHashCode() => x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-        public override string ToString() => ToString("F5");
-        public string ToString(string format)
-        {
-            CultureInfo c = CultureInfo.InvariantCulture;
-            return "(" + x.ToString(format, c) + ", " + y.ToString(format, c) + ", " + z.ToString(format, c) + ", " + w.ToString(format, c) + ")";
-        }
+        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
     }
 }

@@ -8,16 +8,13 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class TextAsset : Object
+    public sealed class TextAsset : Object
     {
         private readonly byte[] m_Bytes;
 
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
-        public byte[] bytes => (byte[])m_Bytes.Clone();
-
+        // UTF-8, with or without a byte order mark.
         public string text
         {
             get
@@ -26,57 +23,37 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
             }
         }
-
-        public override string ToString() => text;
     }
 
-    // The art is missing: every sprite is a blank placeholder that only carries its name and a size.
+    // The art is missing: every sprite is a blank placeholder that only carries its name.
     public sealed class Sprite : Object
     {
-        public Rect rect { get; internal set; } = new Rect(0f, 0f, 100f, 100f);
-        public Vector2 pivot => new Vector2(rect.width / 2f, rect.height / 2f);
+        internal Sprite() { }
     }
 
     public static class Resources
     {
         private static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
-        private static readonly Dictionary<string, Object> s_Placeholders = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, Sprite> s_Placeholders = new Dictionary<string, Sprite>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, Type> s_ComponentTypes = new Dictionary<string, Type>();
 
         private static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-
-        // Without a type: a prefab layout when the .txt file reads as one, else a TextAsset.
-        public static Object Load(string path) => Load(path, typeof(Object));
-
-        public static Object Load(string path, Type systemTypeInstance)
+        public static T Load<T>(string path) where T : Object
         {
             if (path == null) return null;
             path = path.Replace('\\', '/').Trim('/');
-            if (systemTypeInstance == typeof(Sprite)) return Placeholder<Sprite>(path);
-            if (systemTypeInstance == typeof(GameObject)) return LoadPrefab(path, false);
-            if (systemTypeInstance == typeof(TextAsset)) return LoadText(path);
-            if (systemTypeInstance == typeof(Object))
-            {
-                GameObject prefab = LoadPrefab(path, true);
-                if (prefab != null) return prefab;
-                return LoadText(path);
-            }
-            if (typeof(Component).IsAssignableFrom(systemTypeInstance))
-            {
-                GameObject prefab = LoadPrefab(path, false);
-                return prefab != null ? prefab.GetComponent(systemTypeInstance) : null;
-            }
+            if (typeof(T) == typeof(Sprite)) return Placeholder(path) as T;
+            if (typeof(T) == typeof(GameObject)) return LoadPrefab(path) as T;
+            if (typeof(T) == typeof(TextAsset)) return LoadText(path) as T;
             return null;
         }
 
-        private static T Placeholder<T>(string path) where T : Object, new()
+        private static Sprite Placeholder(string path)
         {
-            string key = typeof(T).Name + ":" + path;
-            if (s_Placeholders.TryGetValue(key, out Object cached) && cached) return (T)cached;
-            var asset = new T { name = path.Substring(path.LastIndexOf('/') + 1) };
-            s_Placeholders[key] = asset;
+            if (s_Placeholders.TryGetValue(path, out Sprite cached) && cached) return cached;
+            var asset = new Sprite { name = path.Substring(path.LastIndexOf('/') + 1) };
+            s_Placeholders[path] = asset;
             return asset;
         }
 
@@ -115,14 +92,13 @@ namespace UnityEngine
 
         // Resources/<path>.txt: one line per GameObject, two spaces of indent per depth, "Name" or "Name: Comp, Comp".
         // The loaded prefab is a template outside the scene; its scripts get no messages until Instantiate copies it.
-        private static GameObject LoadPrefab(string path, bool onlyIfLayout)
+        private static GameObject LoadPrefab(string path)
         {
             if (s_Prefabs.TryGetValue(path, out GameObject cached) && cached) return cached;
             string file = FindFile(path, ".txt");
             if (file == null) return null;
             List<(int depth, string name, string[] components)> lines = ParseLayout(File.ReadAllLines(file));
             if (lines == null) return null;
-            if (onlyIfLayout && !LooksLikeLayout(lines)) return null;
 
             GameObject root = null;
             var stack = new List<GameObject>();
@@ -173,21 +149,6 @@ namespace UnityEngine
                 result.Add((spaces / 2, name, components));
             }
             return result.Count > 0 ? result : null;
-        }
-
-        // Used when Load is not told the type: one root line first, the rest indented, and every component known.
-        private static bool LooksLikeLayout(List<(int depth, string name, string[] components)> lines)
-        {
-            if (lines[0].depth != 0) return false;
-            for (int i = 1; i < lines.Count; i++) if (lines[i].depth == 0) return false;
-            bool anyComponent = false;
-            foreach (var l in lines)
-                foreach (string c in l.components)
-                {
-                    if (FindComponentType(c) == null) return false;
-                    anyComponent = true;
-                }
-            return lines.Count > 1 || anyComponent;
         }
 
         // By full or simple name, in every loaded assembly; engine types win a tie on a simple name.
