@@ -1,7 +1,9 @@
-// The host's part (what Unity's player does): it makes the scene objects that the game looks up by
-// name, adds GameMain to the root object, steps frames and reads typed commands from standard input.
+// The host's part (what Unity's player does): it loads the game's scene by name, makes the scene objects
+// that the game looks up by name, adds GameMain to the root object, steps frames and reads typed commands
+// from standard input.
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using PathCreation;
 using SampleView;
@@ -74,6 +76,7 @@ public static class Program
 
     public static int Main()
     {
+        SceneManager.LoadScene(ConstString.GameScene1);
         BuildScene();
         EngineLoop.Step();
         string line;
