@@ -3,10 +3,6 @@ namespace PathCreation
 {
     public enum EndOfPathInstruction
     {
-        /// <summary>Start over from the beginning.</summary>
-        Loop,
-        /// <summary>Turn back and travel towards the start.</summary>
-        Reverse,
         /// <summary>Stay at the end (or at the start for negative distances).</summary>
         Stop,
     }

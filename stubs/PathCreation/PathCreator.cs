@@ -5,22 +5,33 @@ namespace PathCreation
 {
     /// <summary>
     /// Holds a path: a polyline through the world positions of this object's child transforms, in
-    /// child order. With no children the path is a straight line one unit long from this object's
-    /// own position along its forward direction. The path is rebuilt on every access, so it
-    /// follows moved children.
+    /// child order; with no children, a path one unit long. The path is measured on every call, so
+    /// it follows moved children.
     /// </summary>
     public class PathCreator : MonoBehaviour
     {
-        /// <summary>The current path.</summary>
-        public VertexPath path
-        {
-            get { return VertexPath.FromTransform(transform); }
-        }
-
-        /// <summary>Fraction 0..1 of the path reached after travelling the given distance; see VertexPath.</summary>
+        /// <summary>
+        /// Fraction 0..1 of the path reached after travelling the given distance from its start,
+        /// kept within 0..1. A path of zero length counts as already finished.
+        /// </summary>
         public float CalculatePercentAtDistance(float distance, EndOfPathInstruction endOfPathInstruction)
         {
-            return path.CalculatePercentAtDistance(distance, endOfPathInstruction);
+            float length = Length();
+            if (length <= 0f) return 1f;
+            return Mathf.Clamp01(distance / length);
+        }
+
+        private float Length()
+        {
+            Transform owner = transform;
+            int count = owner.childCount;
+            if (count == 0) return 1f;
+            float total = 0f;
+            for (int i = 1; i < count; i++)
+            {
+                total += (owner.GetChild(i).position - owner.GetChild(i - 1).position).magnitude;
+            }
+            return total;
         }
     }
 }
