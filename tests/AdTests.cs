@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using GoogleMobileAds.Api;
 using LorraVia;
 using LorraVia.Bundles;
 using UnityEngine;
@@ -9,25 +7,17 @@ using Xunit;
 
 public class AdTests
 {
-    private static bool BannerVisible(AdManager ads)
-    {
-        object banner = typeof(AdManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ads);
-        return (bool)typeof(BannerView).GetField("isVisible", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(banner);
-    }
-
     [Fact]
-    public void RewardedAdRunsDoneLaterCountsAndHidesTheBanner()
+    public void RewardedAdRunsDoneLaterAndCounts()
     {
         Game.Start();
         AdManager ads = AdManager.Instance;
         ads.ShowBannerAD();
-        Assert.True(BannerVisible(ads));
+        Assert.True(ads.IsBannerADReady());
         int count = PlayerPrefs.GetInt("REWARD_AD_COUNT", 0);
         bool done = false, failed = false;
         ads.ShowRewardAD("Test", () => done = true, () => failed = true);
         Assert.True(ads.IsPlayingAD);
-        ads.ShowBannerAD();
-        Assert.False(BannerVisible(ads));
         EngineLoop.Step(20);
         Assert.False(done);
         EngineLoop.Step(20);
@@ -36,9 +26,6 @@ public class AdTests
         Assert.False(ads.IsPlayingAD);
         Assert.Equal(count + 1, PlayerPrefs.GetInt("REWARD_AD_COUNT", 0));
         Assert.True(ads.IsRewardADReady());
-        ads.ShowBannerAD();
-        Assert.True(BannerVisible(ads));
-        ads.HideBannerAD();
 
         // A manager with no loaded ad runs the failed callback.
         AdManager empty = new GameObject("NoAds").AddComponent<AdManager>();

@@ -1,12 +1,10 @@
-// Stand-in for Google Mobile Ads (GoogleMobileAds.Api): InterstitialAd, a full-screen ad that loads at once and can be shown once.
+// Stand-in for Google Mobile Ads (GoogleMobileAds.Api): InterstitialAd, a full-screen ad.
 using System;
 
 namespace GoogleMobileAds.Api
 {
-    public class InterstitialAd
+    public class InterstitialAd : FullScreenAd
     {
-        private bool canShow;
-
         /// <summary>Raised when the shown ad is dismissed.</summary>
         public event Action OnAdFullScreenContentClosed;
 
@@ -17,29 +15,17 @@ namespace GoogleMobileAds.Api
         {
         }
 
-        /// <summary>Loads an ad; there is no network, so the callback runs at once with a loaded ad and no error.</summary>
+        /// <summary>The callback runs at once with a loaded ad and no error.</summary>
         public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> adLoadCallback)
         {
-            InterstitialAd ad = new InterstitialAd { canShow = true };
-            adLoadCallback?.Invoke(ad, null);
+            adLoadCallback?.Invoke(new InterstitialAd(), null);
         }
 
-        /// <summary>True while the loaded ad has not been shown yet.</summary>
-        public bool CanShowAd()
-        {
-            return canShow;
-        }
-
-        /// <summary>Shows the ad (it is closed at once and can't be shown again); without one, reports a failure.</summary>
+        /// <summary>Shows the ad, which is closed at once; without one, reports a failure.</summary>
         public void Show()
         {
-            if (!canShow)
-            {
-                OnAdFullScreenContentFailed?.Invoke(new AdError("The ad is not ready to be shown."));
-                return;
-            }
-            canShow = false;
-            OnAdFullScreenContentClosed?.Invoke();
+            if (TakeShow()) OnAdFullScreenContentClosed?.Invoke();
+            else OnAdFullScreenContentFailed?.Invoke(new AdError());
         }
     }
 }

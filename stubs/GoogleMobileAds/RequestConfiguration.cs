@@ -5,27 +5,21 @@ namespace GoogleMobileAds.Api
 {
     public class RequestConfiguration
     {
-        internal readonly List<string> testDeviceIds;
-
-        private RequestConfiguration(Builder builder)
+        private RequestConfiguration()
         {
-            testDeviceIds = new List<string>(builder.testDeviceIds);
         }
 
         public class Builder
         {
-            internal List<string> testDeviceIds = new List<string>();
-
-            /// <summary>Devices that get test ads.</summary>
+            /// <summary>Devices that get test ads; every ad here is one.</summary>
             public Builder SetTestDeviceIds(List<string> testDeviceIds)
             {
-                this.testDeviceIds = testDeviceIds == null ? new List<string>() : new List<string>(testDeviceIds);
                 return this;
             }
 
             public RequestConfiguration build()
             {
-                return new RequestConfiguration(this);
+                return new RequestConfiguration();
             }
         }
     }
