@@ -32,6 +32,8 @@ public class TransformHelperTests
     [Fact]
     public void HierarchySearchAndLimits()
     {
+        // The limits come from the game's camera.
+        Game.Start();
         GameObject root = new GameObject("HelperRoot");
         GameObject hidden = new GameObject("Some_Hidden_Child");
         hidden.transform.SetParent(new GameObject("Mid").transform);

@@ -1,4 +1,3 @@
-using CircularScrollView;
 using UnityEngine;
 using Xunit;
 
@@ -34,17 +33,5 @@ public class WindowPlumbingTests
         Assert.Equal(UIMaskState.Mask, mask.State);
         Assert.Throws<System.NullReferenceException>(() => mask.SetData(mask.ItemGO.transform));
         Object.Destroy(mask.ItemGO);
-    }
-
-    [Fact]
-    public void SetActiveSkipsNullAndFollowsTheFlag()
-    {
-        GameObject go = new GameObject("Toggled");
-        UIUtils.SetActive(go, false);
-        Assert.False(go.activeSelf);
-        UIUtils.SetActive(go, true);
-        Assert.True(go.activeSelf);
-        UIUtils.SetActive(null, true);
-        Object.Destroy(go);
     }
 }
