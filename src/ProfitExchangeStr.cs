@@ -3,16 +3,8 @@
 /// </summary>
 public static class ProfitExchangeStr
 {
-    private static readonly string[] units = { "", "K", "M", "B", "T" };
-
     public static string ExchangeStr(double _value)
     {
-        int unit = 0;
-        while (_value >= 1000 && unit < units.Length - 1)
-        {
-            _value /= 1000;
-            unit++;
-        }
-        return _value.ToString("0.##") + units[unit];
+        return _value.ToCoinsFormat(1);
     }
 }
