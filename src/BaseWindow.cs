@@ -32,7 +32,7 @@ public class BaseWindow : MonoBehaviour, IUIMask
             windowGO = Instantiate(Resources.Load<GameObject>("UI/" + GetType().Name), transform);
             windowGO.name = GetType().Name;
             maskView = new MaskItemView(new GameObject("Mask"));
-            maskView.ItemGO.transform.SetParent(transform, false);
+            maskView.ItemGO.transform.SetParent(transform);
         }
         // Windows share GameMain's object, so the open window's layout goes first among its
         // children, where the window's own transform.GetComponentInChildren finds it; only its

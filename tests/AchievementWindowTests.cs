@@ -24,7 +24,7 @@ public class AchievementWindowTests
         GameObject.Find(Win + "CompletePanel/btnOK").GetComponent<Button>().onClick.Invoke();
         Assert.False(panel.activeSelf);
         EngineLoop.Step(60);
-        AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>();
+        AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false);
         Assert.Equal(3, cells.Length);
         Assert.Equal("Make 50 products", cells[1].transform.Find("txtDesc").GetComponent<Text>().text);
         Assert.Equal("0/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
@@ -57,7 +57,7 @@ public class AchievementWindowTests
 
         GameObject.Find("UIMAIN/BottomPanel/BtnAchievement").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Step(60);
-        Transform cell = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>()[0].transform;
+        Transform cell = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false)[0].transform;
         Assert.Equal("10/10", cell.Find("txtFill").GetComponent<Text>().text);
         FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
         double coin = factory.Coin;
