@@ -98,6 +98,7 @@ public partial class FactoryInfo
 		FloorCost = _floorCost;
 		Mel = _mel;
 		m_sid = _refFactory.factory_id;
+		m_coin = double.Parse(PlayerPrefs.GetString(GetSaveKey(FACTORY_COIN_KEY), "0"));
 		State = ItemState.Unlock;
 		FactoryInfoData = new FactoryInfoData();
 		FactoryUpgradeData = new FactoryUpgradeData();
@@ -167,13 +168,17 @@ public partial class FactoryInfo
 	private string GetSaveKey(object key)
 	{
 		// The SID in the key keeps each factory's saved entries apart, e.g.
-		// "Floor_3_FACTORY_COIN_KEY".
+		// "FACTORY_COIN_KEY_1001_FACTORY_COIN_KEY".
 		return key + "_" + m_sid + "_" + FACTORY_COIN_KEY;
 	}
 
 	public void SaveData()
 	{
-
+		PlayerPrefs.SetString(GetSaveKey(FACTORY_COIN_KEY), m_coin.ToString());
+		foreach (FloorInfo floorInfo in floorDic.Values)
+		{
+			floorInfo.SaveData();
+		}
 	}
 
 	private void InitFloorInfoDic(List<RefFloor> refFloorList)

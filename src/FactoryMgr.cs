@@ -74,6 +74,14 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		this.CurFactoryID = PlayerPrefsEX.GetInt("CURRENT_FACTORY_ID_KEY", 1001);
 		this.CurWorldID = PlayerPrefsEX.GetInt("CUR_WORLD_ID_KEY", 1);
 		this.RefreshTotalPerSecondIncome();
+		this.UpdateInfo();
+		// A start after a save pays the income for the seconds since that save; a first start has
+		// none.
+		bool flag = PlayerPrefs.HasKey(SAVE_TIME_KEY);
+		if (flag)
+		{
+			MsgManager.Instance.SendMsg("OnOfflineTimeGain", (double)(DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow) - long.Parse(PlayerPrefs.GetString(SAVE_TIME_KEY))));
+		}
 	}
 
 	public void Clear()
@@ -140,6 +148,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		{
 			factoryInfo.OnSaveGame();
 		}
+		PlayerPrefs.SetString(SAVE_TIME_KEY, DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow).ToString());
 		DrawerFade.GetDrawer<FactoryStand>("DrawerFactoryStand").GetComponent<FadeInOut>().Hide();
 		DrawerFade.GetDrawer<PlayerDrawer>("DrawerPlayer").GetComponent<FadeInOut>().Hide();
 		// Both timers are tweened back to their stopped values over 0.1 seconds.
@@ -672,6 +681,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private const string CUR_WORLD_ID_KEY = "CUR_WORLD_ID_KEY";
 
 	private int m_curWorldID;
+
+	private const string SAVE_TIME_KEY = "SAVE_TIME_KEY";
 
 	public const float MAX_BOOST_TIME = 300f;
 

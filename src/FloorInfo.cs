@@ -16,6 +16,8 @@ public class FloorInfo
 
     private int m_prestigeLv;
 
+    private const string FLOOR_STATE = "FLOOR_STATE";
+
     private int preStepLevel;
 
     private const float BASE_SPEED = 0.55f;
@@ -264,7 +266,21 @@ public class FloorInfo
 			UnlockTime = 0L;
 			State = FloorState.Lock;
 		}
+		// A saved floor comes back as it was kept; one still unlocking counts on from its saved
+		// unlock time.
+		Level = PlayerPrefs.GetInt(GetSaveKey(FLOOR_LEVEL), Level);
+		State = (FloorState)PlayerPrefs.GetInt(GetSaveKey(FLOOR_STATE), (int)State);
+		UnlockTime = long.Parse(PlayerPrefs.GetString(GetSaveKey(FLOOR_UNLOCK_TIME), UnlockTime.ToString()));
+		PrestigeLv = PlayerPrefs.GetInt(GetSaveKey(FLOOR_PRESTIGE_LEVEL), PrestigeLv);
 		RefreshProfit();
+	}
+
+	public void SaveData()
+	{
+		PlayerPrefs.SetInt(GetSaveKey(FLOOR_LEVEL), Level);
+		PlayerPrefs.SetInt(GetSaveKey(FLOOR_STATE), (int)State);
+		PlayerPrefs.SetString(GetSaveKey(FLOOR_UNLOCK_TIME), UnlockTime.ToString());
+		PlayerPrefs.SetInt(GetSaveKey(FLOOR_PRESTIGE_LEVEL), PrestigeLv);
 	}
 
 	/// <summary>
@@ -719,11 +735,12 @@ public class FloorInfo
 	}
 
 	/// <summary>
-	/// Example: key FLOOR_LEVEL on floor 3 gives "BugAnimal_FLOOR_LEVEL_3".
+	/// The factory's SID keeps the floors of each factory apart: key FLOOR_LEVEL on floor 3 of
+	/// factory 1001 gives "BugAnimal_FLOOR_LEVEL_1001_3".
 	/// </summary>
 	private string GetSaveKey(string key)
 	{
-		return $"BugAnimal_{key}_{refFloor.FloorID}";
+		return $"BugAnimal_{key}_{factoryInfo.SID}_{refFloor.FloorID}";
 	}
 
 	/// <summary>

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The class the engine starts, on the scene's root object: Awake loads the tables and inits the
-/// managers in the order they need; Update ticks the managers that have a per-frame step.
+/// managers in the order they need; Update ticks the managers that have a per-frame step; quitting
+/// or pausing saves the game.
 /// </summary>
 public class GameMain : MonoBehaviour
 {
@@ -32,5 +33,19 @@ public class GameMain : MonoBehaviour
         TipMgr.Instance.Update();
         FactoryMgr.Instance.Update();
         TaskManager.Instance.Update();
+    }
+
+    // Unity calls these when the player quits or goes to the background: the game is saved.
+    private void OnApplicationQuit()
+    {
+        MsgManager.Instance.SendMsg("OnSaveGame");
+    }
+
+    private void OnApplicationPause(bool pause)
+    {
+        if (pause)
+        {
+            MsgManager.Instance.SendMsg("OnSaveGame");
+        }
     }
 }

@@ -97,6 +97,7 @@ public static class Program
                     Console.WriteLine(text == null ? $"no text at {arg}" : text.text);
                     break;
                 case "quit":
+                    Application.Quit();
                     return 0;
                 default:
                     Console.WriteLine($"unknown command: {parts[0]}");

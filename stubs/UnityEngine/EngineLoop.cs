@@ -73,6 +73,13 @@ namespace UnityEngine
             }
         }
 
+        // OnApplicationQuit goes to every awoken script of the scene.
+        internal static void SendApplicationQuit()
+        {
+            foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                if (b.m_Awoken && !b.m_Destroyed) b.SendMessageByName("OnApplicationQuit");
+        }
+
         // The frame in which a WaitForEndOfFrame made now resumes.
         internal static int EndOfFrameTarget() => s_InFrame && !s_InEndOfFrame ? Time.frameCount : Time.frameCount + 1;
 

@@ -19,6 +19,13 @@ namespace UnityEngine
                 return path;
             }
         }
+
+        // The player quits: the scripts get OnApplicationQuit, then PlayerPrefs are written.
+        public static void Quit()
+        {
+            EngineLoop.SendApplicationQuit();
+            PlayerPrefs.SaveIfDirty();
+        }
     }
 
     // Values are written to the file on Save(), at the end of each EngineLoop.Step call and when the process exits.
