@@ -60,6 +60,13 @@ namespace UnityEngine
             }
         }
 
+        // OnApplicationQuit goes to every awoken script of the scene.
+        internal static void SendApplicationQuit()
+        {
+            foreach (MonoBehaviour b in s_Behaviours.ToArray())
+                if (b.m_Awoken && !b.m_Destroyed) b.SendMessageByName("OnApplicationQuit");
+        }
+
         // ---------------------------------------------------------------- registry
 
         internal static void RegisterGameObject(GameObject go) => s_SceneObjects.Add(go);

@@ -7,6 +7,16 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
+    public static class Application
+    {
+        // The player quits: the scripts get OnApplicationQuit, then PlayerPrefs are written.
+        public static void Quit()
+        {
+            EngineLoop.SendApplicationQuit();
+            PlayerPrefs.SaveIfDirty();
+        }
+    }
+
     // Values are written to the file on Save(), at the end of each EngineLoop.Step call and when the process exits.
     public static class PlayerPrefs
     {
@@ -74,12 +84,21 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => Set(key, "int", value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, "float", value.ToString("R", CultureInfo.InvariantCulture));
+        public static void SetString(string key, string value) => Set(key, "string", value ?? "");
 
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) =>
             TryGet(key, "int", out string v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 
         public static float GetFloat(string key) => TryGet(key, "float", out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : 0f;
+
+        public static string GetString(string key) => GetString(key, "");
+        public static string GetString(string key, string defaultValue) => TryGet(key, "string", out string v) ? v : defaultValue;
+
+        public static bool HasKey(string key)
+        {
+            lock (s_Lock) return key != null && Values.ContainsKey(key);
+        }
 
         public static void Save()
         {

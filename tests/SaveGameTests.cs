@@ -1,0 +1,63 @@
+using SampleView;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SaveGameTests
+{
+    // The next start, as far as a save reaches: the scene's factories shown as built and no animals
+    // on screen, then GameMain.Awake's inits of the factories and their views (a second scene can't
+    // stand beside the first in one process).
+    private static FactoryInfo Restart()
+    {
+        Transform views = GameObject.Find("Factory").transform;
+        for (int i = 0; i < views.childCount; i++)
+            views.GetChild(i).gameObject.SetActive(true);
+        foreach (FloorInfo floor in FactoryMgr.Instance.FactoryDic[1001].FloorInfoList)
+        {
+            floor.ProductInfoList.Clear();
+            FactoryAnimalManager.Instance.UpdateAnimal(floor);
+        }
+        FactoryMgr.Instance.Clear();
+        FactoryMgr.Instance.Init();
+        FactoryViewMgr.Instance.Clear();
+        FactoryViewMgr.Instance.Init();
+        return FactoryMgr.Instance.FactoryDic[1001];
+    }
+
+    [Fact]
+    public void QuitKeepsFloorsAndCoinsAndTheNextStartPaysTheTimeAway()
+    {
+        Game.Start();
+        FactoryInfo factory = FactoryMgr.Instance.FactoryDic[1001];
+        double cost = factory.GetFloorInfo(1).GetUnlockCost();
+        for (int frames = 0; factory.Coin < cost && frames < 1200; frames++)
+            EngineLoop.Step(1);
+        GameObject.Find("Factory/1001/Floor2/FloorUI/btnReset").GetComponent<Button>().onClick.Invoke();
+        long unlockTime = factory.GetFloorInfo(1).UnlockTime;
+        double coin = factory.Coin;
+
+        // The Player's quit saves; the time of the save is set an hour back.
+        Application.Quit();
+        EngineLoop.Step(10);
+        PlayerPrefs.SetString("SAVE_TIME_KEY", (long.Parse(PlayerPrefs.GetString("SAVE_TIME_KEY")) - 3600).ToString());
+        factory = Restart();
+        FloorInfo second = factory.GetFloorInfo(1);
+        Assert.Equal((FloorState.Unlocking, 0, unlockTime), (second.State, second.Level, second.UnlockTime));
+        double income = FactoryMgr.Instance.FactorysPerSecondIncome;
+        Assert.InRange(factory.Coin, coin + 3600 * income, coin + 3610 * income);
+
+        // A save time ahead of the clock pays nothing.
+        coin = factory.Coin;
+        Application.Quit();
+        PlayerPrefs.SetString("SAVE_TIME_KEY", (long.Parse(PlayerPrefs.GetString("SAVE_TIME_KEY")) + 3600).ToString());
+        factory = Restart();
+        Assert.Equal(coin, factory.Coin);
+
+        // The second floor goes back to locked, and that is saved for the other tests.
+        second = factory.GetFloorInfo(1);
+        second.UnlockTime = 0;
+        second.RefreshState();
+        Application.Quit();
+    }
+}
