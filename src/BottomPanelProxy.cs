@@ -113,6 +113,7 @@ public class BottomPanelProxy
     private void OnWorldChange(object[] _objs)
     {
         RefreshWorldBtn();
+        RefreshFactoryCoin();
     }
 
     private void OnAchievementProfitChange(object[] _objs)

@@ -27,7 +27,7 @@ public static class Extensions
             value /= 1000;
             unit++;
         }
-        return (unit == 0 ? Math.Floor(value).ToString() : (Math.Floor(value * 100) / 100).ToString("0.##")) + COIN_UNITS[unit];
+        return (unit == 0 ? Math.Floor(value).ToString() : (Math.Floor(value * 100 + 1e-9) / 100).ToString("0.##")) + COIN_UNITS[unit];
     }
 
     /// <summary>

@@ -18,12 +18,13 @@ public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
             views = new Dictionary<DogItemInfo, DogItemView>();
             m_DogViews.Add(floorInfo, views);
         }
-        // A paid animal sends its countdown ring off and shows what it earned where it sat.
+        // A paid animal sends its countdown ring off and, while its factory is on screen, shows what it
+        // earned where it sat.
         foreach (DogItemInfo item in views.Keys.Where(x => !floorInfo.ProductInfoList.Contains(x)).ToList())
         {
             views[item].SendMoney(floorInfo.FactoryInfo.Factory.transform);
             views[item].ClearData();
-            if (item.Gain > 0)
+            if (item.Gain > 0 && floorInfo.FactoryInfo.Factory.gameObject.activeInHierarchy)
                 views[item].ShowEarn(item.Gain);
             views.Remove(item);
         }

@@ -257,7 +257,6 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void UpdateAutoCollect()
 	{
-		this.EnterNextWorld();
 		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A collectTime of 600 marks the timer as stopped. It counts down only while running and a
 		// MapView2 is present.
@@ -570,8 +569,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public bool IsShowNextWorld()
 	{
-		// The dictionary indexer requires an entry for CurFactoryID + 1 to exist.
-		return this.factoryDic[this.CurFactoryID + 1].Factory.LastFloor.FloorInfoData.isComplete;
+		// The next world shows once this factory's last floor is complete, if there is a next one.
+		return this.factoryDic.ContainsKey(this.CurFactoryID + 1) && this.GetCurrentFactory().Factory.LastFloor.FloorInfoData.isComplete;
 	}
 
 	public bool IsShowPreWorld()

@@ -377,6 +377,7 @@ public class FloorInfo
 		if (num >= (long)GetUnlockTime())
 		{
 			UpgradeSuccess();
+			MsgManager.Instance.SendMsg(FactoryMsgDefine.CheckUnlockTimeChange);
 		}
 	}
 
@@ -461,6 +462,7 @@ public class FloorInfo
 	{
 		Level = Singleton<GrowthLogManager>.Instance.GetIntPropertyInRange(PrestigeLv, Level, 1, refFloor.MaxLevel, "FloorUnlock");
 		TotalUnlockTime = Singleton<GrowthLogManager>.Instance.GetPropertyInRange(PrestigeLv, refFloor.UnlockTime, 0.1f, "FloorTime");
+		MsgManager.Instance.SendMsg(FactoryMsgDefine.CheckUnlockTimeChange);
 	}
 
 	/// <summary>

@@ -15,6 +15,7 @@ public class WorldManager : Singleton<WorldManager>
     public void PreWorld()
     {
         FactoryMgr.Instance.CurFactoryID = FactoryMgr.Instance.GetNextFactoryID(false);
+        SampleView.FactoryView.Instance.ToNextMap(false);
         MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
     }
 

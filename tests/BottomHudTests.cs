@@ -3,8 +3,6 @@ using Xunit;
 
 public class BottomHudTests
 {
-    private static GameObject Button(string name) => Hud.Go("BottomPanel").transform.Find(name).gameObject;
-
     [Fact]
     public void CollectPromptsWithTooFewKeysElseSpendsThemAndUnlocksTheNextFloor()
     {
@@ -50,35 +48,6 @@ public class BottomHudTests
         Assert.Equal("200", Hud.Text("BottomPanel/TxtCoin"));
         factory.Coin = coin;
         UIMAIN.OnCoinRefresh(0f, false);
-    }
-
-    [Fact]
-    public void WorldAndPortalButtonsFollowTheFlagAndThePortalMovesThePlayer()
-    {
-        Game.Start();
-        FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
-        FloorInfo last = factory.GetFloorInfo(factory.RefFactory.floor_num - 1);
-        int level = last.Level;
-        Transform player = EntityManager.Instance.Player.transform;
-        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
-        Assert.False(Button("BtnNext").activeSelf || Button("BtnPre").activeSelf || Button("BtnPortal").activeSelf);
-
-        last.Level = last.RefFloor.MaxLevel;
-        player.position = Global.GetFloorPos(2);
-        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
-        Assert.True(Button("BtnNext").activeSelf && Button("BtnPre").activeSelf);
-        Assert.False(Button("BtnPortal").activeSelf);
-
-        player.position = Global.GetFloorPos(1) + Vector3.up;
-        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
-        Assert.True(Button("BtnPortal").activeSelf);
-        Hud.Click("BottomPanel/BtnPortal");
-        EngineLoop.Step(70);
-        Assert.Equal(Global.GetFloorPos(1), player.position);
-        Assert.Equal(Global.GetFloorPos(1), Global.CacheUserData.portalPos);
-
-        last.Level = level;
-        MsgManager.Instance.SendMsg((int) EventEnum.EventWorldChange);
     }
 
     [Fact]

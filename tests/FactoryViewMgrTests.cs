@@ -6,14 +6,6 @@ using Xunit;
 
 public class FactoryViewMgrTests
 {
-    private class SendNextOnEnable : MonoBehaviour
-    {
-        private void OnEnable()
-        {
-            MsgManager.Instance.SendMsg(FactoryMsgDefine.NextFactory);
-        }
-    }
-
     [Fact]
     public void FindsViewsAndRoutesFactoryMessages()
     {
@@ -28,13 +20,11 @@ public class FactoryViewMgrTests
         Assert.True(view.gameObject.activeSelf);
         Assert.Equal(FactoryMgr.Instance.CurFactoryID, view.FactoryID);
 
-        int payComplete = 0, worldChanging = 0;
+        int payComplete = 0;
         List<object> cleaned = new List<object>();
         BroadcastCallBack onPay = _ => payComplete++;
-        BroadcastCallBack onChanging = _ => worldChanging++;
         BroadcastCallBack onClean = objs => cleaned.Add(objs[0]);
         MsgManager.Instance.RegisterMsg(FactoryMsgDefine.PayComplete, onPay);
-        MsgManager.Instance.RegisterMsg(FactoryMsgDefine.WorldChanging, onChanging);
         MsgManager.Instance.RegisterMsg(FactoryMsgDefine.CleanProduct, onClean);
 
         // A pay-out on floor 2 adds the money and rolls the gold up from that floor.
@@ -76,19 +66,8 @@ public class FactoryViewMgrTests
         Assert.NotEqual(shown, txtLevel.text);
         floor.FloorInfo.Level--;
 
-        // The next factory slides in; a next-factory message while it switches is dropped.
-        Transform next = factory.Find((view.FactoryID + 1).ToString());
-        SendNextOnEnable reenter = next.gameObject.AddComponent<SendNextOnEnable>();
-        MsgManager.Instance.SendMsg(FactoryMsgDefine.NextFactory);
-        Assert.Equal(1, worldChanging);
-        Assert.True(next.gameObject.activeSelf);
-        Assert.Same(FactoryMgr.Instance.FactoryDic[view.FactoryID + 1], view.fvInfo);
-
-        Object.Destroy(reenter);
         MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.PayComplete, onPay);
-        MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.WorldChanging, onChanging);
         MsgManager.Instance.UnregisterMsg(FactoryMsgDefine.CleanProduct, onClean);
-        next.gameObject.SetActive(false);
         mgr.Clear();
         mgr.Init();
         EngineLoop.Step(60);

@@ -36,9 +36,9 @@ public class FloorUITests
         Assert.Equal(info.GetUpgradeCost().ToCoinsFormat(1), txtCost.text);
         Assert.Equal("Lv.0", txtLevel.text);
 
-        // Unlocked: full fills; the upgrade button goes at the max level.
-        Assert.True(info.TrySkipUnlockTime(UnLockType.Button));
-        view.UpdataFactoryView();
+        // Unlocked when the countdown ends: full fills; the upgrade button goes at the max level.
+        info.UnlockTime -= 100;
+        EngineLoop.Step(1);
         Assert.Equal(1, fillBG.fillAmount);
         Assert.Equal(1, imgFill.fillAmount);
         Assert.Equal("Lv.1", txtLevel.text);
@@ -50,9 +50,9 @@ public class FloorUITests
         view.UpdataFactoryView();
         Assert.False(btnUpgrade.activeSelf);
 
-        // Stars repeat in groups of five: two stars show the second of each group.
-        info.PrestigeLv = 2;
-        view.UpdataFactoryView();
+        // Stars repeat in groups of five: two prestiges show the second of each group.
+        info.PrestigeUpgrade();
+        info.PrestigeUpgrade();
         Transform stars = row.Find("Stars");
         for (int i = 0; i < stars.childCount; i++)
             Assert.Equal(i == 1 || i == 6, stars.GetChild(i).gameObject.activeSelf);

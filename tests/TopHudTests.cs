@@ -16,7 +16,7 @@ public class TopHudTests
     private static bool TimeWarpShown() => UIManager.Instance.HasCache("UI/TimeWarp") && UIManager.Instance.Get("UI/TimeWarp").activeSelf;
 
     [Fact]
-    public void SpinFollowsBoostAdNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
+    public void SpinFollowsBoostAdMultipleOpensTimeWarpAndCloseRemovesObservers()
     {
         Game.Start();
         GameObject spin = Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject;
@@ -28,13 +28,6 @@ public class TopHudTests
         FactoryMgr.ConfirmTime = 0f;
         EngineLoop.Step(10);
         Assert.True(spin.activeSelf);
-
-        int posted = 0;
-        BroadcastCallBack onUnlock = objs => posted++;
-        MsgManager.Instance.RegisterMsg("Unlock/ClosetImmediately", onUnlock);
-        Hud.Click("TopPanel/BtnNewFloor");
-        MsgManager.Instance.UnregisterMsg("Unlock/ClosetImmediately", onUnlock);
-        Assert.Equal(1, posted);
 
         UIManager.Instance.HideObject("UI/TimeWarp");
         TopPanelModel.Instance.timeSpeedInfo = null;

@@ -67,6 +67,7 @@ public static class Program
             }
         }
         new GameObject("Player").AddComponent<PlayerEntity>();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(ConstString.GameScene1);
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;

@@ -126,7 +126,7 @@ namespace SampleView
         /// </summary>
         public void ToNextMap(bool _isNext)
         {
-            gameObject.SetActive(false);
+            MsgManager.Instance.SendMsg(_isNext ? FactoryMsgDefine.NextFactory : FactoryMsgDefine.PreFactory);
         }
     }
 }

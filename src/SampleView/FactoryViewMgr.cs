@@ -98,6 +98,7 @@ namespace SampleView
             MsgManager.Instance.RegisterMsg(MoneyMsgDefine.GoldChange, OnGoldChange);
             MsgManager.Instance.RegisterMsg(MoneyMsgDefine.DiamondChange, OnDiamondChange);
             MsgManager.Instance.RegisterMsg(InventoryText.EnvelopeMsg, OnCheckFloorSignShow);
+            MsgManager.Instance.RegisterMsg("Unlock/ClosetImmediately", OnUnlockClosetImmediately);
         }
 
         /// <summary>
@@ -133,6 +134,7 @@ namespace SampleView
             MsgManager.Instance.UnregisterMsg(MoneyMsgDefine.GoldChange, OnGoldChange);
             MsgManager.Instance.UnregisterMsg(MoneyMsgDefine.DiamondChange, OnDiamondChange);
             MsgManager.Instance.UnregisterMsg(InventoryText.EnvelopeMsg, OnCheckFloorSignShow);
+            MsgManager.Instance.UnregisterMsg("Unlock/ClosetImmediately", OnUnlockClosetImmediately);
         }
 
         /// <summary>
@@ -147,6 +149,12 @@ namespace SampleView
         private void OnLanguageChange(object[] _objs)
         {
             RefreshUI();
+        }
+
+        // 新楼层按钮: the shown factory's next locked floor, as its row's unlock button does
+        private void OnUnlockClosetImmediately(object[] _objs)
+        {
+            GetFactoryView().FloorView.Find(x => x.FloorState == (int)PortalUnlockInfo.Locked)?.OnFloorUnlock();
         }
 
         private void OnCheckFloorSignShow(object[] _objs)
@@ -418,6 +426,7 @@ namespace SampleView
         private void OnFloorUpgrade(object[] _objs)
         {
             currentFactoryView.UpdataData(_objs as object[]);
+            UIMAIN.Instance.CheckButtonVisual();
         }
 
         private void OnGoldChange(object[] _objs)
@@ -514,20 +523,16 @@ namespace SampleView
         /// <returns></returns>
         private FactoryView CreateView(FactoryInfo factoryInfo, int factoryID, bool isShowAnim = false, bool isRight = false, Action action = null)
         {
-            // Returns null for an unknown ID. On the animated path PlayAnim runs instead of Init,
-            // so factoryInfo is not applied there.
+            // Returns null for an unknown ID. On the animated path the view then slides in.
             if (factoryViewDic.ContainsKey(factoryID))
             {                
                 FactoryView _factoryView = factoryViewDic[factoryID];
                 //设置远景地图
                 _factoryView.SetFactoryFarBG(Config.BIGMAP_1000150, Config.MAXSCENE);
+                _factoryView.Init(factoryInfo,factoryID);
                 if (isShowAnim)
                 {
                     _factoryView.PlayAnim(isRight, factoryID, action);
-                }
-                else
-                {
-                    _factoryView.Init(factoryInfo,factoryID);
                 }
                 return _factoryView;
             }
@@ -540,6 +545,7 @@ namespace SampleView
 
         private void RefreshUI()
         {
+            currentFactoryView?.UpdataFactoryView();
         }
         /// <summary>
         /// 切换工厂
@@ -547,12 +553,12 @@ namespace SampleView
         /// <param name="isNext"></param>
         private void NextFactor(bool isNext = true)
         {
-            // The shown view object is kept. Only its fvInfo is swapped to the neighbour's info.
+            // The shown view goes and the neighbour's view, bound to its info, is shown in its place.
             lastFactoryInfo = currentFactoryView.fvInfo;
-            currentFactoryView.fvInfo = isNext ? currentFactoryView.NextInfo : currentFactoryView.PreInfo;
+            currentFactoryView.Clear();
             // The target key is the current FactoryID plus or minus 1, so 1002 goes to 1003.
             // Neighbouring factories need consecutive keys, or CreateView returns null.
-            CreateView(currentFactoryView.fvInfo, isNext ? currentFactoryView.FactoryID + 1 : currentFactoryView.FactoryID - 1, true);
+            currentFactoryView = CreateView(isNext ? currentFactoryView.NextInfo : currentFactoryView.PreInfo, isNext ? currentFactoryView.FactoryID + 1 : currentFactoryView.FactoryID - 1, true);
 
             // Cleared as soon as CreateView returns, without waiting for the animation, so the
             // flag guards only against a switch starting during this call.

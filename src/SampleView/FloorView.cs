@@ -110,7 +110,10 @@ namespace SampleView
         public void OnFloorUnlock()
         {
             if (FloorInfo.TryUnlock())
+            {
+                GetComponent<UnlockAnimProxy>().UnlockStartAnim();
                 MsgManager.Instance.SendMsg(FactoryMsgDefine.UnlockFloor, FactoryID, FloorID);
+            }
         }
     }
 }
