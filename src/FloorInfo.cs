@@ -396,6 +396,7 @@ public class FloorInfo
 		if (num >= (long)GetUnlockTime())
 		{
 			UpgradeSuccess();
+			MsgManager.Instance.SendMsg(FactoryMsgDefine.CheckUnlockTimeChange);
 		}
 	}
 
@@ -480,6 +481,7 @@ public class FloorInfo
 	{
 		Level = Singleton<GrowthLogManager>.Instance.GetIntPropertyInRange(PrestigeLv, Level, 1, refFloor.MaxLevel, "FloorUnlock");
 		TotalUnlockTime = Singleton<GrowthLogManager>.Instance.GetPropertyInRange(PrestigeLv, refFloor.UnlockTime, 0.1f, "FloorTime");
+		MsgManager.Instance.SendMsg(FactoryMsgDefine.CheckUnlockTimeChange);
 	}
 
 	/// <summary>

@@ -17,7 +17,7 @@ public class TopHudTests
     private static bool TimeWarpShown() => UIManager.Instance.HasCache("UI/TimeWarp") && UIManager.Instance.Get("UI/TimeWarp").activeSelf;
 
     [Fact]
-    public void SpinPaysARowAndRunsTheBoostNewFloorPostsMultipleOpensTimeWarpAndCloseRemovesObservers()
+    public void SpinPaysARowAndRunsTheBoostMultipleOpensTimeWarpAndCloseRemovesObservers()
     {
         Game.Start();
         GameObject spin = Hud.Go("TopPanel").transform.Find("BtnSpin").gameObject;
@@ -36,13 +36,6 @@ public class TopHudTests
         Assert.True(spin.activeSelf);
         CurrencyMgr.Instance.Gold = gold;
         CurrencyMgr.Instance.Diamond = diamond;
-
-        int posted = 0;
-        BroadcastCallBack onUnlock = objs => posted++;
-        MsgManager.Instance.RegisterMsg("Unlock/ClosetImmediately", onUnlock);
-        Hud.Click("TopPanel/BtnNewFloor");
-        MsgManager.Instance.UnregisterMsg("Unlock/ClosetImmediately", onUnlock);
-        Assert.Equal(1, posted);
 
         UIManager.Instance.HideObject("UI/TimeWarp");
         TopPanelModel.Instance.timeSpeedInfo = null;

@@ -71,6 +71,7 @@ public static class Program
             parent.gameObject.SetActive(false);
         }
         new GameObject("Player").AddComponent<PlayerEntity>();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(ConstString.GameScene1);
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;
