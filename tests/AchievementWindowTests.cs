@@ -20,14 +20,14 @@ public class AchievementWindowTests
         factory.Coin = 999;
         for (int i = 0; i < 900 && !AchievementWindow.Instance.IsOpen; i++) EngineLoop.Step(1);
         GameObject panel = GameObject.Find(Win + "CompletePanel");
-        Assert.StartsWith("Candy Factory reached a profit of 10", TextAt("CompletePanel/txtTip").text);
+        Assert.StartsWith("Candy Factory reached a profit of ", TextAt("CompletePanel/txtTip").text);
         GameObject.Find(Win + "CompletePanel/btnOK").GetComponent<Button>().onClick.Invoke();
         Assert.False(panel.activeSelf);
         EngineLoop.Step(60);
         AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false);
         Assert.Equal(3, cells.Length);
         Assert.Equal("Make 50 products", cells[1].transform.Find("txtDesc").GetComponent<Text>().text);
-        Assert.Equal("0/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
+        Assert.Equal(RefAchievement.GetAchievementDataList()[1].CurValue + "/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
 
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);

@@ -59,5 +59,6 @@ public class SaveGameTests
         second.UnlockTime = 0;
         second.RefreshState();
         Application.Quit();
+        EngineLoop.Step(1);
     }
 }
