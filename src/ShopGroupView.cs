@@ -33,8 +33,11 @@ public class ShopGroupView
 	{
 	}
 
+	// The group's row on a new UI/ShopItem; a TimeWarpGroup makes TimeWarpView rows.
+	protected virtual GroupItemView NewView(GameObject go) => new BoostView(go);
+
 	/// <summary>
-	/// Makes a BoostView row for each item that has none yet and binds every row to its item.
+	/// Makes a row for each item that has none yet and binds every row to its item.
 	/// Virtual so that subclasses such as TimeWarpGroup can replace the list refresh.
 	/// </summary>
 	public virtual void RefreshList()
@@ -45,7 +48,7 @@ public class ShopGroupView
 			{
 				GameObject go = Object.Instantiate(itemPrefab, ItemGO.transform);
 				go.name = items[i].id;
-				viewList.Add(new BoostView(go));
+				viewList.Add(NewView(go));
 			}
 			viewList[i].SetData(items[i]);
 		}

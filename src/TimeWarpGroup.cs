@@ -6,20 +6,13 @@ public class TimeWarpGroup : ShopGroupView
 	{
 	}
 
+	protected override GroupItemView NewView(GameObject go) => new TimeWarpView(go);
+
 	/// <summary>
 	/// Runs in place of the base version, even when called through a ShopGroupView reference.
 	/// </summary>
 	public override void RefreshList()
 	{
-		for (int i = 0; i < items.Count; i++)
-		{
-			if (i == viewList.Count)
-			{
-				GameObject go = Object.Instantiate(itemPrefab, ItemGO.transform);
-				go.name = items[i].id;
-				viewList.Add(new TimeWarpView(go));
-			}
-			viewList[i].SetData(items[i]);
-		}
+		base.RefreshList();
 	}
 }
