@@ -130,6 +130,15 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
         CloseSelf();
     }
     
+    // 切换页签的小弹框, under the tab being shown, in place of the last one
+    private void ShowWarning(UpgradePanelProxy _panel)
+    {
+        if (warning != null)
+            Destroy(warning.ItemGO);
+        warning = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(_panel.TopPart.parent.gameObject, TopSpacePlayControl.Instance.forwardPos.position);
+        warning.ItemGO.SetActive(true);
+    }
+
     /// <summary>
     /// The warning popup appears only on a real switch between the two tabs. It is parented under
     /// the tab being shown, in place of the last one, so re-selecting the current tab shows nothing.
@@ -143,12 +152,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 // 前进弹出小弹框
                 if (upgradeType == UpgradeType.Epic)
                 {
-                    var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
-                    var parent = common.TopPart.parent.gameObject;
-                    if (warning != null)
-                        Destroy(warning.ItemGO);
-                    warning = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
-                    warning.ItemGO.SetActive(true);
+                    ShowWarning(common);
                 }
             }
             else if (_type == UpgradeType.Epic)
@@ -156,12 +160,7 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
                 // 后退弹出小弹框
                 if (upgradeType == UpgradeType.Common)
                 {
-                    var targetPos = TopSpacePlayControl.Instance.forwardPos.position;
-                    var parent = epic.TopPart.parent.gameObject;
-                    if (warning != null)
-                        Destroy(warning.ItemGO);
-                    warning = GameHelper.Instance.ItemPopup.Setup<WStackWarning>(parent, targetPos);
-                    warning.ItemGO.SetActive(true);
+                    ShowWarning(epic);
                 }
             }
         }
