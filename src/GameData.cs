@@ -1,5 +1,5 @@
 /// <summary>
-/// The player's money and floor levels as the factory views read them.
+/// The player's money as the factory views read it.
 /// </summary>
 public static class GameData
 {
@@ -10,10 +10,5 @@ public static class GameData
     public static void AddMoney(double money)
     {
         CurrencyMgr.Instance.AddCoin(money);
-    }
-
-    public static int GetFloorLevel(int factoryID, int floorIndex)
-    {
-        return FactoryMgr.Instance.GetFacotryInfoFromID(factoryID).FloorInfoList[floorIndex].Level;
     }
 }

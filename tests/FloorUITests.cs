@@ -36,7 +36,7 @@ public class FloorUITests
         Assert.Equal(info.GetUpgradeCost().ToCoinsFormat(1), txtCost.text);
         Assert.Equal("Lv.0", txtLevel.text);
 
-        // Unlocked when the countdown ends: full fills; the upgrade button goes at the max level.
+        // Unlocked when the countdown ends: full fills; at the top level the upgrade button goes and no cost shows.
         info.UnlockTime -= 100;
         EngineLoop.Step(1);
         Assert.Equal(1, fillBG.fillAmount);
@@ -46,9 +46,12 @@ public class FloorUITests
         DataManager.Instance.Coin = info.GetUpgradeCost();
         btnUpgrade.GetComponent<Button>().onClick.Invoke();
         Assert.Equal("Lv.2", txtLevel.text);
-        info.Level = FactoryInfo.MAX_FLOOR_LEVEL;
-        view.UpdataFactoryView();
-        Assert.False(btnUpgrade.activeSelf);
+        for (int i = 0; i < 3; i++)
+        {
+            DataManager.Instance.Coin = info.GetUpgradeCost();
+            btnUpgrade.GetComponent<Button>().onClick.Invoke();
+        }
+        Assert.Equal(("Lv.5", "", false), (txtLevel.text, txtCost.text, btnUpgrade.activeSelf));
 
         // Stars repeat in groups of five: two prestiges show the second of each group.
         info.PrestigeUpgrade();

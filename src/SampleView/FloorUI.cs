@@ -124,14 +124,12 @@ namespace SampleView
             }
 
             txtLevel.color = ToolUtil.ConvertHexToUnityColor(COLOR_UNLOCK);
-            txtCost.text = FloorView.Cost.ToCoinsFormat(CacheData.GoldDisplayMultiple);
+            txtCost.text = FloorView.FloorInfo.IsMax() ? "" : FloorView.Cost.ToCoinsFormat(CacheData.GoldDisplayMultiple);
             txtLevel.text = Language.GetContent(FloorText.FLOOR_LEVEL, FloorView.FloorInfo.Level);
             imgMedal.color = ToolUtil.ConvertHexToUnityColor(COLOR_UNLOCK);
 
-            // FloorID is 1-based here, so floor 1 reads level index 0. The upgrade button hides
-            // once maxLevel is reached.
-            int level = GameData.GetFloorLevel(FloorView.FactoryID, FloorView.FloorID - 1);
-            if (level >= FactoryInfo.MAX_FLOOR_LEVEL)
+            // The upgrade button hides once the floor's top level is reached.
+            if (FloorView.FloorInfo.IsMax())
             {
                 btnUpgrade.gameObject.SetActive(false);
             }
