@@ -229,8 +229,8 @@ public class FloorInfo
 		step_mul = LEVEL_STEP_MUL;
 	}
 
-	// 满级即完成
-	public FloorInfoData FloorInfoData => new FloorInfoData { isComplete = IsMax(), mel = revenueMul };
+	// 建成即完成: 已解锁且解锁倒计时结束
+	public FloorInfoData FloorInfoData => new FloorInfoData { isComplete = State == FloorState.Upgrade, mel = revenueMul };
 
 	public double Mel => FactoryInfo.Mel;
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// A floor's state as FactoryMgr reads it: whether it is complete and its profit multiplier.
+/// A floor's state as FactoryMgr reads it: whether it is complete (built) and its profit multiplier.
 /// </summary>
 public class FloorInfoData
 {

@@ -319,6 +319,7 @@ namespace SampleView
         private void OnCheckUnlockTimeChange(object[] _objs)
         {
             RefreshUI();
+            UIMAIN.Instance.CheckButtonVisual();
         }
         private void OnRefreshFloorView(object[] _objs)
         {
