@@ -71,7 +71,6 @@ public static class Program
             parent.gameObject.SetActive(false);
         }
         new GameObject("Player").AddComponent<PlayerEntity>();
-        UnityEngine.SceneManagement.SceneManager.LoadScene(ConstString.GameScene1);
         GameObject root = new GameObject("GameMain");
         root.AddComponent<GameMain>();
         return root;
