@@ -36,6 +36,9 @@ public class AnimalTests
         FacilityView facility = new FacilityView(facilityTR.gameObject);
         Animator facilityAnim = facilityTR.GetComponent<Animator>();
         PathCreator path = new GameObject("DogPath").AddComponent<PathCreator>();
+        new GameObject("Start").transform.SetParent(path.transform);
+        new GameObject("End").transform.SetParent(path.transform);
+        path.transform.GetChild(1).position = new Vector3(1, 0, 0);
 
         facility.PlayAnim(true);
         Assert.False(facilityAnim.GetBool("Play"));

@@ -41,6 +41,13 @@ public static class Program
             path.transform.SetParent(view.transform);
             path.transform.localPosition = new Vector3(-2, 0, 0);
             path.AddComponent<PathCreator>();
+            // Its points: from the entrance, where the animals start, to the ground floor (two units, walked in two seconds).
+            foreach (float x in new[] { 0f, 2f })
+            {
+                GameObject point = new GameObject("Point");
+                point.transform.SetParent(path.transform);
+                point.transform.localPosition = new Vector3(x, 0, 0);
+            }
             for (int i = 0; i < FLOOR_COUNT; i++)
             {
                 GameObject floor = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Floor"), view.transform);

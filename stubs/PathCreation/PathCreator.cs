@@ -5,8 +5,8 @@ namespace PathCreation
 {
     /// <summary>
     /// Holds a path: a polyline through the world positions of this object's child transforms, in
-    /// child order; with no children, a path one unit long. The path is measured on every call, so
-    /// it follows moved children.
+    /// child order; with fewer than two children, a path of zero length. The path is measured on
+    /// every call, so it follows moved children.
     /// </summary>
     public class PathCreator : MonoBehaviour
     {
@@ -25,7 +25,6 @@ namespace PathCreation
         {
             Transform owner = transform;
             int count = owner.childCount;
-            if (count == 0) return 1f;
             float total = 0f;
             for (int i = 1; i < count; i++)
             {
