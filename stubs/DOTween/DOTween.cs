@@ -1,5 +1,4 @@
 // Stand-in for DOTween (DG.Tweening): the DOTween entry point (generic To tweens and Sequence creation).
-using DG.Tweening.Core;
 
 namespace DG.Tweening
 {
@@ -25,7 +24,7 @@ namespace DG.Tweening
         internal static T Play<T>(T t) where T : Tween
         {
             t.isPlaying = true;
-            TweenManager.Register(t);
+            LiveTweens.Register(t);
             return t;
         }
     }

@@ -3,13 +3,10 @@ namespace DG.Tweening
 {
     /// <summary>Callback with no arguments, used by OnComplete.</summary>
     public delegate void TweenCallback();
-}
 
-namespace DG.Tweening.Core
-{
     /// <summary>Reads the current value of whatever a DOTween.To tween animates.</summary>
     public delegate T DOGetter<out T>();
 
     /// <summary>Writes a new value to whatever a DOTween.To tween animates.</summary>
-    public delegate void DOSetter<in T>(T pNewValue);
+    public delegate void DOSetter<in T>(T value);
 }

@@ -45,7 +45,7 @@ namespace DG.Tweening
         public static int DOKill(this Component target, bool complete = false)
         {
             if ((object)target == null) return 0;
-            return TweenManager.KillByTarget(target, complete);
+            return LiveTweens.KillByTarget(target, complete);
         }
 
         private static float ShortestAngle(float delta)

@@ -1,7 +1,6 @@
 // Stand-in for DOTween (DG.Tweening): Tween, Tweener and Sequence, with their timing state and playback.
 using System;
 using System.Collections.Generic;
-using DG.Tweening.Core;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -17,7 +16,7 @@ namespace DG.Tweening
         internal bool isPlaying;
         internal bool isComplete;
         internal bool autoKill = true;
-        internal bool startupDone;
+        internal bool started;
         internal Sequence parent;           // set when nested in a sequence
         internal float duration;
         internal float position;            // elapsed time, 0..duration
@@ -66,9 +65,9 @@ namespace DG.Tweening
         internal void Goto(float newPosition)
         {
             if (!active) return;
-            if (!startupDone)
+            if (!started)
             {
-                startupDone = true;
+                started = true;
                 Startup();
             }
             float old = position;
@@ -98,7 +97,7 @@ namespace DG.Tweening
         {
             active = false;
             isPlaying = false;
-            TweenManager.Unregister(this);
+            LiveTweens.Unregister(this);
         }
     }
 
@@ -124,7 +123,7 @@ namespace DG.Tweening
 
         internal override void RewindContent()
         {
-            if (!startupDone || IsTargetDestroyed()) return;
+            if (!started || IsTargetDestroyed()) return;
             ApplyEased(0f);
         }
     }
@@ -179,7 +178,7 @@ namespace DG.Tweening
 
         internal void Add(Tween t, float start)
         {
-            TweenManager.Unregister(t);
+            LiveTweens.Unregister(t);
             t.parent = this;
             t.isPlaying = false;
             children.Add(t);
@@ -251,10 +250,10 @@ namespace DG.Tweening
     }
 
     /// <summary>Keeps the live top-level tweens and advances them once per engine frame.</summary>
-    internal static class TweenManager
+    internal static class LiveTweens
     {
         private static readonly List<Tween> tweens = new List<Tween>();
-        private static DOTweenComponent runner;
+        private static TweenTicker runner;
 
         internal static void Register(Tween t)
         {
@@ -271,7 +270,7 @@ namespace DG.Tweening
         {
             if (runner == null)
             {
-                runner = new GameObject("[DOTween]").AddComponent<DOTweenComponent>();
+                runner = new GameObject("TweenTicker").AddComponent<TweenTicker>();
             }
         }
 
@@ -306,11 +305,11 @@ namespace DG.Tweening
     }
 
     /// <summary>Hidden behaviour whose Update ticks every live tween by Time.deltaTime.</summary>
-    internal sealed class DOTweenComponent : MonoBehaviour
+    internal sealed class TweenTicker : MonoBehaviour
     {
         private void Update()
         {
-            TweenManager.Tick(Time.deltaTime);
+            LiveTweens.Tick(Time.deltaTime);
         }
     }
 }

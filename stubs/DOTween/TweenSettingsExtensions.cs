@@ -48,15 +48,15 @@ namespace DG.Tweening
         /// <summary>Adds an empty stretch of time at the end of the sequence.</summary>
         public static Sequence AppendInterval(this Sequence s, float interval)
         {
-            if (s == null || !s.active || s.startupDone) return s;
+            if (s == null || !s.active || s.started) return s;
             s.AddInterval(interval);
             return s;
         }
 
         private static bool CanNest(Sequence s, Tween t)
         {
-            if (s == null || !s.active || s.startupDone) return false;
-            if (t == null || !t.active || t.parent != null || t.startupDone || ReferenceEquals(s, t)) return false;
+            if (s == null || !s.active || s.started) return false;
+            if (t == null || !t.active || t.parent != null || t.started || ReferenceEquals(s, t)) return false;
             return true;
         }
     }
