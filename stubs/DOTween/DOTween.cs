@@ -1,4 +1,5 @@
 // Stand-in for DOTween (DG.Tweening): the DOTween entry point (generic To tweens and Sequence creation).
+using System;
 
 namespace DG.Tweening
 {
@@ -6,7 +7,7 @@ namespace DG.Tweening
     public static class DOTween
     {
         /// <summary>Tweens a float from the value the getter returns when the tween starts to endValue.</summary>
-        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
         {
             return TweenFactory.Play(new ValueTweener<float>(null, getter, setter, endValue, duration,
                 (a, b, t) => a + (b - a) * t));

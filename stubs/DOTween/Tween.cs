@@ -21,7 +21,7 @@ namespace DG.Tweening
         internal float duration;
         internal float position;            // elapsed time, 0..duration
         internal Ease easeType;
-        internal TweenCallback onComplete;
+        internal Action onComplete;
         internal object target;
 
         /// <summary>Times this close count as equal, so the sum of 1/60 s frames reaches whole durations.</summary>
@@ -131,13 +131,13 @@ namespace DG.Tweening
     /// <summary>Tweener over a value of type T, read and written through a getter and a setter.</summary>
     internal sealed class ValueTweener<T> : Tweener
     {
-        private readonly DOGetter<T> getter;
-        private readonly DOSetter<T> setter;
+        private readonly Func<T> getter;
+        private readonly Action<T> setter;
         private readonly T endValue;
         private readonly Func<T, T, float, T> interpolate;
         private T startValue;
 
-        internal ValueTweener(object target, DOGetter<T> getter, DOSetter<T> setter, T endValue, float duration,
+        internal ValueTweener(object target, Func<T> getter, Action<T> setter, T endValue, float duration,
             Func<T, T, float, T> interpolate)
         {
             this.target = target;

@@ -1,4 +1,5 @@
 // Stand-in for DOTween (DG.Tweening): settings and sequence-building extension methods (SetEase, OnComplete, Append, ...).
+using System;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -22,7 +23,7 @@ namespace DG.Tweening
         }
 
         /// <summary>Sets the callback run each time the tween reaches its end.</summary>
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
+        public static T OnComplete<T>(this T t, Action action) where T : Tween
         {
             if (t == null || !t.active) return t;
             t.onComplete = action;
