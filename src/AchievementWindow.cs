@@ -85,7 +85,7 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		yield return new WaitForSeconds(2f / 30);
 		gridLayout.enabled = true;
 		// (0, 1) scrolls to the top, after the re-enabled grid has laid out the cells.
-		this.transform.GetComponentInChildren<ScrollRect>().normalizedPosition = new Vector2(0, 1);
+		SR.normalizedPosition = new Vector2(0, 1);
 	}
 
     protected override void InitMsg()

@@ -32,14 +32,19 @@ public class AchievementWindowTests
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);
 
-        // Past 1000 again nothing pops up; opened by its button, the window shows no milestone.
+        // Past 1000 again nothing pops up; opened by its button, the window shows no milestone, and
+        // closed before its list fills it throws nothing.
         factory.Coin = 999;
         EngineLoop.Step(60);
         Assert.False(AchievementWindow.Instance.IsOpen);
+        UpgradeWindow.Instance.Close();
         GameObject.Find("UIMAIN/BottomPanel/BtnAchievement").GetComponent<Button>().onClick.Invoke();
         Assert.False(panel.activeSelf);
-        AchievementWindow.Instance.Close();
-        UpgradeWindow.Instance.Close();
+        Assert.DoesNotContain("Exception", Hud.Log(() =>
+        {
+            GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
+            EngineLoop.Step(60);
+        }));
         factory.Coin = coin;
     }
 
