@@ -10,6 +10,7 @@ public class CutDownProxy
     public GameObject ItemGO { get; private set; }
 
     private Tweener scaleTW;
+    private Tweener moveTW;
     private Image imgFill;
 
     // 缩放记录原值
@@ -51,17 +52,18 @@ public class CutDownProxy
         RefreshPos(followTR.position + offset);
     }
 
-    // 倒计时结束，飞向收钱点并缩小
+    // 倒计时结束，飞向收钱点并缩小，飞到后回收
     public void SendMoney(Transform targetTF)
     {
-        ItemGO.transform.DOMove(targetTF.position, 0.5f);
+        moveTW = ItemGO.transform.DOMove(targetTF.position, 0.5f).OnComplete(Release);
         Show(false, 0.5f);
     }
 
-    // 回收到对象池
+    // 回收到对象池，恢复原缩放
     public void Release()
     {
         ClearData();
+        Show(true);
         ItemGO.SetActive(false);
     }
 
@@ -109,5 +111,7 @@ public class CutDownProxy
     {
         if (scaleTW != null)
             scaleTW.Kill(false);
+        if (moveTW != null)
+            moveTW.Kill(false);
     }
 }

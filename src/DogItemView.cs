@@ -479,7 +479,9 @@ public class DogItemView
 
         path = null;
 
-        cutDown?.Release();
+        // A ring sent off releases itself when its move ends.
+        if (!CanSendMoney)
+            cutDown?.Release();
 
         cutDown = null;
 

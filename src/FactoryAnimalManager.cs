@@ -18,8 +18,8 @@ public class FactoryAnimalManager : Singleton<FactoryAnimalManager>
             views = new Dictionary<DogItemInfo, DogItemView>();
             m_DogViews.Add(floorInfo, views);
         }
-        // A paid animal sends its countdown ring off and, while its factory is on screen, shows what it
-        // earned where it sat.
+        // A paid animal sends its countdown ring off to the factory (the ring goes back to the pool when
+        // its move ends) and, while its factory is on screen, shows what it earned where it sat.
         foreach (DogItemInfo item in views.Keys.Where(x => !floorInfo.ProductInfoList.Contains(x)).ToList())
         {
             views[item].SendMoney(floorInfo.FactoryInfo.Factory.transform);

@@ -92,10 +92,16 @@ public class AnimalTests
             Walk(pool, 1);
         Assert.Equal(DogItemView.SwimmingPoolState.Idle, pool.SwimmingState);
 
-        // ClearData frees the point once; the second call does nothing.
+        // Paid as FactoryAnimalManager does: the ring flies off shrinking and is released when its move
+        // ends. ClearData frees the point once; the second call does nothing.
+        dog.SendMoney(floor.transform);
         dog.ClearData();
         Assert.False(first.IsUsing);
         Assert.False(dog.ItemGO.activeSelf);
+        EngineLoop.Step(15);
+        Assert.True(fill.gameObject.activeInHierarchy);
+        Assert.InRange(ring.ItemGO.transform.localScale.x, 0.1f, 0.9f);
+        EngineLoop.Step(15);
         Assert.False(fill.gameObject.activeInHierarchy);
         first.SetUse(true);
         dog.ClearData();

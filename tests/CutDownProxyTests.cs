@@ -20,6 +20,15 @@ public class CutDownProxyTests
         Assert.Equal(new Vector3(2, 2, 2), go.transform.localScale);
         proxy.Refresh(3, 4);
         Assert.Equal(0.75f, go.transform.Find("imgFill").GetComponent<Image>().fillAmount);
+
+        // Released in the middle of its move, the ring is left where its next user puts it, at its scale.
+        proxy.SendMoney(Camera.main.transform);
+        EngineLoop.Step(5);
+        proxy.Release();
+        go.SetActive(true);
+        proxy.RefreshPos(Vector3.one);
+        EngineLoop.Step(30);
+        Assert.Equal((Vector3.one, new Vector3(2, 2, 2)), (go.transform.position, go.transform.localScale));
         Object.Destroy(go);
     }
 }
