@@ -145,6 +145,7 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		// happen only the first time for each factory.
 		if (worldMoneyMgr.isHasCompleteOpen[(int)type]) return; //第一次解锁
 		worldMoneyMgr.isHasCompleteOpen[(int)type] = true;
+		PlayerPrefs.SetInt(WorldMoneyMgr.COMPLETE_OPEN_KEY + (int)type, 1);
 
 
 		// The result is truncated. For example, a profit of 1001 gives 1501.5, which becomes 1501.

@@ -32,8 +32,9 @@ public class AchievementWindowTests
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);
 
-        // Past 1000 again nothing pops up; opened by its button, the window shows no milestone, and
-        // closed before its list fills it throws nothing.
+        // After a restart (the shown flags read back), past 1000 again nothing pops up; opened by its
+        // button, the window shows no milestone, and closed before its list fills it throws nothing.
+        DataManager2020Mgr.Instance.WorldMoneyMgr = new WorldMoneyMgr();
         factory.Coin = 999;
         EngineLoop.Step(60);
         Assert.False(AchievementWindow.Instance.IsOpen);
