@@ -138,9 +138,9 @@ public class TransformHelper {
     }
 
     /// <summary>
-    /// Radius is the product of the side lengths divided by 2|d|, where d is twice the signed
-    /// triangle area. Example: (0,0), (2,2), (4,0) gives d = -8 and radius 2. Collinear points make
-    /// d zero.
+    /// Returns the circumcentre. Radius is the product of the side lengths divided by 2|d|, where d is
+    /// twice the signed triangle area. Example: (0,0), (2,2), (4,0) gives d = -8, centre (2,0) and
+    /// radius 2. Collinear points make d zero.
     /// </summary>
     public static Vector2 Tcircle(Vector2 pt1, Vector2 pt2, Vector2 pt3, out double radius) {
         double x1 = pt1.x;
@@ -157,10 +157,8 @@ public class TransformHelper {
         double y31 = y3 - y1;
         double d = x12 * y23 - x23 * y12;
         radius = Math.Sqrt(Math.Pow(x12, 2) + Math.Pow(y12, 2)) * Math.Sqrt(Math.Pow(x23, 2) + Math.Pow(y23, 2)) * Math.Sqrt(Math.Pow(x31, 2) + Math.Pow(y31, 2)) / 2 / Math.Abs(d);
-        double q = x3 * x3 - x12 * (x3 - x2) - y12 * (y3 - y2);
-        double p = (2 * d * x2 * x3 + y3 * y12 * (x12 - x3) - x12 * y12 * (y2 - y3) - y1 * (y12 * x31 + 2 * d * y3)) / (2 * d * x12);
-        double x = (2 * d * (-q + x1 * (x1 - x3) + y1 * (y1 - y3)) + (x1 - x2) * (y2 - y3) * (y23 * y31 + x23 * x31)) / (2 * d * y12);
-        double y = -q / d;
+        double x = ((x1 * x1 + y1 * y1) * y23 + (x2 * x2 + y2 * y2) * y31 + (x3 * x3 + y3 * y3) * y12) / (2 * d);
+        double y = -((x1 * x1 + y1 * y1) * x23 + (x2 * x2 + y2 * y2) * x31 + (x3 * x3 + y3 * y3) * x12) / (2 * d);
         return new Vector2((float)x, (float)y);
     }
 
@@ -183,7 +181,7 @@ public class TransformHelper {
 
     /// <summary>
     /// An empty list returns default(T). The int Range upper bound is exclusive, so index stays
-    /// within 0..Count-1.
+    /// within 0..Count-1. The returned value is removed from the list.
     /// </summary>
     public static T GetListRandomValueAndRemove<T>(List<T> list) {
 
@@ -194,6 +192,7 @@ public class TransformHelper {
         int index = UnityEngine.Random.Range(0, list.Count);
 
         T t = list[index];
+        list.RemoveAt(index);
         return t;
     }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -16,8 +17,15 @@ public class TransformHelperTests
         Near(p3, TransformHelper.BezierPoint(1, p0, p1, p2, p3));
         Near((p0 + p1 * 3 + p2 * 3 + p3) * 0.125f, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
 
-        TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
+        Vector2 centre = TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
         Assert.Equal(2, radius, 3);
+        Near(new Vector3(2, 0, 0), centre);
+
+        List<int> list = new List<int> { 1, 2, 3 };
+        int taken = TransformHelper.GetListRandomValueAndRemove(list);
+        Assert.Equal(2, list.Count);
+        Assert.DoesNotContain(taken, list);
+        Assert.Equal(0, TransformHelper.GetListRandomValueAndRemove(new List<int>()));
 
         Vector3 forward = new Vector3(0, 0, 1);
         Assert.Equal(90, TransformHelper.GetAngle(forward, new Vector3(1, 0, 0), Vector3.up), 3);
