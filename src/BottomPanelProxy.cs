@@ -103,7 +103,7 @@ public class BottomPanelProxy
 
     public void OnClose()
     {
-        // These removals must mirror the Add calls in OnOpen handler for handler, or stale
+        // These removals must mirror the RegisterMsg calls in OnOpen handler for handler, or stale
         // handlers keep firing after close.
         MsgManager.Instance.UnregisterMsg((int) EventEnum.EventWorldChange, OnWorldChange);
         MsgManager.Instance.UnregisterMsg((int)EventEnum.EventAchievementProfitChange, OnAchievementProfitChange);

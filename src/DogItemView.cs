@@ -129,7 +129,7 @@ public class DogItemView
         end = EndOfPathInstruction.Stop;
         walkDis = 0;
 
-        // Applies the new state at once; this does nothing while isInView is false.
+        // Applies the new state at once; the view is in view from its constructor on.
         m_Update();
 
     }

@@ -533,8 +533,8 @@ public class FloorInfo
 
 	public double GetPerSecondIncome()
 	{
-		// An empty conveyor is priced as if it held one animal, so the shown income is never zero
-		// for lack of animals.
+		// An empty conveyor is priced as if it held one animal, so the income (and RefreshProfit's
+		// gain) is never zero for lack of animals.
 		float num = (float)Mathf.Max(ProductInfoList.Count, 1) * 2f * productPriceMul;
 		float num2 = Mathf.Pow(1f, (float)CurStepLevel);
 		float num3 = Mathf.Pow(1f, (float)CurDogStepLevel);

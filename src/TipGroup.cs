@@ -8,8 +8,8 @@ public class TipGroup {
 
     public int curShowCount;
     /// <summary>
-    /// Init leaves this untouched. While it is 0, the curShowCount &lt; maxShowCount checks never
-    /// pass.
+    /// Init leaves this untouched; TipMgr.Init sets it to 1 after each group's Init, so the
+    /// curShowCount &lt; maxShowCount checks let one tip show at a time.
     /// </summary>
     public int maxShowCount;
 

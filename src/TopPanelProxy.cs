@@ -41,7 +41,7 @@ public class TopPanelProxy
 	}
 
 	/// <summary>
-	/// Each observer added here has a matching RemoveObserver in OnClose with the same name and
+	/// Each message registered here has a matching UnregisterMsg in OnClose with the same name and
 	/// handler.
 	/// </summary>
 	public void OnOpen()
