@@ -85,7 +85,7 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		yield return new WaitForSeconds(2f / 30);
 		gridLayout.enabled = true;
 		// (0, 1) scrolls to the top, after the re-enabled grid has laid out the cells.
-		this.transform.GetComponentInChildren<ScrollRect>().normalizedPosition = new Vector2(0, 1);
+		SR.normalizedPosition = new Vector2(0, 1);
 	}
 
     protected override void InitMsg()
@@ -145,6 +145,7 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 		// happen only the first time for each factory.
 		if (worldMoneyMgr.isHasCompleteOpen[(int)type]) return; //第一次解锁
 		worldMoneyMgr.isHasCompleteOpen[(int)type] = true;
+		PlayerPrefs.SetInt(WorldMoneyMgr.COMPLETE_OPEN_KEY + (int)type, 1);
 
 
 		// The result is truncated. For example, a profit of 1001 gives 1501.5, which becomes 1501.

@@ -129,7 +129,7 @@ public class DogItemView
         end = EndOfPathInstruction.Stop;
         walkDis = 0;
 
-        // Applies the new state at once; this does nothing while isInView is false.
+        // Applies the new state at once; the view is in view from its constructor on.
         m_Update();
 
     }
@@ -479,7 +479,9 @@ public class DogItemView
 
         path = null;
 
-        cutDown?.Release();
+        // A ring sent off releases itself when its move ends.
+        if (!CanSendMoney)
+            cutDown?.Release();
 
         cutDown = null;
 
