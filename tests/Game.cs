@@ -6,11 +6,14 @@ using Xunit;
 
 /// <summary>
 /// Starts the game once per test run the way the Player does, with "tick 60" then "quit" typed on
-/// standard input, on a fresh save (the PlayerPrefs file deleted), and keeps the Player's exit code.
+/// standard input, on a fresh save (the PlayerPrefs file deleted), and keeps the Player's exit code and
+/// what it wrote.
 /// </summary>
 public static class Game
 {
     private static int? m_ExitCode;
+
+    public static string StartLog { get; private set; }
 
     public static int Start()
     {
@@ -20,7 +23,7 @@ public static class Game
             if (Directory.Exists(saved)) Directory.Delete(saved, true);
             TextReader input = Console.In;
             Console.SetIn(new StringReader("tick 60\nquit\n"));
-            m_ExitCode = Program.Main();
+            StartLog = Hud.Log(() => m_ExitCode = Program.Main());
             Console.SetIn(input);
         }
         return m_ExitCode.Value;

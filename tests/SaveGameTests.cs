@@ -34,7 +34,13 @@ public class SaveGameTests
         for (int frames = 0; factory.Coin < cost && frames < 1200; frames++)
             EngineLoop.Step(1);
         GameObject.Find("Factory/1001/Floor2/FloorUI/btnReset").GetComponent<Button>().onClick.Invoke();
-        long unlockTime = factory.GetFloorInfo(1).UnlockTime;
+        // Built when its countdown is over (level 1), then a prestige.
+        FloorInfo second = factory.GetFloorInfo(1);
+        second.UnlockTime -= 60;
+        EngineLoop.Step(1);
+        second.PrestigeUpgrade();
+        (int level, int prestige, long unlockTime) = (second.Level, second.PrestigeLv, second.UnlockTime);
+        Assert.Equal((1, 1), (level, prestige));
         double coin = factory.Coin;
 
         // The Player's quit saves; the time of the save is set an hour back.
@@ -42,8 +48,8 @@ public class SaveGameTests
         EngineLoop.Step(10);
         PlayerPrefs.SetString("SAVE_TIME_KEY", (long.Parse(PlayerPrefs.GetString("SAVE_TIME_KEY")) - 3600).ToString());
         factory = Restart();
-        FloorInfo second = factory.GetFloorInfo(1);
-        Assert.Equal((FloorState.Unlocking, 0, unlockTime), (second.State, second.Level, second.UnlockTime));
+        second = factory.GetFloorInfo(1);
+        Assert.Equal((FloorState.Upgrade, level, prestige, unlockTime), (second.State, second.Level, second.PrestigeLv, second.UnlockTime));
         double income = FactoryMgr.Instance.FactorysPerSecondIncome;
         Assert.InRange(factory.Coin, coin + 3600 * income, coin + 3610 * income);
 
@@ -56,7 +62,7 @@ public class SaveGameTests
 
         // The second floor goes back to locked, and that is saved for the other tests.
         second = factory.GetFloorInfo(1);
-        second.UnlockTime = 0;
+        (second.Level, second.PrestigeLv, second.UnlockTime) = (0, 0, 0);
         second.RefreshState();
         Application.Quit();
         EngineLoop.Step(1);

@@ -8,6 +8,8 @@ public class StartTests
     public void PlayerStartsTheGameTicksAndQuits()
     {
         Assert.Equal(0, Game.Start());
+        // No frame of the start threw.
+        Assert.DoesNotContain("Exception", Game.StartLog);
         Assert.Same(GameMain.Instance.gameObject, GameObject.Find("GameMain"));
         Assert.True(Time.frameCount >= 61);
         // The tables are loaded, then built by RefDataMgr.Init.
