@@ -72,6 +72,7 @@ public class AchievementWindowTests
         Assert.Equal(coin + 100, factory.Coin);
         Assert.Equal((int)AchievementState.Complete, PlayerPrefs.GetInt("AchievementState_1"));
         Assert.False(complete.gameObject.activeSelf);
+        Assert.Equal(Vector3.zero, GameObject.Find("UIMAIN/BottomPanel/BtnAchievement/AchTip").transform.localScale);
         // A second click pays nothing.
         complete.onClick.Invoke();
         Assert.Equal(coin + 100, factory.Coin);

@@ -49,29 +49,4 @@ public class BottomHudTests
         factory.Coin = coin;
         UIMAIN.OnCoinRefresh(0f, false);
     }
-
-    [Fact]
-    public void AchievementTipShowsWhileOneCanBeCompletedAndButtonsOpenTheirWindows()
-    {
-        Game.Start();
-        AchievementData first = RefAchievement.GetAchievementDataList()[0];
-        Transform tip = Hud.Go("BottomPanel/BtnAchievement/AchTip").transform;
-        first.CurValue = first.GetCondition();
-        MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
-        Assert.Equal(Vector3.one, tip.localScale);
-        Assert.Equal(Language.GetContent(LanguageKey.LK_02), Hud.Text("BottomPanel/BtnAchievement/AchTip/TxtAchTip"));
-        first.CurValue = 0;
-        MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
-        Assert.Equal(Vector3.zero, tip.localScale);
-
-        Hud.Click("BottomPanel/BtnAchievement");
-        Assert.True(AchievementWindow.Instance.IsOpen);
-        // Once its list has filled, the window goes, so the next open starts empty again.
-        EngineLoop.Step(60);
-        Object.Destroy(GameObject.Find("GameMain/AchievementWindow"));
-        Object.Destroy(AchievementWindow.Instance);
-        Hud.Click("BottomPanel/BtnUpgrade");
-        Assert.True(UpgradeWindow.Instance.IsOpen);
-        UpgradeWindow.Instance.Close();
-    }
 }

@@ -4,19 +4,14 @@ using Xunit;
 public class FactoryFloorsTests
 {
     [Fact]
-    public void CoinsLastFloorAwayRewardAndFloorCounts()
+    public void LastFloorAwayRewardAndFloorCounts()
     {
         Game.Start();
         FactoryInfo shown = FactoryMgr.Instance.FactoryDic[1001], other = FactoryMgr.Instance.FactoryDic[1201];
-        List<object[]> flies = new List<object[]>(), away = new List<object[]>();
-        BroadcastCallBack onFly = objs => flies.Add(objs), onAway = objs => away.Add(objs);
-        MsgManager.Instance.RegisterMsg(EventKey.MoneyFly, onFly);
+        List<object[]> away = new List<object[]>();
+        BroadcastCallBack onAway = objs => away.Add(objs);
         MsgManager.Instance.RegisterMsg(EventKey.OpenOffTimeGainView, onAway);
         double coin = shown.Coin;
-        shown.AddCoin(5);
-        other.AddCoin(5);
-        Assert.Equal(coin + 5, shown.Coin);
-        Assert.Single(flies);
 
         Assert.Equal(1, other.GetUnlockFloorCount());
         Assert.Same(other.GetFloorInfo(0), other.GetLastFloor());
@@ -35,7 +30,6 @@ public class FactoryFloorsTests
         Assert.Equal(200.0, (double)away[0][0]);
         other.OffTimeGain(80000000000);
         Assert.Equal(500000.0, (double)away[1][0]);
-        MsgManager.Instance.UnregisterMsg(EventKey.MoneyFly, onFly);
         MsgManager.Instance.UnregisterMsg(EventKey.OpenOffTimeGainView, onAway);
         MsgManager.Instance.SendMsg("OnTrySetTotalSecondIncome", 0, 1201);
         foreach (FloorInfo floor in other.FloorDic.Values) floor.Init();

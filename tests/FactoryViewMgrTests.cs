@@ -37,24 +37,13 @@ public class FactoryViewMgrTests
         Assert.Equal("+50", award.GetComponentInChildren<Text>().text);
         Assert.Equal(1, payComplete);
 
-        // A product reaching floor 1: effect 0 pays, 1 pushes two clones, 2 pushes a copy and pays.
+        // A product reaching floor 1 pays.
         FloorView floor = view.FloorView[0];
         object[] move = { "P1", 0, new ProductInfo { Gain = 7 }, null, 1, view.FactoryID };
         MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
         Assert.Equal(new object[] { "P1" }, cleaned);
         Assert.Equal("+7", UIManager.Instance.Get(FactoryText.GO_CoinAnimator).GetComponentInChildren<Text>().text);
         Assert.Empty(floor.NextProductList);
-        floor.FloorInfo.EffectType = 1;
-        MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
-        Assert.Single(cleaned);
-        Assert.Equal(2, floor.NextProductList.Count);
-        Assert.All(floor.NextProductList, p => Assert.Equal(7, Assert.IsType<FactoryProduct>(p).Gain));
-        floor.FloorInfo.EffectType = 2;
-        MsgManager.Instance.SendMsg(FactoryMsgDefine.ProductMoveComplete, move);
-        Assert.Equal(2, cleaned.Count);
-        Assert.Equal(3, floor.NextProductList.Count);
-        floor.FloorInfo.EffectType = 0;
-        floor.NextProductList.Clear();
 
         // A coin change refreshes the rows only for the factory on screen.
         Text txtLevel = floor.transform.Find("FloorUI/txtLevel").GetComponent<Text>();

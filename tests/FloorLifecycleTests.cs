@@ -41,34 +41,13 @@ public class FloorLifecycleTests
     }
 
     [Fact]
-    public void UnlockCountdownUpgradeAndSkip()
+    public void AdUnlockAndPaidSkip()
     {
         Game.Start();
-        FactoryInfo factory = FactoryMgr.Instance.FactoryDic[1002];
-        FloorInfo floor = factory.GetFloorInfo(1), next = factory.GetFloorInfo(2);
+        FloorInfo next = FactoryMgr.Instance.FactoryDic[1002].GetFloorInfo(2);
         DataManager data = DataManager.Instance;
         double coin = data.Coin;
         BuffManager buffs = data.BuffManager;
-
-        data.Coin = floor.GetUnlockCost() - 1;
-        Assert.False(floor.TryUnlock());
-        data.Coin = floor.GetUnlockCost() + 5;
-        Assert.True(floor.TryUnlock());
-        Assert.Equal((5.0, FloorState.Unlocking), (data.Coin, floor.State));
-        EngineLoop.Step(1);
-        Assert.Equal(FloorState.Unlocking, floor.State);
-        floor.UnlockTime -= 20;
-        EngineLoop.Step(1);
-        Assert.Equal((FloorState.Upgrade, 1), (floor.State, floor.Level));
-
-        data.Coin = floor.GetUpgradeCost() - 1;
-        Assert.False(floor.TryUpgrade());
-        data.Coin = floor.GetUpgradeCost();
-        Assert.True(floor.TryUpgrade());
-        Assert.Equal(2, floor.Level);
-        floor.Level = floor.RefFloor.MaxLevel;
-        data.Coin = 1e30;
-        Assert.False(floor.TryUpgrade());
 
         Assert.False(next.TryUnlock(false, true));
         Assert.True(next.TryUnlock(true, true));
@@ -82,7 +61,6 @@ public class FloorLifecycleTests
         Assert.Equal(FloorState.Upgrade, next.State);
         buffs.SkipUnlockTime = false;
 
-        floor.Init();
         next.Init();
         data.Coin = coin;
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");

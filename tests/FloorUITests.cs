@@ -43,6 +43,9 @@ public class FloorUITests
         Assert.Equal(1, imgFill.fillAmount);
         Assert.Equal("Lv.1", txtLevel.text);
         Assert.True(btnUpgrade.activeSelf);
+        DataManager.Instance.Coin = info.GetUpgradeCost() - 1;
+        btnUpgrade.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("Lv.1", txtLevel.text);
         DataManager.Instance.Coin = info.GetUpgradeCost();
         btnUpgrade.GetComponent<Button>().onClick.Invoke();
         Assert.Equal("Lv.2", txtLevel.text);

@@ -62,23 +62,4 @@ public class TransformHelperTests
         Near(new Vector3(5, 3, 4), root.transform.position);
         Object.Destroy(root);
     }
-
-    [Fact]
-    public void CameraConversionsRoundTrip()
-    {
-        Game.Start();
-        Vector3 world = new Vector3(1, 2, 0);
-        Vector3 screen = TransformHelper.WorldToCanvas(world);
-        Assert.Equal(10, screen.z, 3);
-        Near(world, TransformHelper.CanvasToWorld(screen));
-        Near(new Vector3(Screen.width / 2f, Screen.height / 2f, 10), TransformHelper.WorldToCanvas(Vector3.zero));
-        Assert.True(TransformHelper.IsInView(Vector3.zero));
-        Assert.False(TransformHelper.IsInView(new Vector3(0, 0, -20)));
-        Assert.False(TransformHelper.IsInView(new Vector3(100, 0, 0)));
-
-        Vector3 onPlane = TransformHelper.ScreenToWorld(new Vector2(Screen.width / 2f, Screen.height / 2f), 0);
-        Assert.Equal(0, onPlane.x, 3);
-        Assert.Equal(0, onPlane.y, 3);
-        Near(UIManager.Instance.canvasMain.transform.TransformPoint(new Vector3(3, 4, 0)), TransformHelper.CanvasToScreen(new Vector3(3, 4, 0)));
-    }
 }

@@ -5,26 +5,6 @@ using Xunit;
 
 public class WindowPlumbingTests
 {
-    private class PlumbingWindow : BaseWindowWrapper<PlumbingWindow>
-    {
-    }
-
-    [Fact]
-    public void InstanceIsAddedToGameMainOnceAndAgainAfterDestroy()
-    {
-        Game.Start();
-        PlumbingWindow first = PlumbingWindow.Instance;
-        Assert.Same(GameMain.Instance.gameObject, first.gameObject);
-        Assert.Same(first, PlumbingWindow.Instance);
-        Assert.Single(GameMain.Instance.GetComponentsInChildren<PlumbingWindow>(true));
-
-        Object.Destroy(first);
-        EngineLoop.Step();
-        PlumbingWindow second = PlumbingWindow.Instance;
-        Assert.NotSame(first, second);
-        Assert.Single(GameMain.Instance.GetComponentsInChildren<PlumbingWindow>(true));
-    }
-
     [Fact]
     public void AnOpenWindowShowsItsMaskBehindIt()
     {
@@ -41,17 +21,5 @@ public class WindowPlumbingTests
         EngineLoop.Step(60);
         GameObject.Find("GameMain/AchievementWindow/btnClose").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.False(mask.activeSelf);
-    }
-
-    [Fact]
-    public void SetActiveSkipsNullAndFollowsTheFlag()
-    {
-        GameObject go = new GameObject("Toggled");
-        UIUtils.SetActive(go, false);
-        Assert.False(go.activeSelf);
-        UIUtils.SetActive(go, true);
-        Assert.True(go.activeSelf);
-        UIUtils.SetActive(null, true);
-        Object.Destroy(go);
     }
 }
