@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// 功能解锁: each element condition is unlocked once its key is set in PlayerPrefs.
+/// 功能解锁: no table names what earns an element condition, so one that nothing has locked (its
+/// PlayerPrefs key unset) counts as unlocked.
 /// </summary>
 public class UnlockSystem : Singleton<UnlockSystem>
 {
@@ -14,7 +15,7 @@ public class UnlockSystem : Singleton<UnlockSystem>
 
     public bool ElementConditionUnlocked(int id)
     {
-        return PlayerPrefs.GetInt(string.Format(ELEMENT_CONDITION_KEY, id)) == 1;
+        return PlayerPrefs.GetInt(string.Format(ELEMENT_CONDITION_KEY, id), 1) == 1;
     }
 
     public bool IsUnlockAchievementBtn()

@@ -60,9 +60,10 @@ public class BottomHudTests
         MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
         Assert.Equal(Vector3.one, tip.localScale);
         Assert.Equal(Language.GetContent(LanguageKey.LK_02), Hud.Text("BottomPanel/BtnAchievement/AchTip/TxtAchTip"));
+        // Not yet reached, the first achievement shows its hint.
         first.CurValue = 0;
         MsgManager.Instance.SendMsg((int) EventEnum.EventAchievementProfitChange);
-        Assert.Equal(Vector3.zero, tip.localScale);
+        Assert.Equal(Language.GetContent(LanguageKey.LK_11), Hud.Text("BottomPanel/BtnAchievement/AchTip/TxtAchTip"));
 
         Hud.Click("BottomPanel/BtnAchievement");
         Assert.True(AchievementWindow.Instance.IsOpen);

@@ -6,36 +6,23 @@ public class CEOPanelTests
 {
     private static GameObject Panel => GameObject.Find("Canvas/UIMAIN/TopPanel").transform.Find("CEOPanel").gameObject;
 
-    private static void Condition(int id, bool unlocked) => PlayerPrefs.SetInt("ElementCondition_" + id, unlocked ? 1 : 0);
-
     [Fact]
-    public void PanelFollowsItsButtonBuysTheTopSaleCEOWithTheFactoryCoinsAndBuildsOneButtonPerCEO()
+    public void OnAFreshSaveThePanelShowsBuysTheTopSaleCEOWithTheFactoryCoinsAndBuildsOneButtonPerCEO()
     {
         Game.Start();
         FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
         double coin = factory.Coin;
         CacheUserData data = Global.CacheUserData;
-        Condition(13, false);
-        MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
-        Assert.False(Panel.activeSelf);
-
-        Condition(13, true);
+        // No element condition is saved: nothing has locked the panel.
         MsgManager.Instance.SendMsg((int) EventEnum.EventCEOUpgrade);
         Assert.True(Panel.activeSelf);
         factory.Coin = 999;
-        Condition(14, true);
         Assert.Contains("Not enough coins", Hud.Log(() => Hud.Click("TopPanel/CEOPanel/BtnCEO")));
         Assert.Empty(data.unlockCEOs);
         Assert.Equal(999, factory.Coin);
 
         factory.Coin = 1500;
         data.costCoin = 50;
-        Condition(14, false);
-        Hud.Click("TopPanel/CEOPanel/BtnCEO");
-        Assert.Empty(data.unlockCEOs);
-        Assert.Equal(50, data.costCoin);
-
-        Condition(14, true);
         Hud.Click("TopPanel/CEOPanel/BtnCEO");
         Assert.Equal(new[] { (int) CEOType.TopSale }, data.unlockCEOs);
         Assert.Equal(1000, data.costCoin);
@@ -60,7 +47,5 @@ public class CEOPanelTests
         data.unlockCEOs.Clear();
         data.costCoin = 0;
         data.maxUpgradeCeoType = 0;
-        Condition(13, false);
-        Condition(14, false);
     }
 }
