@@ -5,9 +5,9 @@ public class GameMgr : Singleton<GameMgr> {
     public const float OFFLINE_TIME = 2 * 60 * 60f;
 
     /// <summary>
-    /// 计算离线收益: the total profit per second over the offline time.
+    /// 计算离线收益: the factories' income per second over the offline time, times the total profit.
     /// </summary>
     public float CalOfflineData() {
-        return UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit) * OFFLINE_TIME;
+        return (float) FactoryMgr.Instance.FactorysPerSecondIncome * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit) * OFFLINE_TIME;
     }
 }
