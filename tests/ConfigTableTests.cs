@@ -39,7 +39,7 @@ public class ConfigTableTests
         Assert.Equal((TipGuideType.Page, TipGuildShowType.Text, 15.5f, "icon_shop"), (guide.TipGuideType, guide.TipGuildShowType, guide.Time, guide.IconStr));
         Assert.Equal("Prices of dog food go up.", RefTipNews.GetRef(2).Desc);
         RefUpgrade upgrade = RefUpgrade.GetRef(2);
-        Assert.Equal((UpgradeType.WheelUpgrade, 200, 2f, ProfitType.GiftProfit, 10, 1.3f), (upgrade.UpgradeType, upgrade.BaseCost, upgrade.Profit, upgrade.ProfitType, upgrade.Max, upgrade.GrindRate));
+        Assert.Equal((UpgradeType.Epic, 200, 2f, ProfitType.GiftProfit, 10, 1.3f), (upgrade.UpgradeType, upgrade.BaseCost, upgrade.Profit, upgrade.ProfitType, upgrade.Max, upgrade.GrindRate));
         Assert.Null(RefUpgrade.GetRef(99));
     }
 
