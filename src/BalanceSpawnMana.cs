@@ -1,14 +1,11 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// Keeps what has been spawned by rank.
+/// Spawns by rank: one animal at once on each working floor of the shown factory.
 /// </summary>
 public class BalanceSpawnMana : Singleton<BalanceSpawnMana>
 {
-    public List<ManaFloorInfo> spawnList = new List<ManaFloorInfo>();
-
     public void SpawnRank(ManaFloorInfo _info, SpawnType _type, bool _anim)
     {
-        spawnList.Add(_info);
+        foreach (FloorInfo floor in FactoryMgr.Instance.GetCurrentFactory().FloorInfoList)
+            if (floor.State == FloorState.Upgrade) floor.AddDog();
     }
 }

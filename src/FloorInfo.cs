@@ -485,12 +485,12 @@ public class FloorInfo
 	}
 
 	/// <summary>
-	/// Adds the next animal once GetSpeed() seconds, shortened by the conveyor's speed, have passed
-	/// since the last one.
+	/// Adds the next animal once GetSpeed() seconds, shortened by the conveyor's speed and the time
+	/// warp's multiple, have passed since the last one.
 	/// </summary>
 	public void Produce()
 	{
-		if (productInfoList.Count > 0 && Time.realtimeSinceStartup - productInfoList[productInfoList.Count - 1].SpawnTime < GetSpeed() / ConveyorSpeedMul)
+		if (productInfoList.Count > 0 && Time.realtimeSinceStartup - productInfoList[productInfoList.Count - 1].SpawnTime < GetSpeed() / ConveyorSpeedMul / TopPanelModel.Instance.multiple)
 		{
 			return;
 		}

@@ -31,10 +31,18 @@ public class ShopRowTests
         EngineLoop.Step(1800);
         Assert.Equal(pay, floor.AddCoin());
 
+        // Coins per 1,200 frames before the time-warp row (x3) and, once its animals ride in, after it.
+        double coin = floor.FactoryInfo.Coin;
+        EngineLoop.Step(1200);
+        double before = floor.FactoryInfo.Coin - coin;
         Hud.Click("BottomPanel/BtnShop");
         shop.Find("TimeWarpGroup/item_slow/btnFree").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Step(160);
         Assert.Equal("x3", Hud.Text("TopPanel/BtnMultiple/TxtMultiple"));
+        EngineLoop.Step(600);
+        coin = floor.FactoryInfo.Coin;
+        EngineLoop.Step(1200);
+        Assert.InRange((floor.FactoryInfo.Coin - coin) / before, 2.7, 3.3);
         Hud.Click("TopPanel/BtnMultiple");
         Assert.True(TimeWarpShown());
         Assert.Equal("默认加速恢复", TextOf(UIManager.Instance.Get("UI/TimeWarp").transform, "TimeWarpGroup/item_slow/txtTitle"));
