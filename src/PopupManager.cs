@@ -1,5 +1,8 @@
+using UnityEngine.UI;
+
 /// <summary>
-/// Opens a window by its EWindow name; a name with no window class shows its layout alone.
+/// Opens a window by its EWindow name; a name with no window class shows its layout alone, which
+/// its btnClose hides.
 /// </summary>
 public static class PopupManager
 {
@@ -14,7 +17,9 @@ public static class PopupManager
                 UpgradeWindow.Instance.Open();
                 break;
             default:
-                UIManager.Instance.ShowObject("UI/" + _window);
+                Button btnClose = UIManager.Instance.ShowObject("UI/" + _window).transform.Find("btnClose").GetComponent<Button>();
+                btnClose.onClick.RemoveAllListeners();
+                btnClose.onClick.AddListener(() => UIManager.Instance.HideObject("UI/" + _window));
                 break;
         }
     }

@@ -47,6 +47,12 @@ public class ShopRowTests
         Assert.True(TimeWarpShown());
         Assert.Equal("默认加速恢复", TextOf(UIManager.Instance.Get("UI/TimeWarp").transform, "TimeWarpGroup/item_slow/txtTitle"));
 
+        // The shop that BtnShop opens closes by its btnClose.
+        Hud.Click("BottomPanel/BtnShop");
+        Assert.True(shop.gameObject.activeSelf);
+        GameObject.Find("Canvas/SHOP(Clone)/btnClose").GetComponent<Button>().onClick.Invoke();
+        Assert.False(shop.gameObject.activeSelf);
+
         UIManager.Instance.HideObject("UI/TimeWarp");
         TopPanelModel.Instance.multiple = 1;
         TopPanelModel.Instance.timeSpeedInfo = null;
