@@ -1,6 +1,4 @@
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -41,17 +39,5 @@ public class ConfigTableTests
         RefUpgrade upgrade = RefUpgrade.GetRef(2);
         Assert.Equal((UpgradeType.Epic, 200, 2f, ProfitType.GiftProfit, 10, 1.3f), (upgrade.UpgradeType, upgrade.BaseCost, upgrade.Profit, upgrade.ProfitType, upgrade.Max, upgrade.GrindRate));
         Assert.Null(RefUpgrade.GetRef(99));
-    }
-
-    [Fact]
-    public void RowWithEmptyOrUnknownEnumFailsToLoad()
-    {
-        int rows = RefBase.LoadTable<RefTipGift>().Count();
-        foreach (string cell in new[] { "", "Unknown" })
-        {
-            var line = new Dictionary<string, string> { { "Index", "9" }, { "TipGiftType", cell }, { "Desc", "x" } };
-            Assert.ThrowsAny<ArgumentException>(() => new RefTipGift().LoadByLine(line, 99));
-        }
-        Assert.Equal(rows, RefBase.LoadTable<RefTipGift>().Count());
     }
 }

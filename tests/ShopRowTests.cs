@@ -19,7 +19,7 @@ public class ShopRowTests
         Assert.False(TimeWarpShown());
 
         Hud.Click("BottomPanel/BtnShop");
-        Transform shop = UIManager.Instance.Get("UI/SHOP").transform;
+        Transform shop = GameObject.Find("Canvas/SHOP(Clone)").transform;
         Assert.Equal("$9.99", TextOf(shop, "BoostGroup/item_x1000/txtPrice"));
         Assert.Equal("FREE", TextOf(shop, "BoostGroup/item_x2/txtPrice"));
         Assert.Equal("Critical x500 for 30 s", TextOf(shop, "TimeWarpGroup/item_crittotal/txtTitle"));
