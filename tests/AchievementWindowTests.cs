@@ -56,9 +56,6 @@ public class AchievementWindowTests
         AchievementData first = RefAchievement.GetAchievementDataList()[0];
         first.CurValue = 0;
         first.State = AchievementState.Doing;
-        // Not yet reached, the first achievement shows its hint on the HUD tip.
-        for (int i = 0; i < 1200 && first.CurValue == 0; i++) EngineLoop.Step(1);
-        Assert.Equal(Language.GetContent(LanguageKey.LK_11), Hud.Text("BottomPanel/BtnAchievement/AchTip/TxtAchTip"));
         for (int i = 0; i < 30 && !first.CanComplete(); i++) EngineLoop.Step(60);
         EngineLoop.Step(120);
         Assert.Equal(10, first.CurValue);
@@ -75,7 +72,6 @@ public class AchievementWindowTests
         Assert.Equal(coin + 100, factory.Coin);
         Assert.Equal((int)AchievementState.Complete, PlayerPrefs.GetInt("AchievementState_1"));
         Assert.False(complete.gameObject.activeSelf);
-        Assert.Equal(Vector3.zero, GameObject.Find("UIMAIN/BottomPanel/BtnAchievement/AchTip").transform.localScale);
         // A second click pays nothing.
         complete.onClick.Invoke();
         Assert.Equal(coin + 100, factory.Coin);

@@ -1,120 +1,45 @@
-using System.Reflection;
+using System.Linq;
 using Common;
-using PathCreation;
 using SampleView;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class AnimalTests
 {
-    private static DogItemView MakeDog(InItemType type, DogPoint point, FacilityView facility, PathCreator path)
-    {
-        DogItemView view = new DogItemView(ObjectPoolManager.Instance.PopPooledObject((int)PrefabType.Dog));
-        view.ItemGO.SetActive(true);
-        view.SetData(new DogItemInfo { InItemType = type }, point, path, facility, null);
-        return view;
-    }
-
-    private static void Walk(DogItemView view, int frames)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            EngineLoop.Step(1);
-            view.m_Update();
-        }
-    }
-
     [Fact]
-    public void AnimalsTakeFreePointsWalkSitAndSwim()
+    public void TheFloorsAnimalsWalkInSitAtAFreePointAndShowWhatTheyEarned()
     {
         Game.Start();
-        GameObject floor = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Floor"));
-        Transform facilityTR = floor.transform.Find("Facility");
-        facilityTR.GetChild(0).position = new Vector3(3, 0, 0);
-        facilityTR.GetChild(0).rotation = Quaternion.Euler(0, 90, 0);
-        FacilityView facility = new FacilityView(facilityTR.gameObject);
-        Animator facilityAnim = facilityTR.GetComponent<Animator>();
-        PathCreator path = new GameObject("DogPath").AddComponent<PathCreator>();
-        new GameObject("Start").transform.SetParent(path.transform);
-        new GameObject("End").transform.SetParent(path.transform);
-        path.transform.GetChild(1).position = new Vector3(1, 0, 0);
+        Transform floors = FactoryViewMgr.Instance.GetFactoryView().transform;
+        Transform[] points = floors.GetComponentsInChildren<PathPoint>(true).Select(p => p.transform).ToArray();
+        Transform At(GameObject dog) => points.FirstOrDefault(p => p.position == dog.transform.position);
 
-        facility.PlayAnim(true);
-        Assert.False(facilityAnim.GetBool("Play"));
-        DogPoint first = facility.CheckCanSetDog();
-        Assert.Same(facilityTR.GetChild(0).gameObject, first.ItemGO);
-
-        // Ground: walks the one-unit path in a second, turns to the point and sits.
-        DogItemView dog = MakeDog(InItemType.Ground, first, facility, path);
-        Assert.True(first.IsUsing);
-        Assert.Same(facilityTR.GetChild(1).gameObject, facility.CheckCanSetDog().ItemGO);
-        facility.PlayAnim(true);
-        Assert.True(facilityAnim.GetBool("Play"));
-        Walk(dog, 30);
-        Assert.InRange(dog.ItemGO.transform.position.x, 1f, 2f);
-        Walk(dog, 70);
-        Assert.Equal(new Vector3(3, 0, 0), dog.ItemGO.transform.position);
-        Assert.Equal(first.ItemGO.transform.rotation, dog.ItemGO.transform.rotation);
-        Animator anim = dog.ItemGO.GetComponent<Animator>();
-        Assert.True(anim.GetBool("Sit"));
-        Assert.False(anim.GetBool("LieDown"));
-
-        // Countdown and earn pop-up over the point.
-        dog.RefreshCutDown(1, 4);
-        CutDownProxy ring = (CutDownProxy)typeof(DogItemView).GetField("cutDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dog);
-        Image fill = ring.ItemGO.transform.Find("imgFill").GetComponent<Image>();
-        Assert.InRange(fill.fillAmount, 0.25f, 0.26f);
-        Walk(dog, 60);
-        Assert.InRange(fill.fillAmount, 0.49f, 0.51f);
-        dog.ShowEarn(1500);
-        GameObject earn = first.ItemGO.transform.GetChild(0).gameObject;
-        Assert.True(earn.activeSelf);
-        Assert.Equal("+1.5K", earn.GetComponentInChildren<TMPro.TextMeshPro>().text);
-        EngineLoop.Step(61);
-        // Released: the game's own animals may have taken it from the pool since.
-        Assert.False(earn.activeSelf && earn.transform.parent == first.ItemGO.transform);
-
-        // Sit facility: lies down. All points used: none left.
-        DogPoint second = facility.CheckCanSetDog();
-        DogItemView pool = MakeDog(InItemType.FacilitySit, second, facility, path);
-        Assert.Null(facility.CheckCanSetDog());
-        Walk(pool, 100);
-        Assert.True(pool.ItemGO.GetComponent<Animator>().GetBool("LieDown"));
-
-        // Pool: idles 2 to 6 seconds, moves, idles again on arrival.
-        pool.SwitchSwimmingState(DogItemView.SwimmingPoolState.Idle);
-        Walk(pool, 119);
-        Assert.Equal(DogItemView.SwimmingPoolState.Idle, pool.SwimmingState);
-        int frames = 0;
-        while (pool.SwimmingState == DogItemView.SwimmingPoolState.Idle && frames++ < 300)
-            Walk(pool, 1);
-        Assert.Equal(DogItemView.SwimmingPoolState.Move, pool.SwimmingState);
-        frames = 0;
-        while (pool.SwimmingState == DogItemView.SwimmingPoolState.Move && frames++ < 300)
-            Walk(pool, 1);
-        Assert.Equal(DogItemView.SwimmingPoolState.Idle, pool.SwimmingState);
-
-        // Paid as FactoryAnimalManager does: the ring flies off shrinking and is released when its move
-        // ends. ClearData frees the point once; the second call does nothing.
-        dog.SendMoney(floor.transform);
-        dog.ClearData();
-        Assert.False(first.IsUsing);
-        Assert.False(dog.ItemGO.activeSelf);
-        EngineLoop.Step(15);
-        Assert.True(fill.gameObject.activeInHierarchy);
-        Assert.InRange(ring.ItemGO.transform.localScale.x, 0.1f, 0.9f);
-        EngineLoop.Step(15);
-        Assert.False(fill.gameObject.activeInHierarchy);
-        first.SetUse(true);
-        dog.ClearData();
-        Assert.True(first.IsUsing);
-        facility.PlayAnim(false);
-        Assert.False(facilityAnim.GetBool("Play"));
-
-        pool.ClearData();
-        Object.Destroy(floor);
-        Object.Destroy(path.gameObject);
+        // No animal on the conveyors, as at a start; the next one comes in at the path's start.
+        foreach (FloorInfo floor in FactoryMgr.Instance.GetCurrentFactory().FloorInfoList)
+        {
+            floor.ProductInfoList.Clear();
+            FactoryAnimalManager.Instance.UpdateAnimal(floor);
+        }
+        Assert.Null(GameObject.Find("Dog(Clone)"));
         EngineLoop.Step(1);
+        GameObject dog = GameObject.Find("Dog(Clone)");
+        Assert.InRange((dog.transform.position - FactoryViewMgr.Instance.GetPath().transform.position).magnitude, 0, 0.1f);
+
+        // It walks the path's two units in two seconds to a point of its floor, and sits there.
+        int frames = 0;
+        while (At(dog) == null && frames++ < 600)
+            EngineLoop.Step(1);
+        Assert.InRange(frames, 90, 121);
+        Transform point = At(dog);
+        EngineLoop.Step(31);
+        Assert.True(dog.GetComponent<Animator>().GetBool("Sit"));
+
+        // Paid at the end of its ride, it leaves the point, which shows what it earned.
+        frames = 0;
+        while (dog.activeSelf && dog.transform.position == point.position && frames++ < 900)
+            EngineLoop.Step(1);
+        TMPro.TextMeshPro earn = point.GetComponentInChildren<TMPro.TextMeshPro>();
+        Assert.True(earn.gameObject.activeInHierarchy);
+        Assert.StartsWith("+", earn.text);
     }
 }

@@ -21,7 +21,16 @@ public class CutDownProxyTests
         proxy.Refresh(3, 4);
         Assert.Equal(0.75f, go.transform.Find("imgFill").GetComponent<Image>().fillAmount);
 
+        // Sent off, it flies shrinking and goes back to the pool when its move ends.
+        proxy.SendMoney(Camera.main.transform);
+        EngineLoop.Step(15);
+        Assert.True(go.activeSelf);
+        Assert.InRange(go.transform.localScale.x, 0.1f, 1.9f);
+        EngineLoop.Step(16);
+        Assert.False(go.activeSelf);
+
         // Released in the middle of its move, the ring is left where its next user puts it, at its scale.
+        go.SetActive(true);
         proxy.SendMoney(Camera.main.transform);
         EngineLoop.Step(5);
         proxy.Release();
