@@ -14,6 +14,8 @@ public class AchievementWindowTests
         Game.Start();
         FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
         double coin = factory.Coin;
+        // Another test's coins may have popped the milestone up already.
+        if (AchievementWindow.Instance.IsOpen) AchievementWindow.Instance.Close();
         // An open window that also holds a list must not be taken for this one's.
         PopupManager.Popup(EWindow.UPGRADE, true);
         DataManager2020Mgr.Instance.WorldMoneyMgr.isHasCompleteOpen[(int)FactoryType.Ground] = false;
@@ -23,11 +25,16 @@ public class AchievementWindowTests
         Assert.StartsWith("Candy Factory reached a profit of ", TextAt("CompletePanel/txtTip").text);
         GameObject.Find(Win + "CompletePanel/btnOK").GetComponent<Button>().onClick.Invoke();
         Assert.False(panel.activeSelf);
+        // The list fills a moment later, with the progress at that moment (animals keep paying).
+        AchievementData second = RefAchievement.GetAchievementDataList()[1];
+        int before = second.CurValue;
         EngineLoop.Step(60);
         AchievementView[] cells = GameObject.Find(Win + "SR/Content").GetComponentsInChildren<AchievementView>(false);
         Assert.Equal(3, cells.Length);
         Assert.Equal("Make 50 products", cells[1].transform.Find("txtDesc").GetComponent<Text>().text);
-        Assert.Equal(RefAchievement.GetAchievementDataList()[1].CurValue + "/50", cells[1].transform.Find("txtFill").GetComponent<Text>().text);
+        string[] fill = cells[1].transform.Find("txtFill").GetComponent<Text>().text.Split('/');
+        Assert.Equal("50", fill[1]);
+        Assert.InRange(int.Parse(fill[0]), before, second.CurValue);
 
         GameObject.Find(Win + "btnClose").GetComponent<Button>().onClick.Invoke();
         Assert.False(AchievementWindow.Instance.IsOpen);

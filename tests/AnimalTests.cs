@@ -15,7 +15,7 @@ public class AnimalTests
         Transform At(GameObject dog) => points.FirstOrDefault(p => p.position == dog.transform.position);
 
         // No animal on the conveyors, as at a start; the next one comes in at the path's start.
-        foreach (FloorInfo floor in FactoryMgr.Instance.GetCurrentFactory().FloorInfoList)
+        foreach (FloorInfo floor in FactoryMgr.Instance.FactoryDic.Values.SelectMany(factory => factory.FloorInfoList))
         {
             floor.ProductInfoList.Clear();
             FactoryAnimalManager.Instance.UpdateAnimal(floor);

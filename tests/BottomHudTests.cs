@@ -31,6 +31,7 @@ public class BottomHudTests
         player.currFloor = 0;
         player.keyNum = 0;
         next.Init();
+        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
     }
 
     [Fact]

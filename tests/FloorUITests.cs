@@ -66,6 +66,7 @@ public class FloorUITests
         DataManager.Instance.Coin = gold;
         info.PrestigeLv = 0;
         info.Init();
+        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
         view.UpdataFactoryView();
     }
 }

@@ -64,6 +64,7 @@ public class SaveGameTests
         second = factory.GetFloorInfo(1);
         (second.Level, second.PrestigeLv, second.UnlockTime) = (0, 0, 0);
         second.RefreshState();
+        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
         Application.Quit();
         EngineLoop.Step(1);
     }
