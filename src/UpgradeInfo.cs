@@ -14,6 +14,7 @@ public class UpgradeInfo {
 
     //等级
     private const string UPGRADE_LV_KEY = "{0}_UpgradeLv";
+    private string LvKey => string.Format(UPGRADE_LV_KEY, refUpgrade.Index);
     /// <summary>
     /// InitData reads this back from UPGRADE_LV_KEY. The setter does no range check against maxLv.
     /// </summary>
@@ -37,7 +38,7 @@ public class UpgradeInfo {
     }
 
     private void InitData() {
-        Lv = PlayerPrefs.GetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index));
+        Lv = PlayerPrefs.GetInt(LvKey);
         if (Lv > 0) {
             SetProfit();
         }
@@ -238,7 +239,7 @@ public class UpgradeInfo {
             CurrencyMgr.Instance.MinusCoin(GetCost());
         }
         Lv++;
-        PlayerPrefs.SetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index), Lv);
+        PlayerPrefs.SetInt(LvKey, Lv);
         SetProfit();
         MsgManager.Instance.SendMsg((int)EventEnum.EventGameUpgradeBuyChange, (CastingType)refUpgrade.UpgradeType);
     }
@@ -302,7 +303,7 @@ public class UpgradeInfo {
     //重置
     public void ResetAll() {
         // Only the level is reset, the saved one too.
-        PlayerPrefs.SetInt(string.Format(UPGRADE_LV_KEY, refUpgrade.Index), 0);
+        PlayerPrefs.SetInt(LvKey, 0);
         InitData();
     }
 
