@@ -16,7 +16,8 @@ public class UpgradeInfo {
     private const string UPGRADE_LV_KEY = "{0}_UpgradeLv";
     private string LvKey => string.Format(UPGRADE_LV_KEY, refUpgrade.Index);
     /// <summary>
-    /// InitData reads this back from UPGRADE_LV_KEY. The setter does no range check against maxLv.
+    /// InitData reads this back from UPGRADE_LV_KEY; UpgradeMgr.RefreshProfit works the profits out
+    /// from it. The setter does no range check against maxLv.
     /// </summary>
     private int m_Lv;
 
@@ -39,9 +40,6 @@ public class UpgradeInfo {
 
     private void InitData() {
         Lv = PlayerPrefs.GetInt(LvKey);
-        if (Lv > 0) {
-            SetProfit();
-        }
     }
 
     #endregion
@@ -137,8 +135,9 @@ public class UpgradeInfo {
 
     //获取这个系统拿到的金币加成(折现)
     public float GetProfit(int _lv = 0) {
-        // profit = profit[0] * profitRate^(Lv+_lv+1) * mix bonus * state bonus * TotalProfit. A
-        // positive _lv previews a higher level; for example, 1 gives the next level's profit.
+        // profit = profit[0] * profitRate^(Lv+_lv+1) * mix bonus * state bonus * TotalProfit (a
+        // TotalProfit row's own profit leaves TotalProfit out). A positive _lv previews a higher
+        // level; for example, 1 gives the next level's profit.
         float profit = refUpgrade.Profit * Mathf.Pow(refUpgrade.ProfitRate, Lv + _lv + 1);
         switch (refUpgrade.UpgradeType) {
             case UpgradeType.FloorUpgrade:
@@ -179,7 +178,7 @@ public class UpgradeInfo {
                 break;
         }
 
-        return profit * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit);
+        return profit * (refUpgrade.ProfitType == ProfitType.TotalProfit ? 1f : UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
     }
 
     //由详情直接转为string
@@ -224,7 +223,7 @@ public class UpgradeInfo {
                 break;
         }
 
-        return ProfitExchangeStr.ExchangeStr(profit * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
+        return ProfitExchangeStr.ExchangeStr(profit * (refUpgrade.ProfitType == ProfitType.TotalProfit ? 1f : UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit)));
     }
 
     //升级: 免费时消耗一次免费次数, 否则扣金币
@@ -240,21 +239,21 @@ public class UpgradeInfo {
         }
         Lv++;
         PlayerPrefs.SetInt(LvKey, Lv);
-        SetProfit();
+        UpgradeMgr.Instance.RefreshProfit();
         MsgManager.Instance.SendMsg((int)EventEnum.EventGameUpgradeBuyChange, (CastingType)refUpgrade.UpgradeType);
     }
 
-    //把收益写到按ProfitType读取它的本地收益系数
-    private void SetProfit() {
+    //把收益乘到按ProfitType读取它的本地收益系数, 同类的行相乘
+    public void SetProfit() {
         switch (refUpgrade.ProfitType) {
             case ProfitType.NewProfit:
-                DataMgr.localData.newProfit = GetProfit();
+                DataMgr.localData.newProfit *= GetProfit();
                 break;
             case ProfitType.GiftProfit:
-                DataMgr.localData.giftProfit = GetProfit();
+                DataMgr.localData.giftProfit *= GetProfit();
                 break;
             case ProfitType.TotalProfit:
-                DataMgr.localData.profit = GetProfit();
+                DataMgr.localData.profit *= GetProfit();
                 break;
         }
     }

@@ -34,6 +34,17 @@ public class UpgradeMgr : Singleton<UpgradeMgr> {
             info.Init(row);
             upgradeDic[row.UpgradeType].Add(info);
         }
+        RefreshProfit();
+    }
+
+    //按已存等级重算本地收益系数: 先乘TotalProfit的行, 其余行的收益再带上它
+    public void RefreshProfit() {
+        DataMgr.localData.newProfit = DataMgr.localData.giftProfit = DataMgr.localData.profit = 1f;
+        foreach (ProfitType type in new[] { ProfitType.TotalProfit, ProfitType.GiftProfit, ProfitType.NewProfit }) {
+            foreach (List<UpgradeInfo> list in upgradeDic.Values) {
+                list.FindAll(info => info.Lv > 0 && info.refUpgrade.ProfitType == type).ForEach(info => info.SetProfit());
+            }
+        }
     }
 
     #region 获取升级系统

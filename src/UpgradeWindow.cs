@@ -119,8 +119,9 @@ public class UpgradeWindow : BaseWindowWrapper<UpgradeWindow>
         }
         else if (castingType == CastingType.Epic)
         {
-            // 史诗装备刷新
+            // 史诗装备刷新; its TotalProfit rows change the common rows' profit too
             epic.Refresh();
+            common.Refresh();
         }
     }
     

@@ -13,7 +13,6 @@ public class UpgradeTests
     {
         Game.Start();
         double gold = CurrencyMgr.Instance.Gold;
-        float giftProfit = DataMgr.localData.giftProfit;
         CurrencyMgr.Instance.Gold = 0;
         Hud.Click("BottomPanel/BtnUpgrade");
         EngineLoop.Step(1);
@@ -43,11 +42,24 @@ public class UpgradeTests
         Click("TopToggle/EpicButton");
         Assert.Null(GameObject.Find(Panel + "CommonUpgradePanel"));
         Assert.Equal("Better floors", TextAt("EpicUpgradePanel/SR/Content/Node(Clone)/Text_Name"));
+        // A TotalProfit row raises the gift row's profit too; a start works out the same values.
+        CurrencyMgr.Instance.AddCoin(UpgradeMgr.Instance.GetTypeList(UpgradeType.Epic)[0].GetCost());
+        Click("EpicUpgradePanel/SR/Content/Node(Clone)/Button_Upgrade");
         Assert.NotNull(GameObject.Find(Panel + "EpicUpgradePanel").GetComponentInChildren<WStackWarning>());
         Click("TopToggle/CommonButton");
         EngineLoop.Step(1);
         Assert.NotNull(GameObject.Find(Panel + "CommonUpgradePanel").GetComponentInChildren<WStackWarning>());
         Assert.Single(GameObject.Find("GameMain/UpgradeWindow").GetComponentsInChildren<WStackWarning>(true));
+        float total = UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit);
+        float gift = UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit);
+        string shown = TextAt(Row + "Text_Progress");
+        Assert.True(total > 1);
+        Assert.Equal(info.GetProfit(), gift);
+        Assert.Equal("x" + info.GetProfitStr(), shown);
+        UpgradeMgr.Instance.Init();
+        Assert.Equal(total, UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
+        Assert.Equal(gift, UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit));
+        Assert.Equal(shown, "x" + UpgradeMgr.Instance.GetTypeList(UpgradeType.Common)[0].GetProfitStr());
 
         Click("CommonUpgradePanel/TopPart/BtnTitle");
         Assert.True(BattleWindow.Instance.IsOpen);
@@ -55,7 +67,9 @@ public class UpgradeTests
         Click("UpgradeTitle/BtnClose");
         Assert.False(UpgradeWindow.Instance.IsOpen);
         CurrencyMgr.Instance.Gold = gold;
-        DataMgr.localData.giftProfit = giftProfit;
+        UpgradeMgr.Instance.GetTypeList(UpgradeType.Common)[0].ResetAll();
+        UpgradeMgr.Instance.GetTypeList(UpgradeType.Epic)[0].ResetAll();
+        UpgradeMgr.Instance.Init();
     }
 
     private static string TextAt(string path) => GameObject.Find(Panel + path).GetComponent<Text>().text;
