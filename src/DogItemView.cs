@@ -490,7 +490,7 @@ public class DogItemView
 
         earnProxyList = null;
 
-        skinRoot.GetChild(0).SetParent(null);
+        GameObject.Destroy(skinRoot.GetChild(0).gameObject);
 
         ItemGO.SetActive(false);
     }

@@ -34,12 +34,21 @@ public class AnimalTests
         EngineLoop.Step(31);
         Assert.True(dog.GetComponent<Animator>().GetBool("Sit"));
 
-        // Paid at the end of its ride, it leaves the point, which shows what it earned.
+        // Paid at the end of its ride, it leaves the point, which shows what it earned, and its skin
+        // goes with it.
+        GameObject skin = dog.transform.Find("SkinRoot").GetChild(0).gameObject;
         frames = 0;
         while (dog.activeSelf && dog.transform.position == point.position && frames++ < 900)
             EngineLoop.Step(1);
         TMPro.TextMeshPro earn = point.GetComponentInChildren<TMPro.TextMeshPro>();
         Assert.True(earn.gameObject.activeInHierarchy);
         Assert.StartsWith("+", earn.text);
+        EngineLoop.Step(1);
+        Assert.True(skin == null);
+
+        // Reused, the animal walks in before it sits.
+        while (!dog.activeSelf && frames++ < 1800)
+            EngineLoop.Step(1);
+        Assert.False(dog.GetComponent<Animator>().GetBool("Sit"));
     }
 }

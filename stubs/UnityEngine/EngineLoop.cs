@@ -97,6 +97,7 @@ namespace UnityEngine
             if (root.m_Destroyed) return;
             foreach (Component c in root.m_Components.ToArray())
                 if (c is MonoBehaviour mb) mb.RefreshState();
+                else if (c is Animator animator && !root.activeInHierarchy) animator.ResetParameters();
             foreach (Transform child in root.transform.m_Children.ToArray()) RefreshHierarchy(child.gameObject);
         }
 
