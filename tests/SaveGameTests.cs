@@ -6,8 +6,8 @@ using Xunit;
 public class SaveGameTests
 {
     // The next start, as far as a save reaches: the scene's factories shown as built and no animals
-    // on screen, then GameMain.Awake's inits of the factories and their views (a second scene can't
-    // stand beside the first in one process).
+    // on screen, then GameMain.Awake's inits of the best score, the factories and their views (a second
+    // scene can't stand beside the first in one process).
     private static FactoryInfo Restart()
     {
         Transform views = GameObject.Find("Factory").transform;
@@ -18,6 +18,7 @@ public class SaveGameTests
             floor.ProductInfoList.Clear();
             FactoryAnimalManager.Instance.UpdateAnimal(floor);
         }
+        ScoreMgr.Instance.Init();
         FactoryMgr.Instance.Clear();
         FactoryMgr.Instance.Init();
         FactoryViewMgr.Instance.Clear();
@@ -26,7 +27,7 @@ public class SaveGameTests
     }
 
     [Fact]
-    public void QuitKeepsFloorsAndCoinsAndTheNextStartPaysTheTimeAway()
+    public void QuitKeepsFloorsCoinsAndBestScoreAndTheNextStartPaysTheTimeAway()
     {
         Game.Start();
         FactoryInfo factory = FactoryMgr.Instance.FactoryDic[1001];
@@ -42,6 +43,8 @@ public class SaveGameTests
         (int level, int prestige, long unlockTime) = (second.Level, second.PrestigeLv, second.UnlockTime);
         Assert.Equal((1, 1), (level, prestige));
         double coin = factory.Coin;
+        int best = ScoreMgr.Instance.BestScore;
+        ScoreMgr.Instance.BestScore = best + 100;
 
         // The Player's quit saves; the time of the save is set an hour back.
         Application.Quit();
@@ -50,6 +53,7 @@ public class SaveGameTests
         factory = Restart();
         second = factory.GetFloorInfo(1);
         Assert.Equal((FloorState.Upgrade, level, prestige, unlockTime), (second.State, second.Level, second.PrestigeLv, second.UnlockTime));
+        Assert.Equal(best + 100, ScoreMgr.Instance.BestScore);
         double income = FactoryMgr.Instance.FactorysPerSecondIncome;
         Assert.InRange(factory.Coin, coin + 3600 * income, coin + 3610 * income);
 
@@ -60,7 +64,9 @@ public class SaveGameTests
         factory = Restart();
         Assert.Equal(coin, factory.Coin);
 
-        // The second floor goes back to locked, and that is saved for the other tests.
+        // The second floor goes back to locked and the best score to what it was, and that is saved for
+        // the other tests.
+        ScoreMgr.Instance.BestScore = best;
         second = factory.GetFloorInfo(1);
         (second.Level, second.PrestigeLv, second.UnlockTime) = (0, 0, 0);
         second.RefreshState();
