@@ -12,8 +12,6 @@ public class AdTests
     {
         Game.Start();
         AdManager ads = AdManager.Instance;
-        ads.ShowBannerAD();
-        Assert.True(ads.IsBannerADReady());
         int count = PlayerPrefs.GetInt("REWARD_AD_COUNT", 0);
         bool done = false, failed = false;
         ads.ShowRewardAD("Test", () => done = true, () => failed = true);

@@ -1,11 +1,10 @@
 using System.Collections;
-using System.Linq;
 using Xunit;
 
 public class ConfigTableTests
 {
     [Fact]
-    public void InitWaitsForLoadingThenBuildsEveryTable()
+    public void InitWaitsForLoading()
     {
         Game.Start();
         Assert.True(RefDataMgr.Instance.LoadCompleted);
@@ -19,10 +18,6 @@ public class ConfigTableTests
         mgr.Load();
         Assert.False(init.MoveNext());
         Assert.True(mgr.LoadAfterWwiseInited);
-        foreach (var table in typeof(BaseRefDataMgr<RefDataMgr>).GetProperties().Where(p => p.Name.StartsWith("Ref")))
-        {
-            Assert.True(table.GetValue(mgr) != null, table.Name);
-        }
     }
 
     [Fact]

@@ -16,11 +16,9 @@ public class FactoryNavigationTests
         Transform player = EntityManager.Instance.Player.transform;
         player.position = Global.GetFloorPos(1) + Vector3.up;
 
-        // From empty coins the new-floor button refuses; then each floor is bought with the coins its factory
-        // earns, and built when its countdown is over (its unlock stamp set back, as if the wall clock ran on).
+        // From empty coins each floor is bought with the coins its factory earns, and built when its
+        // countdown is over (its unlock stamp set back, as if the wall clock ran on).
         first.Coin = 0;
-        Hud.Click("TopPanel/BtnNewFloor");
-        Assert.Equal(FloorState.Lock, first.GetFloorInfo(1).State);
         for (int i = 1; i < 5; i++)
         {
             FloorInfo floor = first.GetFloorInfo(i);

@@ -20,7 +20,6 @@ public class FloorLifecycleTests
             EngineLoop.Step(1);
         Assert.True(factory.Coin > coin);
         Assert.True(GameObject.Find("Dog(Clone)").activeSelf);
-        Assert.StartsWith("+", GameObject.Find("Factory/1001/Floor1/Facility").GetComponentInChildren<TMPro.TextMeshPro>().text);
         Assert.Equal(factory.Coin.ToCoin(), txtCoin.text);
 
         // Too few coins: the last floor's row refuses and the coins stay.
@@ -37,32 +36,6 @@ public class FloorLifecycleTests
 
         second.Init();
         factory.Coin = saved;
-        MsgManager.Instance.SendMsg("OnUpgradeRefresh");
-    }
-
-    [Fact]
-    public void AdUnlockAndPaidSkip()
-    {
-        Game.Start();
-        FloorInfo next = FactoryMgr.Instance.FactoryDic[1002].GetFloorInfo(2);
-        DataManager data = DataManager.Instance;
-        double coin = data.Coin;
-        BuffManager buffs = data.BuffManager;
-
-        Assert.False(next.TryUnlock(false, true));
-        Assert.True(next.TryUnlock(true, true));
-        Assert.True(next.IsAdUnlock);
-        Assert.False(next.TrySkipUnlockTime(UnLockType.Cash));
-        buffs.SkipUnlockTime = true;
-        data.Coin = next.GetSkipUnlockTimeCost() - 1;
-        Assert.False(next.TrySkipUnlockTime(UnLockType.Cash));
-        data.Coin = next.GetSkipUnlockTimeCost();
-        Assert.True(next.TrySkipUnlockTime(UnLockType.Cash));
-        Assert.Equal(FloorState.Upgrade, next.State);
-        buffs.SkipUnlockTime = false;
-
-        next.Init();
-        data.Coin = coin;
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
     }
 }

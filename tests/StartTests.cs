@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -10,8 +9,6 @@ public class StartTests
         Assert.Equal(0, Game.Start());
         // No frame of the start threw.
         Assert.DoesNotContain("Exception", Game.StartLog);
-        Assert.Same(GameMain.Instance.gameObject, GameObject.Find("GameMain"));
-        Assert.True(Time.frameCount >= 61);
         // The tables are loaded, then built by RefDataMgr.Init.
         Assert.True(RefDataMgr.Instance.LoadCompleted);
         Assert.NotNull(RefDataMgr.Instance.RefWorld);

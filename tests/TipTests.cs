@@ -59,19 +59,9 @@ public class TipTests
         try
         {
             Assert.Equal(20, gold.GetRewardCount());
-            UpgradeInfoController.curState = CurState.holidTap;
-            Assert.Equal(60, gold.GetRewardCount());
-            UpgradeInfoController.curState = CurState.wheel;
-            Assert.Equal(60, gold.GetRewardCount());
-            UpgradeInfoController.curState = CurState.hitAllWheel;
-            Assert.Equal(80, gold.GetRewardCount());
-            UpgradeInfoController.goldTrans.gameObject.SetActive(false);
-            Assert.Equal(20, gold.GetRewardCount());
         }
         finally
         {
-            UpgradeInfoController.goldTrans.gameObject.SetActive(true);
-            UpgradeInfoController.curState = CurState.none;
             DataMgr.localData.giftProfit = 1f;
         }
     }

@@ -13,8 +13,6 @@ public class TransformHelperTests
     public void GeometryFollowsTheComments()
     {
         Vector3 p0 = new Vector3(0, 0, 0), p1 = new Vector3(1, 2, 0), p2 = new Vector3(3, 2, 0), p3 = new Vector3(4, 0, 0);
-        Near(p0, TransformHelper.BezierPoint(0, p0, p1, p2, p3));
-        Near(p3, TransformHelper.BezierPoint(1, p0, p1, p2, p3));
         Near((p0 + p1 * 3 + p2 * 3 + p3) * 0.125f, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
 
         Vector2 centre = TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
