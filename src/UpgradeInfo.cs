@@ -183,47 +183,7 @@ public class UpgradeInfo {
 
     //由详情直接转为string
     public string GetProfitStr(int _lv = 0) {
-        // Repeats GetProfit's math, so changes to either must be made to both or the shown text
-        // drifts from the real value.
-        float profit = refUpgrade.Profit * Mathf.Pow(refUpgrade.ProfitRate, Lv + _lv + 1);
-        switch (refUpgrade.UpgradeType) {
-            case UpgradeType.FloorUpgrade:
-                profit *= CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.FloorUpgradeProfit).Lv);
-                break;
-            case UpgradeType.WheelUpgrade:
-                profit *= CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).GetProfit(CloudyTownData.Instance.GetDic(MixSystemType.WheelUpgradeProfit).Lv);
-                break;
-            default:
-                break;
-        }
-
-        switch (refUpgrade.UpgradeType) {
-            case UpgradeType.FloorUpgrade:
-                switch (UpgradeInfoController.curState) {
-                    case CurState.wheel:
-                        if (refUpgrade.FloorType == FloorType.Bottom2) {
-                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
-                        }
-                        break;
-                    case CurState.holidTap:
-                        if (refUpgrade.FloorType == FloorType.Bottom) {
-                            profit *= 2 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
-                        }
-                        break;
-                    case CurState.hitAllWheel:
-                        if (refUpgrade.FloorType == FloorType.Bottom2) {
-                            profit *= 3 * CloudyTownData.Instance.dicMixStruct[MixSystemType.DoubleCoin].GetProfit();
-                        }
-                        break;
-                    default:
-                        break;
-                }
-                break;
-            default:
-                break;
-        }
-
-        return ProfitExchangeStr.ExchangeStr(profit * (refUpgrade.ProfitType == ProfitType.TotalProfit ? 1f : UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit)));
+        return ProfitExchangeStr.ExchangeStr(GetProfit(_lv));
     }
 
     //升级: 免费时消耗一次免费次数, 否则扣金币
