@@ -66,7 +66,7 @@ public class GoldItemWindow : BaseWindowWrapper<GoldItemWindow>
         reward = tipGiftInfo.GetRewardCount();
         txtTitle.text = tipGiftInfo.refTipGift.TipGiftType.ToString();
         txtDesc.text = tipGiftInfo.refTipGift.Desc;
-        txtCount.text = reward.ToString();
+        txtCount.text = ProfitExchangeStr.ExchangeStr(reward);
         imgIcon.sprite = CommonTools.LoadSprite(tipGiftInfo.GetIconStr(false, factoryID), false);
     }
 

@@ -1,10 +1,11 @@
 /// <summary>
 /// Writes a large number short: 1500 as "1.5K", 2000000 as "2M".
+/// Below 1000 it keeps up to two decimals, cut: 1.9965 as "1.99".
 /// </summary>
 public static class ProfitExchangeStr
 {
     public static string ExchangeStr(double _value)
     {
-        return _value.ToCoinsFormat(1);
+        return System.Math.Abs(_value) < 1000 ? (System.Math.Floor(_value * 100 + 1e-9) / 100).ToString("0.##") : _value.ToCoinsFormat(1);
     }
 }

@@ -55,7 +55,10 @@ public class UpgradeTests
         string shown = TextAt(Row + "Text_Progress");
         Assert.True(total > 1);
         Assert.Equal(info.GetProfit(), gift);
-        Assert.Equal("x" + info.GetProfitStr(), shown);
+        // The multiplier reads as the number it stands for, cut to two decimals.
+        Assert.Equal("x" + System.Math.Floor(info.GetProfit() * 100) / 100, shown);
+        // A new start begins from default local profits and works them out from the saved levels.
+        DataMgr.localData = new LocalData();
         UpgradeMgr.Instance.Init();
         Assert.Equal(total, UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit));
         Assert.Equal(gift, UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit));
