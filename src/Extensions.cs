@@ -27,7 +27,15 @@ public static class Extensions
             value /= 1000;
             unit++;
         }
-        return (unit == 0 ? Math.Floor(value).ToString() : (Math.Floor(value * 100 + 1e-9) / 100).ToString("0.##")) + COIN_UNITS[unit];
+        return (unit == 0 ? Math.Floor(value).ToString() : value.ToTwoDecimals()) + COIN_UNITS[unit];
+    }
+
+    /// <summary>
+    /// Up to two decimals, cut rather than rounded: 1.9965 gives "1.99".
+    /// </summary>
+    public static string ToTwoDecimals(this double _value)
+    {
+        return (Math.Floor(_value * 100 + 1e-9) / 100).ToString("0.##");
     }
 
     /// <summary>

@@ -6,6 +6,6 @@ public static class ProfitExchangeStr
 {
     public static string ExchangeStr(double _value)
     {
-        return System.Math.Abs(_value) < 1000 ? (System.Math.Floor(_value * 100 + 1e-9) / 100).ToString("0.##") : _value.ToCoinsFormat(1);
+        return System.Math.Abs(_value) < 1000 ? _value.ToTwoDecimals() : _value.ToCoinsFormat(1);
     }
 }
