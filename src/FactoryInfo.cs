@@ -297,7 +297,7 @@ public partial class FactoryInfo
 	public void OffTimeGain(long offTime)
 	{
 		var secondIncome = FloorsPerSecondIncome / SpeedMul;
-		var offNum = offTime * 1f / (secondIncome * 1000);
+		var offNum = offTime * secondIncome / 1000;
 
 		// Zero or negative income gives no away reward.
 		if (secondIncome <= 0)

@@ -16,6 +16,15 @@ public class FactoryFloorsTests
         other.GetFloorInfo(4).TryUnlock(true);
         Assert.Same(other.GetFloorInfo(4), other.GetLastFloor());
 
+        // An hour away (in ms) pays an hour of the floors' income.
+        double gain = 0;
+        BroadcastCallBack onGain = objs => gain = (double)objs[0];
+        MsgManager.Instance.RegisterMsg(EventKey.OpenOffTimeGainView, onGain);
+        other.UpdateMoney();
+        other.OffTimeGain(3600 * 1000);
+        MsgManager.Instance.UnregisterMsg(EventKey.OpenOffTimeGainView, onGain);
+        Assert.Equal(other.GetCurrentSecondIncome() * 3600, gain, 6);
+
         foreach (FloorInfo floor in other.FloorDic.Values) floor.Init();
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
     }
