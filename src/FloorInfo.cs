@@ -580,11 +580,12 @@ public class FloorInfo
 	}
 
 	/// <summary>
-	/// A floor unlocked by ad cannot be upgraded with coins while the flag is set.
+	/// A floor unlocked by ad takes its next upgrade for the ad, with no coins; TryUpgrade then
+	/// clears the flag.
 	/// </summary>
 	public bool CanUpgrade()
 	{
-		return !IsAdUnlock && AddUtil.Ge(Singleton<DataManager>.Instance.Coin, GetUpgradeCost());
+		return IsAdUnlock || AddUtil.Ge(Singleton<DataManager>.Instance.Coin, GetUpgradeCost());
 	}
 
 	/// <summary>
@@ -782,7 +783,7 @@ public class FloorInfo
 		}
 		if (m_level < 20 * step_mul)
 		{
-			int num = (int)Mathf.Ceil((float)(m_level / 20) / (float)step_mul);
+			int num = (int)Mathf.Ceil((float)m_level / 20f / (float)step_mul);
 			return ((float)m_level - 20f * (float)step_mul * (float)(num - 1)) / (20f * (float)step_mul);
 		}
 		return 1f;

@@ -34,6 +34,18 @@ public class FloorLifecycleTests
         Assert.Equal(factory.Coin.ToCoin(), txtCoin.text);
         Assert.True(FactoryMgr.Instance.FactorysPerSecondIncome > income);
 
+        // A floor unlocked by ad: built, its first step a hundredth along at Lv.1, its next upgrade
+        // paid by the ad, the one after by coins.
+        second.Init();
+        factory.Coin = 0;
+        Assert.True(second.TryUnlock(true, true));
+        second.UnlockTime -= 100;
+        EngineLoop.Step(1);
+        Assert.Equal(0.01f, second.GetStepProgress(), 4);
+        Assert.True(second.TryUpgrade());
+        Assert.Equal((2, 0.0), (second.Level, factory.Coin));
+        Assert.False(second.TryUpgrade());
+
         second.Init();
         factory.Coin = saved;
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
