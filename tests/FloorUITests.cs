@@ -68,5 +68,13 @@ public class FloorUITests
         info.Init();
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
         view.UpdataFactoryView();
+
+        // A row without stars takes them from the template.
+        GameObject bare = Object.Instantiate(row.gameObject);
+        Object.Destroy(bare.transform.Find("Stars").gameObject);
+        EngineLoop.Step(1);
+        new FloorUI(bare).SetData(floor);
+        Assert.Equal(10, bare.transform.Find("Stars").childCount);
+        Object.Destroy(bare);
     }
 }

@@ -61,6 +61,7 @@ namespace SampleView
                 if (Trans.Find("Stars") == null)
                 {
                     GameObject temp = GameObject.Instantiate(UIManager.Instance.Get(FactoryText.GO_Stars));
+                    temp.name = "Stars";
                     temp.transform.SetParent(Trans);
                 }
                 _length = Trans.Find("Stars").childCount;
