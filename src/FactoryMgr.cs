@@ -64,10 +64,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public void Init()
 	{
-		this.InitDic();
-		this.InitMsg();
 		this.RefWorld = new RefWorld();
 		this.InitRefWorld();
+		this.InitDic();
+		this.InitMsg();
 		// Both timers start at their stopped values.
 		this.collectTime = 600f;
 		this.boostTime = 300f;
@@ -498,7 +498,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		bool result = false;
 		for (int i = 0; i < this.RefWorld.CurWorld.floor_count; i++)
 		{
-			bool flag = this.factoryDic[1001 + index].GetFloorInfo(i).FloorInfoData.isComplete || i == 0;
+			bool flag = this.factoryDic[1001 + index].GetFloorInfo(i).FloorInfoData.isComplete;
 			if (flag)
 			{
 				result = true;
@@ -648,6 +648,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		// The profit multiplier starts from prestige and then adds each item's level × its Produce
 		// value.
 		this.Mel = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
+		this.Refresh = 1.0;
 		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
 		{
 			this.Mel += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Instance.refCEOUpgradeList[itemUpgradeData.Index].Produce;
@@ -665,8 +666,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 					Singleton<ProfileManager>.Instance.refreshGrade += Mathf.Max(1, Singleton<ProfileManager>.Instance.worldId - i);
 				}
 				double grade = FactoryConfig.GetGrade(Singleton<ProfileManager>.Instance.refreshGrade);
-				// Refresh is multiplied on every call and is never reset here, so it compounds
-				// with each refresh.
+				// Refresh starts from 1 on every call and takes the grade of each threshold met.
 				this.Refresh *= grade;
 			}
 		}

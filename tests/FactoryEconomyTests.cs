@@ -9,6 +9,7 @@ public class FactoryEconomyTests
         Game.Start();
         FactoryMgr mgr = FactoryMgr.Instance;
         FactoryInfo first = mgr.FactoryDic[1001];
+        Assert.Same(mgr.RefWorld, first.RefWorld);
         Assert.Equal(6941.03, first.FloorCost, 2);
         Assert.Equal(6.0, mgr.FactoryDic[1201].CostMul);
 
@@ -26,5 +27,12 @@ public class FactoryEconomyTests
         mgr.CurFactoryID = 1201;
         Assert.Equal(1200, mgr.GetNextFactoryID());
         mgr.CurFactoryID = 1001;
+
+        // A refresh grade past a world's threshold gives its grade, refresh after refresh.
+        ProfileManager.Instance.refreshGrade = 15;
+        EngineLoop.Step(20);
+        Assert.Equal(1.15, mgr.Refresh, 6);
+        ProfileManager.Instance.refreshGrade = 0;
+        EngineLoop.Step(10);
     }
 }
