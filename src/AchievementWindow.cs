@@ -139,11 +139,11 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 	public void ShowComplete(FactoryType type, float profit)
     {
 		/// ABCDEFGHI工厂达到1000的盈利水平,额外奖励50%的收益（功能开启之后,一旦某个工厂达到1000,立刻弹出）
-		completePanel.gameObject.SetActive(true);
 		var worldMoneyMgr = DataManager2020Mgr.Instance.WorldMoneyMgr;
-		// The flag is kept per factory type, by its integer value. The tip text and the sound
-		// happen only the first time for each factory.
+		// The flag is kept per factory type, by its integer value. The panel, the tip text and the
+		// sound happen only the first time for each factory.
 		if (worldMoneyMgr.isHasCompleteOpen[(int)type]) return; //第一次解锁
+		completePanel.gameObject.SetActive(true);
 		worldMoneyMgr.isHasCompleteOpen[(int)type] = true;
 		PlayerPrefs.SetInt(WorldMoneyMgr.COMPLETE_OPEN_KEY + (int)type, 1);
 

@@ -243,7 +243,7 @@ public class TransformHelper {
 
     /// <summary>
     /// The sequence is not auto-killed, so OnComplete can rewind it after restoring the rotation
-    /// recorded before the shake.
+    /// recorded before the shake; it is then killed.
     /// </summary>
     public static void ShakeEffect(Transform tf, Vector3 startScale, float degree) {
 
@@ -252,14 +252,15 @@ public class TransformHelper {
         Quaternion startRotation = tf.rotation;
 
         mySequence
-           .Append(tf.DORotate(new Vector3(0, 0, tf.rotation.z + degree), 0.6f, RotateMode.Fast).SetEase(Ease.OutQuad))
-           .Append(tf.DORotate(new Vector3(0, 0, tf.rotation.z), 0.3f, RotateMode.Fast).SetEase(Ease.OutQuad))
+           .Append(tf.DORotate(new Vector3(0, 0, tf.eulerAngles.z + degree), 0.6f, RotateMode.Fast).SetEase(Ease.OutQuad))
+           .Append(tf.DORotate(new Vector3(0, 0, tf.eulerAngles.z), 0.3f, RotateMode.Fast).SetEase(Ease.OutQuad))
           
            .SetAutoKill(false)
            .OnComplete(
                 () => {
                     tf.DORotate(new Vector3(startRotation.eulerAngles.x, startRotation.eulerAngles.y, startRotation.eulerAngles.z), 0.05f);
                     mySequence.Rewind();
+                    mySequence.Kill();
                 }
             );
     }

@@ -35,6 +35,7 @@ public class UnlockAnimProxy : MonoBehaviour
                 transform.localScale = new Vector3(1, 1, 1);
                 transform.position = startPos;
                 FallGroundEffect();
+                mySequence.Kill();
             })
             .SetAutoKill(false);
         mySequence.Restart();
@@ -69,6 +70,7 @@ public class UnlockAnimProxy : MonoBehaviour
             .OnComplete(() =>
             {
                 transform.position = startPos;
+                mySequence.Kill();
             })
             .SetAutoKill(false);
         mySequence.Restart();

@@ -276,6 +276,10 @@ namespace LorraVia
                 else
                 {
                     this.RequestRewardAD();
+                    if (failedCallBack != null)
+                    {
+                        failedCallBack();
+                    }
                 }
             }
             else if (failedCallBack != null)
