@@ -7,7 +7,7 @@ using System.Linq;
 public class AchievementControl : Singleton<AchievementControl>
 {
     // 当前工厂金币
-    public double GetFactoyCoinCount()
+    public double GetFactoryCoinCount()
     {
         return FactoryMgr.Instance.GetCurrentFactory().Coin;
     }

@@ -16,7 +16,7 @@ public class BoostTimer
 
 	public string iconStr;
 
-	public long OffestTime;
+	public long OffsetTime;
 
 	public float multiple;
 

@@ -252,7 +252,7 @@ public class BottomPanelProxy
 
     private void RefreshFactoryCoin()
     {
-        var factoryCoin = AchievementControl.Instance.GetFactoyCoinCount();
+        var factoryCoin = AchievementControl.Instance.GetFactoryCoinCount();
         Debug.Log($"current factory coin ==> {factoryCoin}");
         // Only an increase plays the fly effect, and it flies the difference: cached 100 and new
         // 150 fly 50. A decrease just updates the text.
@@ -293,7 +293,7 @@ public class BottomPanelProxy
     // 刷新任务提示
     private void RefreshMissionTip()
     {
-        var baseInfoList = DMissionSystem.Instance.DailyMissonInfoList;
+        var baseInfoList = DMissionSystem.Instance.DailyMissionInfoList;
 
         // 任务系统没有完成的
         bool hasNoCompleteInDaily =

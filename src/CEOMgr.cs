@@ -52,12 +52,12 @@ public class CEOMgr : Singleton<CEOMgr>
 	/// <summary>
 	/// Omitting the building id passes 0, here and in CanHire.
 	/// </summary>
-	public double GetHireCost(int buidingID = 0)
+	public double GetHireCost(int buildingID = 0)
 	{
 		return 0;
 	}
 
-	public bool CanHire(int buidingID = 0)
+	public bool CanHire(int buildingID = 0)
 	{
 		return false;
 	}

@@ -68,7 +68,7 @@ public class CEOPanelProxy
         // Gold is checked against the factory coin count. Nothing is spent or unlocked unless
         // element condition 14 is also unlocked; then the price leaves the shown factory's coins.
         var requireGold = CEOSystem.Instance.GetRequireGoldNum();
-        if (AchievementControl.Instance.GetFactoyCoinCount() < requireGold)
+        if (AchievementControl.Instance.GetFactoryCoinCount() < requireGold)
         {
             PromptSystem.Instance.PromptMsg(Language.GetContent("not_enough_tip"));
             return;
@@ -99,7 +99,7 @@ public class CEOPanelProxy
         var showCount = CEOSystem.Instance.ShowCount;
 
         // Only buttons not built yet are created. With ceoCount 2 and showCount 5, indices 2 to 4
-        // are created, reading CEO info at i * ceoRefreshInverval.
+        // are created, reading CEO info at i * ceoRefreshInterval.
         var count = showCount - ceoCount;
 
         if (count == 0)
@@ -108,7 +108,7 @@ public class CEOPanelProxy
         for (int i = ceoCount; i < showCount; i++)
         {
             var ceoBtnPanel = Object.Instantiate(ceoBtnPrefab, rectTr, false);
-            var ceoInfo = CEOSystem.Instance.GetCEOInfo(i * GameConfig.Instance.ceoRefreshInverval);
+            var ceoInfo = CEOSystem.Instance.GetCEOInfo(i * GameConfig.Instance.ceoRefreshInterval);
             ceoInfo.price = CEOSystem.Instance.GetCurCostCoin();
             var view = new CEOPanelBtnView(ceoBtnPanel, ceoInfo);
             viewList.Add(view);

@@ -6,11 +6,11 @@ using System.Linq;
 /// </summary>
 public class DMissionSystem : Singleton<DMissionSystem>
 {
-    public List<DailyMissionInfo> DailyMissonInfoList = new List<DailyMissionInfo>();
+    public List<DailyMissionInfo> DailyMissionInfoList = new List<DailyMissionInfo>();
 
     // 已完成的每日任务
     public List<DailyMissionInfo> GetCompleteDailyMissionViewInfoList()
     {
-        return DailyMissonInfoList.Where(a => a.Complete).ToList();
+        return DailyMissionInfoList.Where(a => a.Complete).ToList();
     }
 }

@@ -42,11 +42,11 @@ public class DogItemInfo
 	public float SpawnTime { get; private set; }
 
 	// 小狗的皮肤, 没有时为空
-	public DogItem? DogMonobehavior;
+	public DogItem? DogSkin;
 
-	public DogItem DogItem => DogMonobehavior.GetValueOrDefault();
+	public DogItem DogItem => DogSkin.GetValueOrDefault();
 
-	public bool IsEmpty => !DogMonobehavior.HasValue;
+	public bool IsEmpty => !DogSkin.HasValue;
 
 	public InItemType InItemType;
 
@@ -62,7 +62,7 @@ public class DogItemInfo
 		item.UUID = Guid.NewGuid().ToString();
 		item.SpawnTime = Time.realtimeSinceStartup;
 		item.MaxProgress = MAX_PROGRESS;
-		item.DogMonobehavior = DogItem.RandomDog();
+		item.DogSkin = DogItem.RandomDog();
 		item.SetData(_floorInfo);
 		return item;
 	}

@@ -75,7 +75,7 @@ public class DogItemView
         GameObject skinPrefab;
         if (ItemGO.GetComponentInChildren<DogMonobehavior.Cute>() == null) 
         {
-            skinPrefab = itemInfo.IsEmpty ? DogMonobehavior.DogSkinCreator.Instance.RandomWhiteDog() : itemInfo.DogMonobehavior.Value.DogObject;
+            skinPrefab = itemInfo.IsEmpty ? DogMonobehavior.DogSkinCreator.Instance.RandomWhiteDog() : itemInfo.DogSkin.Value.DogObject;
         }
         else 
         {

@@ -60,7 +60,7 @@ public partial class FactoryInfo
 	public double FloorCost { get; private set; }
 
 	// 收益倍数
-	public double Mel { get; private set; }
+	public double ProfitMul { get; private set; }
 
 	public FactoryInfoData FactoryInfoData { get; private set; }
 
@@ -90,13 +90,13 @@ public partial class FactoryInfo
 
 	public float ProductSpeed => SpeedMul;
 
-	public void Init(RefFactory _refFactory, RefWorld _refWorld, double _costMul, double _floorCost, double _mel)
+	public void Init(RefFactory _refFactory, RefWorld _refWorld, double _costMul, double _floorCost, double _profitMul)
 	{
 		RefFactory = _refFactory;
 		RefWorld = _refWorld;
 		CostMul = _costMul;
 		FloorCost = _floorCost;
-		Mel = _mel;
+		ProfitMul = _profitMul;
 		m_sid = _refFactory.factory_id;
 		m_coin = double.Parse(PlayerPrefs.GetString(GetSaveKey(FACTORY_COIN_KEY), "0"));
 		State = ItemState.Unlock;
@@ -118,7 +118,7 @@ public partial class FactoryInfo
 
 	public void UpdateMoney()
 	{
-		Mel = Singleton<FactoryMgr>.Instance.Mel;
+		ProfitMul = Singleton<FactoryMgr>.Instance.ProfitMul;
 		RefreshSecondIncome();
 	}
 
@@ -218,7 +218,7 @@ public partial class FactoryInfo
 
 	}
 
-	public bool IsCurrntChooseFactory()
+	public bool IsCurrentChooseFactory()
 	{
 		return DataMgr.Instance.CurrentSelectedSID == m_sid;
 	}
@@ -240,7 +240,7 @@ public partial class FactoryInfo
 		}
 
 		// If current factory add flyEffect
-		if (IsCurrntChooseFactory())
+		if (IsCurrentChooseFactory())
 		{
 			MsgManager.Instance.SendMsg(EventKey.MoneyFly);
 		}

@@ -317,11 +317,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			bool flag2 = this.factoryDic[1201].CoinPerCollect > 0.0;
 			if (flag2)
 			{
-				VelCloudEff.Instance.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
 			}
 			else
 			{
-				VelCloudEff.Instance.AddCloudByMonye((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
 			}
 			this.factoryDic[1001].DoGiveCoin(this.factoryDic[1001].passiveTime, true);
 			MsgManager.Instance.SendMsg("OnCollect", new object[]
@@ -331,7 +331,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		}
 	}
 
-	public bool IsCurrntChooseFactory(int factoryID)
+	public bool IsCurrentChooseFactory(int factoryID)
 	{
 		return this.CurFactoryID == factoryID;
 	}
@@ -396,7 +396,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 				// all earlier ones.
 				num2 *= FactoryConfig.BaseCostMulCoefDic[refFactory.factory_id];
 				FactoryInfo factoryInfo = new FactoryInfo();
-				factoryInfo.Init(refFactory, this.RefWorld, num2, profit, this.Mel);
+				factoryInfo.Init(refFactory, this.RefWorld, num2, profit, this.ProfitMul);
 				this.factoryDic.Add(refFactory.factory_id, factoryInfo);
 			}
 		}
@@ -431,7 +431,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		return this.factoryDic[this.GetNextFactoryID(isNext)];
 	}
 
-	public FactoryInfo GetFacotryInfoFromID(int factoryID)
+	public FactoryInfo GetFactoryInfoFromID(int factoryID)
 	{
 		return this.factoryDic[factoryID];
 	}
@@ -450,7 +450,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		select x).FirstOrDefault<RefMap>();
 	}
 
-	public int GetUnlcokFloorCount()
+	public int GetUnlockFloorCount()
 	{
 		int num = (from x in RefWorldCoef.Items
 		where x.WorldID <= GameConfig.UnlockWorldCoef && x.floor_count > 0
@@ -589,7 +589,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		return this.CurFactoryID != 1001;
 	}
 
-	public bool IShowPortalworld()
+	public bool IsShowPortalWorld()
 	{
 		return this.factoryDic[this.CurFactoryID].GetFloorInfo(this.factoryDic[this.CurFactoryID].RefFactory.floor_num - 1).FloorInfoData.isComplete;
 	}
@@ -609,7 +609,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		for (int i = this.CurWorldID; i < this.GetCurrentMap().floor_count; i++)
 		{
-			bool flag = this.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.mel < Singleton<FactoryMgr>.Instance.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).Mel;
+			bool flag = this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.profitMul < Singleton<FactoryMgr>.Instance.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).ProfitMul;
 			if (flag)
 			{
 				return false;
@@ -622,7 +622,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		for (int i = this.GetCurrentMap().floor_count - 1; i >= this.CurWorldID - 1; i--)
 		{
-			bool flag = !this.GetFacotryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.isComplete;
+			bool flag = !this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.isComplete;
 			if (flag)
 			{
 				RefFactory refFactoryByFactoryID = RefFactoryCoef.GetRefFactoryByFactoryID(this.CurFactoryID);
@@ -647,11 +647,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		bool boostOpen = this.BoostOpen;
 		// The profit multiplier starts from prestige and then adds each item's level × its Produce
 		// value.
-		this.Mel = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
+		this.ProfitMul = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
 		this.Refresh = 1.0;
 		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
 		{
-			this.Mel += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Instance.refCEOUpgradeList[itemUpgradeData.Index].Produce;
+			this.ProfitMul += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Instance.refCEOUpgradeList[itemUpgradeData.Index].Produce;
 		}
 		for (int i = FactoryConfig.WorldOpenRefreshMin; i <= FactoryConfig.WorldOpenRefreshMax; i++)
 		{
@@ -687,7 +687,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public const float MAX_BOOST_TIME = 300f;
 
-	public const float MAX_COLLEC_TIME = 600f;
+	public const float MAX_COLLECT_TIME = 600f;
 
 	private float collectTime;
 
@@ -715,7 +715,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	// 加速结束的时间
 	public static float ConfirmTime;
 
-	public double Mel = 1.0;
+	public double ProfitMul = 1.0;
 
 	public double Refresh = 1.0;
 }

@@ -230,9 +230,9 @@ public class FloorInfo
 	}
 
 	// 建成即完成: 已解锁且解锁倒计时结束
-	public FloorInfoData FloorInfoData => new FloorInfoData { isComplete = State == FloorState.Upgrade, mel = revenueMul };
+	public FloorInfoData FloorInfoData => new FloorInfoData { isComplete = State == FloorState.Upgrade, profitMul = revenueMul };
 
-	public double Mel => FactoryInfo.Mel;
+	public double ProfitMul => FactoryInfo.ProfitMul;
 
 	public bool IsUnLock()
 	{
@@ -315,7 +315,7 @@ public class FloorInfo
 		// ride pays and counts as a product made.
 		if (State == FloorState.Upgrade)
 		{
-			if (FactoryInfo.IsCurrntChooseFactory())
+			if (FactoryInfo.IsCurrentChooseFactory())
 			{
 				Produce();
 			}

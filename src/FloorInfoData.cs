@@ -5,5 +5,5 @@ public class FloorInfoData
 {
 	public bool isComplete;
 
-	public double mel;
+	public double profitMul;
 }

@@ -24,5 +24,5 @@ public class GameConfig : Singleton<GameConfig>
 	public List<RefCEO> ceoConfigList => RefBase.LoadTable<RefCEO>().Cast<RefCEO>().ToList();
 
 	// CEO按钮间隔
-	public int ceoRefreshInverval = 1;
+	public int ceoRefreshInterval = 1;
 }

@@ -32,8 +32,8 @@ public class RefTipGift : RefBase
 	static public Dictionary<int, RefTipGift> cacheMap;
 
 	/// 获取RefTipGift对象
-	static public RefTipGift GetRef(int worldID)
+	static public RefTipGift GetRef(int index)
 	{
-		return GetRef<RefTipGift, int>(ref cacheMap, worldID);
+		return GetRef<RefTipGift, int>(ref cacheMap, index);
 	}
 }

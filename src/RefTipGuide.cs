@@ -38,8 +38,8 @@ public class RefTipGuide : RefBase
 	static public Dictionary<int, RefTipGuide> cacheMap;
 
 	/// 获取RefTipGuide对象
-	static public RefTipGuide GetRef(int worldID)
+	static public RefTipGuide GetRef(int index)
 	{
-		return GetRef<RefTipGuide, int>(ref cacheMap, worldID);
+		return GetRef<RefTipGuide, int>(ref cacheMap, index);
 	}
 }

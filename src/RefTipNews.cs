@@ -28,8 +28,8 @@ public class RefTipNews : RefBase
 	static public Dictionary<int, RefTipNews> cacheMap;
 
 	/// 获取RefTipNews对象
-	static public RefTipNews GetRef(int worldID)
+	static public RefTipNews GetRef(int index)
 	{
-		return GetRef<RefTipNews, int>(ref cacheMap, worldID);
+		return GetRef<RefTipNews, int>(ref cacheMap, index);
 	}
 }

@@ -7,9 +7,9 @@ public class RoleModel : Singleton<RoleModel>
 {
     public Dictionary<string, float> attributes = new Dictionary<string, float>();
 
-    public float GetAttribute(AT _at)
+    public float GetAttribute(AttributeType _type)
     {
-        return GetAttribute(_at.ToString());
+        return GetAttribute(_type.ToString());
     }
 
     public float GetAttribute(string _key)

@@ -5,7 +5,7 @@ public class TimeProgressView
 {
 	public GameObject ItemGO { get; }
 
-	public FlyRewardType FLyType { get; }
+	public FlyRewardType FlyType { get; }
 
 	/// <summary>
 	/// The setter is private, so outside code cannot change this flag.

@@ -31,8 +31,8 @@ public class TimeWarpView : GroupItemView
 		{
 			// SixSpeed picks the icon suffix and, at 3 or more, the online label; e.g. 2 loads
 			// "ShopIcon/clock2".
-			int sixSpeed = (int)RoleModel.Instance.GetAttribute(AT.SixSpeed);
-			int mulTime = (int)RoleModel.Instance.GetAttribute(AT.CarSpeedMulTime);
+			int sixSpeed = (int)RoleModel.Instance.GetAttribute(AttributeType.SixSpeed);
+			int mulTime = (int)RoleModel.Instance.GetAttribute(AttributeType.CarSpeedMulTime);
 			this.imgIcon.sprite = CommonTools.LoadSprite("ShopIcon/clock" + sixSpeed, false);
 			float mulAttri = RoleModel.Instance.GetAttribute(Language.GetContent("MulAttri", new object[]
 			{
@@ -99,7 +99,7 @@ public class TimeWarpView : GroupItemView
 					{
 						TopPanelModel.Instance.multiple++;
 					}
-					BalanceSpawnMana.Instance.SpawnRank(List_ManaFloorInfo.GetInfoByID("pet", RoleModel.Instance.GetAttribute(AT.SixSpeed)), SpawnType.Unlock, true);
+					BalanceSpawnMana.Instance.SpawnRank(List_ManaFloorInfo.GetInfoByID("pet", RoleModel.Instance.GetAttribute(AttributeType.SixSpeed)), SpawnType.Unlock, true);
 				}, 2.5f);
 			});
 		}

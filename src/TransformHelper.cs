@@ -268,7 +268,7 @@ public class TransformHelper {
     /// <summary>
     /// Viewport x and y within 0..1 inclusive count as visible; z below 0 means behind the camera.
     /// </summary>
-    public static bool IsInView(Vector3 worldPos, bool isOrthograhic = false) {
+    public static bool IsInView(Vector3 worldPos, bool isOrthographic = false) {
         Camera cam = Camera.main;
         Vector3 viewPos = cam.WorldToViewportPoint(worldPos);
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class VelCloudEff : Singleton<VelCloudEff>
 {
-	public void AddCloudByMonye(float money, Vector3 pos, int type, float duration, float delay)
+	public void AddCloudByMoney(float money, Vector3 pos, int type, float duration, float delay)
 	{
 		Debug.Log($"cloud {money} at {pos}");
 	}

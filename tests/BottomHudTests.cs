@@ -8,7 +8,7 @@ public class BottomHudTests
     {
         Game.Start();
         PlayerEntity player = EntityManager.Instance.Player;
-        FloorInfo next = FactoryMgr.Instance.GetFacotryInfoFromID(1001).GetFloorInfo(1);
+        FloorInfo next = FactoryMgr.Instance.GetFactoryInfoFromID(1001).GetFloorInfo(1);
         player.currFloor = 0;
         player.keyNum = 0;
         Assert.Contains("Not enough keys", Hud.Log(() => Hud.Click("BottomPanel/BtnCollect")));

@@ -20,7 +20,7 @@ public class FloorUITests
         GameObject btnUpgrade = row.Find("btnUpgrade").gameObject;
 
         // Locked: empty fills, no texts.
-        view.UpdataFactoryView();
+        view.UpdateFactoryView();
         Assert.Equal((int)PortalUnlockInfo.Locked, floor.FloorState);
         Assert.Equal(0, fillBG.fillAmount);
         Assert.Equal(0, imgFill.fillAmount);
@@ -67,7 +67,7 @@ public class FloorUITests
         info.PrestigeLv = 0;
         info.Init();
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
-        view.UpdataFactoryView();
+        view.UpdateFactoryView();
 
         // A row without stars takes them from the template.
         GameObject bare = Object.Instantiate(row.gameObject);

@@ -34,7 +34,7 @@ namespace LorraVia
 
         private string INTERSTITIAL_AD_COUNT = "INTERSTITIAL_AD_COUNT";
 
-        private int m_intertitialAdCount;
+        private int m_interstitialAdCount;
 
         private const string REMOVE_AD_KEY = "REMOVE_NO_KEY";
 
@@ -62,11 +62,11 @@ namespace LorraVia
         {
             get
             {
-                return this.m_intertitialAdCount;
+                return this.m_interstitialAdCount;
             }
             set
             {
-                this.m_intertitialAdCount = value;
+                this.m_interstitialAdCount = value;
             }
         }
 
@@ -89,7 +89,7 @@ namespace LorraVia
             // Cached once and reused for every reward delay.
             this.delayRewardTime = new WaitForSeconds(0.5f);
             this.m_rewardAdCount = PlayerPrefs.GetInt(this.REWARD_AD_COUNT, 0);
-            this.m_intertitialAdCount = PlayerPrefs.GetInt(this.INTERSTITIAL_AD_COUNT, 0);
+            this.m_interstitialAdCount = PlayerPrefs.GetInt(this.INTERSTITIAL_AD_COUNT, 0);
             RequestConfiguration requestConfiguration = new RequestConfiguration.Builder()
                 .SetTestDeviceIds(new List<string>
                 {
@@ -197,9 +197,9 @@ namespace LorraVia
                         }
 
                         // Counts show attempts, not completed views, and is saved right away.
-                        this.m_intertitialAdCount++;
-                        this.LogAdCount(this.AdName, this.m_intertitialAdCount);
-                        PlayerPrefs.SetInt(this.INTERSTITIAL_AD_COUNT, this.m_intertitialAdCount);
+                        this.m_interstitialAdCount++;
+                        this.LogAdCount(this.AdName, this.m_interstitialAdCount);
+                        PlayerPrefs.SetInt(this.INTERSTITIAL_AD_COUNT, this.m_interstitialAdCount);
                         PlayerPrefs.Save();
                     }
                     else
@@ -297,7 +297,7 @@ namespace LorraVia
             }
             // The done callback and the IsPlayingAD reset run 0.5 s later in a coroutine, not
             // inside the reward callback, while a new ad is requested at once.
-            base.StartCoroutine(this.CoDeleyRewardDone());
+            base.StartCoroutine(this.CoDelayRewardDone());
             this.RequestRewardAD();
         }
 
@@ -320,7 +320,7 @@ namespace LorraVia
             }
         }
 
-        private IEnumerator CoDeleyRewardDone()
+        private IEnumerator CoDelayRewardDone()
         {
             yield return this.delayRewardTime;
             this.IsPlayingAD = false;

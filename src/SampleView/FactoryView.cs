@@ -44,14 +44,14 @@ namespace SampleView
         public MapView2 CurMap => GetComponent<MapView2>();
 
         // 已解锁的最后一层楼
-        public FloorInfo LastFloor => Singleton<FactoryMgr>.Instance.GetFacotryInfoFromID(int.Parse(name)).GetLastFloor();
+        public FloorInfo LastFloor => Singleton<FactoryMgr>.Instance.GetFactoryInfoFromID(int.Parse(name)).GetLastFloor();
 
         public void Init(FactoryInfo _info, int _factoryID)
         {
             fvInfo = _info;
             FactoryID = _factoryID;
             gameObject.SetActive(true);
-            UpdataFactoryView();
+            UpdateFactoryView();
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace SampleView
         /// <summary>
         /// Binds every floor to the factory's data and refreshes its row.
         /// </summary>
-        public void UpdataFactoryView()
+        public void UpdateFactoryView()
         {
             for (int i = 0; i < FloorView.Count; i++)
             {
@@ -95,19 +95,19 @@ namespace SampleView
             }
         }
 
-        public void UpdataCoin()
+        public void UpdateCoin()
         {
-            UpdataFactoryView();
+            UpdateFactoryView();
         }
 
-        public void UpdataData(object[] _objs)
+        public void UpdateData(object[] _objs)
         {
-            UpdataFactoryView();
+            UpdateFactoryView();
         }
 
         public void OnCoinChange()
         {
-            UpdataCoin();
+            UpdateCoin();
         }
 
         /// <summary>

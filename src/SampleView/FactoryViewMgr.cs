@@ -143,7 +143,7 @@ namespace SampleView
         private void OnFactoryPosChange(object[] _objs)
         {
             currentFactoryView?.Clear();
-            currentFactoryView = CreateView(FactoryMgr.Instance.GetFacotryInfoFromID(_objs[0].ConvertToInt()), _objs[0].ConvertToInt());
+            currentFactoryView = CreateView(FactoryMgr.Instance.GetFactoryInfoFromID(_objs[0].ConvertToInt()), _objs[0].ConvertToInt());
         }
 
         private void OnLanguageChange(object[] _objs)
@@ -180,19 +180,19 @@ namespace SampleView
             int _factoryID = GetFactoryView().FactoryID;
             // Converts to a 0-based index, so floor 3 becomes index 2.
             int _floor = (int)_objs[1] -1;
-            int _needGoldCiont = (int)_objs[2];
+            int _needGoldCoin = (int)_objs[2];
             FactoryInfo _factoryInfo = (FactoryInfo)_objs[3];
             // The floor view always comes from the factory being shown, whatever factory the
             // passed FactoryInfo describes.
             var _floorView = factoryViewDic[_factoryID].FloorView[_floor];
             // Money is added at once. The animation below only displays the amount and runs when
             // its object is shown.
-            GameData.AddMoney(_needGoldCiont);
+            GameData.AddMoney(_needGoldCoin);
             //绘制金币滚动
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCiont, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
+                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
             }, UIManager.Instance.TopTR);
             // The next product is taken from the level in the passed FactoryInfo, and the floor is
             // rebound before PayComplete goes out.
@@ -210,12 +210,12 @@ namespace SampleView
             if (_objs == null) return;
             int _factoryID = GetFactoryView().FactoryID;
             int _floor = (int)_objs[1] - 1;
-            int _needGoldCiont = (int)_objs[2];
+            int _needGoldCoin = (int)_objs[2];
             var _floorView = factoryViewDic[_factoryID].FloorView[_floor];
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCiont, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
+                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
             }, UIManager.Instance.TopTR);
             MsgManager.Instance.SendMsg(FactoryMsgDefine.SellerComplete, FactoryMsgDefine.SellerComplete);
         }
@@ -278,7 +278,7 @@ namespace SampleView
             if (_objs == null) return;
             int _factoryID = GetFactoryView().FactoryID;
             int _floor = (int)_objs[1] - 1;
-            int _needGoldCiont = (int)_objs[2];
+            int _needGoldCoin = (int)_objs[2];
             // [3] must be a boxed float. A boxed double or int throws InvalidCastException on this
             // cast.
             float _time = (float)_objs[3];
@@ -289,11 +289,11 @@ namespace SampleView
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(UIManager.Instance.TopTR, (int)_needGoldCiont, 1, _floorView.GetCoinSpeed());
+                _goldAwardUI.SetData(UIManager.Instance.TopTR, (int)_needGoldCoin, 1, _floorView.GetCoinSpeed());
             }, UIManager.Instance.TopTR);
 
-            GameData.AddMoney(_needGoldCiont);
-            _floorView.PlayBpost(_time, 2);
+            GameData.AddMoney(_needGoldCoin);
+            _floorView.PlayBoost(_time, 2);
         }
         private void OnFloorPrestigeUpgrade(object[] _objs)
         {
@@ -345,7 +345,7 @@ namespace SampleView
             if (inChange == false)
             {
                 inChange = true;
-                NextFactor(false);
+                NextFactory(false);
             }
             MsgManager.Instance.SendMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
         }
@@ -358,7 +358,7 @@ namespace SampleView
             if (inChange == false)
             {
                 inChange = true;
-                NextFactor();
+                NextFactory();
                 MsgManager.Instance.SendMsg(FactoryMsgDefine.WorldChanging, FactoryMsgDefine.WorldChanging);
             }
         }
@@ -414,19 +414,19 @@ namespace SampleView
             // Coin changes for factories not on screen are ignored.
             if (_id == GetFactoryView().FactoryID)
             {
-                currentFactoryView.UpdataCoin();
+                currentFactoryView.UpdateCoin();
             }
         }
         private void OnFloorUnlock(object[] _objs)
         {
             if (currentFactoryView != null)
             {
-                currentFactoryView.UpdataFactoryView();
+                currentFactoryView.UpdateFactoryView();
             }
         }
         private void OnFloorUpgrade(object[] _objs)
         {
-            currentFactoryView.UpdataData(_objs as object[]);
+            currentFactoryView.UpdateData(_objs as object[]);
             UIMAIN.Instance.CheckButtonVisual();
         }
 
@@ -546,13 +546,13 @@ namespace SampleView
 
         private void RefreshUI()
         {
-            currentFactoryView?.UpdataFactoryView();
+            currentFactoryView?.UpdateFactoryView();
         }
         /// <summary>
         /// 切换工厂
         /// </summary>
         /// <param name="isNext"></param>
-        private void NextFactor(bool isNext = true)
+        private void NextFactory(bool isNext = true)
         {
             // The shown view goes and the neighbour's view, bound to its info, is shown in its place.
             lastFactoryInfo = currentFactoryView.fvInfo;

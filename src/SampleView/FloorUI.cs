@@ -25,7 +25,7 @@ namespace SampleView
         private Text txtCost;
         private Text txtLevel;
         private Text txtIncome;
-        private Transform startsTR;
+        private Transform starsTR;
 
         private ParticleSystem psCoin;
         private Button btnReset;

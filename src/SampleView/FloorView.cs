@@ -75,7 +75,7 @@ namespace SampleView
             ID = _id;
             FactoryID = _factoryID;
             FloorID = _floor + 1;
-            FloorInfo = FactoryMgr.Instance.GetFacotryInfoFromID(FactoryID).FloorInfoList[_floor];
+            FloorInfo = FactoryMgr.Instance.GetFactoryInfoFromID(FactoryID).FloorInfoList[_floor];
             if (floorUI == null)
                 floorUI = new FloorUI(transform.Find("FloorUI").gameObject);
             floorUI.SetData(this);
@@ -95,7 +95,7 @@ namespace SampleView
         /// <summary>
         /// Multiplies the floor's coins by _mul for _time seconds.
         /// </summary>
-        public void PlayBpost(float _time, int _mul)
+        public void PlayBoost(float _time, int _mul)
         {
             boostMul = _mul;
             boostEndTime = Time.time + _time;

@@ -146,7 +146,7 @@ namespace LorraVia.Bundles.Internal
 		private void HandleUserEarnedReward(object sender, Reward args)
 		{
 		}
-		public void LoadBenner()
+		public void LoadBanner()
 		{
 		}
 		private IEnumerator Co_Delay_Load_Banner()

@@ -1,7 +1,7 @@
 /// <summary>
 /// Attribute names of RoleModel.
 /// </summary>
-public enum AT
+public enum AttributeType
 {
     SixSpeed,
     CarSpeedMulTime
