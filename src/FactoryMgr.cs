@@ -171,7 +171,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		{
 			// This value only decides whether the coin display is refreshed. The actual payout is
 			// made by DoGiveCoin for the offline seconds plus passiveTime.
-			double num2 = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)((float)Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * num), 0f);
+			double num2 = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * num), 0f);
 			bool flag2 = num2 > 0.0;
 			if (flag2)
 			{
@@ -189,9 +189,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		{
 			// A running timer is moved onto the new CEO level's duration. A stopped timer stays at
 			// 600.
-			this.collectTime = (float)(600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num);
+			this.collectTime = 600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num;
 		}
-		this.offsetCollectTime = (float)num;
+		this.offsetCollectTime = num;
 		bool flag3 = this.boostTime != 300f;
 		if (flag3)
 		{
@@ -214,7 +214,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnOpenBoost(object[] _objs)
 	{
 		// Starting one step below the stopped value sets the boost countdown running.
-		this.boostTime = 300f - (float)GameTime.FPS / (float)GameTime.Rate;
+		this.boostTime = 300f - GameTime.FPS / (float)GameTime.Rate;
 		// BoostOpen holds while Time.time is before ConfirmTime.
 		FactoryMgr.ConfirmTime = Time.time + this.GetBoostTime();
 		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
@@ -232,7 +232,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnOpenAutoCollect(object[] _objs)
 	{
 		// Starting one step below the stopped value sets the collect countdown running.
-		this.collectTime = 600f - (float)GameTime.FPS / (float)GameTime.Rate;
+		this.collectTime = 600f - GameTime.FPS / (float)GameTime.Rate;
 		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.AUTOCOLLECT_RATE) > 1f;
 		if (flag)
 		{
@@ -248,7 +248,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		FactoryInfo factoryInfo = this.factoryDic[factoryID];
 		// Per-second income is count × BaseIncome / IncreaseRate × CoinIncomeMul. For example, 10
 		// × 2 / 4 × 1 = 5 coins per second.
-		double num2 = (double)((float)num * factoryInfo.RefFactory.BaseIncome) / factoryInfo.RefFactory.IncreaseRate * (double)FactoryConfig.CoinIncomeMul;
+		double num2 = (double)(num * factoryInfo.RefFactory.BaseIncome) / factoryInfo.RefFactory.IncreaseRate * FactoryConfig.CoinIncomeMul;
 		// Keeps the total as a running sum by adding only the change for this factory. It must run
 		// before the next line overwrites the factory's old CoinPerSecondIncome, or the change
 		// would be zero.
@@ -261,7 +261,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		int id = 1001;
 		// One collect pays per-second income over the collect time, shortened by the boost
 		// multiplier. For example, 20/s × (600 / 1.5) = 8000 coins.
-		double num = this.FactorysPerSecondIncome * (double)((float)Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
+		double num = this.FactorysPerSecondIncome * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
 		this.factoryDic[id].CoinPerCollect = num;
 		this.factoryDic[id].RefreshMaxSecondCoinIncome(this.FactorysPerSecondIncome);
 	}
@@ -274,10 +274,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		bool flag = this.collectTime < 600f && component != null;
 		if (flag)
 		{
-			bool flag2 = this.collectTime > (float)this.GetCollectTime();
+			bool flag2 = this.collectTime > this.GetCollectTime();
 			if (flag2)
 			{
-				this.collectTime -= (float)GameTime.FPS / (float)GameTime.Rate;
+				this.collectTime -= GameTime.FPS / (float)GameTime.Rate;
 			}
 			else
 			{
@@ -297,7 +297,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			bool flag2 = this.boostTime > 0f;
 			if (flag2)
 			{
-				this.boostTime -= (float)GameTime.FPS / (float)GameTime.Rate;
+				this.boostTime -= GameTime.FPS / (float)GameTime.Rate;
 			}
 			else
 			{
@@ -317,11 +317,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			bool flag2 = this.factoryDic[1201].CoinPerCollect > 0.0;
 			if (flag2)
 			{
-				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 100f, (float)Screen.height - 200f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3(Screen.width - 100f, Screen.height - 200f, 0f)), 0, 0.5f, 0f);
 			}
 			else
 			{
-				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width - 200f, (float)Screen.height - 100f, 0f)), 0, 0.5f, 0f);
+				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3(Screen.width - 200f, Screen.height - 100f, 0f)), 0, 0.5f, 0f);
 			}
 			this.factoryDic[1001].DoGiveCoin(this.factoryDic[1001].passiveTime, true);
 			MsgManager.Instance.SendMsg("OnCollect", new object[]
@@ -375,8 +375,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 					double num3 = FactoryConfig.BaseCostCoefDic[refFactory.factory_id];
 					// Floor cost grows geometrically with floor_id. For example, with base 10,
 					// coef 2 and floor 3, the cost is 80.
-					double num4 = num3 * Math.Pow(refFloorCoef.coef, (double)refFloorCoef.floor_id);
-					double num5 = (double)refFloorCoef.floor_id / (double)num;
+					double num4 = num3 * Math.Pow(refFloorCoef.coef, refFloorCoef.floor_id);
+					double num5 = refFloorCoef.floor_id / (double)num;
 					double num6 = num4 * num5;
 					// profit carries across all floors and factories. Once it already covers a
 					// floor's cost, that floor adds only 10%. Otherwise it adds twice the cost: 8
@@ -647,7 +647,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		bool boostOpen = this.BoostOpen;
 		// The profit multiplier starts from prestige and then adds each item's level × its Produce
 		// value.
-		this.ProfitMul = 1.0 + FactoryMgr.Prestige * (double)FactoryConfig.CoinPowCoef;
+		this.ProfitMul = 1.0 + FactoryMgr.Prestige * FactoryConfig.CoinPowCoef;
 		this.Refresh = 1.0;
 		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
 		{

@@ -331,7 +331,7 @@ public class FloorInfo
 		}
 		else if (State == FloorState.Upgrade && productInfoList.Count > 0)
 		{
-			PlaytimeStatUtil.AddTimeStat(FactoryInfo.ProductID, Mathf.Round(250f / (FactoryInfo.ProductSpeed * ((!IsFreeFloor()) ? 1 : 1) * Mathf.Clamp((float)Singleton<DataManager>.Instance.DogDataManager.FeedCnt / 3f, 1f, 2f))));
+			PlaytimeStatUtil.AddTimeStat(FactoryInfo.ProductID, Mathf.Round(250f / (FactoryInfo.ProductSpeed * ((!IsFreeFloor()) ? 1 : 1) * Mathf.Clamp(Singleton<DataManager>.Instance.DogDataManager.FeedCnt / 3f, 1f, 2f))));
 			productInfoList.ForEach(delegate(DogItemInfo item)
 			{
 				item.Update(realtimeSinceStartup, ConveyorSpeedMul * speedMul);
@@ -433,7 +433,7 @@ public class FloorInfo
 	/// </summary>
 	public bool IsFreeFloor()
 	{
-		float num = (float)refFloor.FloorID * 10f + (float)refFloor.StartLevel;
+		float num = refFloor.FloorID * 10f + refFloor.StartLevel;
 		float timeLimitItem = Singleton<DataManager>.Instance.FreeUpgradeData.TimeLimitItem;
 		if (!(timeLimitItem <= 0f))
 		{
@@ -515,7 +515,7 @@ public class FloorInfo
 
 	private double GetGain()
 	{
-		return gain * efficiencyMul * (double)revenueMul;
+		return gain * efficiencyMul * revenueMul;
 	}
 
 	/// <summary>
@@ -523,7 +523,7 @@ public class FloorInfo
 	/// </summary>
 	private float GetSpeed()
 	{
-		return Mathf.Pow(0.55f, IsFreeFloor() ? 2f : 1f) * (float)Singleton<DataManager>.Instance.DogDataManager.FeedCnt;
+		return Mathf.Pow(0.55f, IsFreeFloor() ? 2f : 1f) * Singleton<DataManager>.Instance.DogDataManager.FeedCnt;
 	}
 
 	private float GetUnlockTime()
@@ -535,10 +535,10 @@ public class FloorInfo
 	{
 		// An empty conveyor is priced as if it held one animal, so the income (and RefreshProfit's
 		// gain) is never zero for lack of animals.
-		float num = (float)Mathf.Max(ProductInfoList.Count, 1) * 2f * productPriceMul;
-		float num2 = Mathf.Pow(1f, (float)CurStepLevel);
-		float num3 = Mathf.Pow(1f, (float)CurDogStepLevel);
-		float num4 = Mathf.Pow(1f, (float)CurLevelStepLevel);
+		float num = Mathf.Max(ProductInfoList.Count, 1) * 2f * productPriceMul;
+		float num2 = Mathf.Pow(1f, CurStepLevel);
+		float num3 = Mathf.Pow(1f, CurDogStepLevel);
+		float num4 = Mathf.Pow(1f, CurLevelStepLevel);
 		float floorMul = Singleton<ProductPriceManager>.Instance.GetFloorMul(this);
 		double floorMulByMountainLandLog = Singleton<ProductPriceManager>.Instance.GetFloorMulByMountainLandLog(floorMul);
 		double num5 = 10.0 * num * efficiencyMul * num2 * num3 * num4 * floorMulByMountainLandLog * (double)Singleton<DataManager>.Instance.BuffManager.GetCashMul();
@@ -558,7 +558,7 @@ public class FloorInfo
 	public float GetUnlockTimeProgress()
 	{
 		long secondTimeStamp = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow);
-		float num = (float)(secondTimeStamp - UnlockTime);
+		float num = secondTimeStamp - UnlockTime;
 		return num / (float)GetUnlockTime();
 	}
 
@@ -576,7 +576,7 @@ public class FloorInfo
 	{
 		// Cost grows 100x per level and 13x per floor. Example: floor 3 at Level 1 costs
 		// UnlockCost * 100 * 169.
-		return refFloor.UnlockCost * Mathf.Pow((float)baseCost, Level) * Mathf.Pow(baseCostMul, refFloor.FloorID - 1);
+		return refFloor.UnlockCost * Mathf.Pow(baseCost, Level) * Mathf.Pow(baseCostMul, refFloor.FloorID - 1);
 	}
 
 	/// <summary>
@@ -783,8 +783,8 @@ public class FloorInfo
 		}
 		if (m_level < 20 * step_mul)
 		{
-			int num = (int)Mathf.Ceil((float)m_level / 20f / (float)step_mul);
-			return ((float)m_level - 20f * (float)step_mul * (float)(num - 1)) / (20f * (float)step_mul);
+			int num = (int)Mathf.Ceil(m_level / 20f / step_mul);
+			return (m_level - 20f * step_mul * (num - 1)) / (20f * step_mul);
 		}
 		return 1f;
 	}
@@ -804,6 +804,6 @@ public class FloorInfo
 	/// </summary>
 	public float GetPathTarget()
 	{
-		return (float)(refFloor.FloorID - 1) * 2f;
+		return (refFloor.FloorID - 1) * 2f;
 	}
 }

@@ -135,7 +135,7 @@ namespace LorraVia
             if (LogManager.Instance != null && !this.isReadyInterTime)
             {
                 this.curInterTime += LogManager.Instance.RealDeltaTime;
-                if (this.curInterTime >= (float)GameSetting.Instance.InterstitialADInterval)
+                if (this.curInterTime >= GameSetting.Instance.InterstitialADInterval)
                 {
                     this.isReadyInterTime = true;
                 }

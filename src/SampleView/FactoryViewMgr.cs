@@ -192,7 +192,7 @@ namespace SampleView
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
+                _goldAwardUI.SetData(_floorView.GoldStartTrans, _needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
             }, UIManager.Instance.TopTR);
             // The next product is taken from the level in the passed FactoryInfo, and the floor is
             // rebound before PayComplete goes out.
@@ -215,7 +215,7 @@ namespace SampleView
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(_floorView.GoldStartTrans, (int)_needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
+                _goldAwardUI.SetData(_floorView.GoldStartTrans, _needGoldCoin, _floorView.Multiple, _floorView.GetCoinSpeed(), _floorView);
             }, UIManager.Instance.TopTR);
             MsgManager.Instance.SendMsg(FactoryMsgDefine.SellerComplete, FactoryMsgDefine.SellerComplete);
         }
@@ -257,7 +257,7 @@ namespace SampleView
                 case 1://生产复制产品
                     for (int i = 0; i < 2; i++)
                     {
-                        FactoryProduct fp = FactoryProduct.CloneProduct(_objs as object[]);
+                        FactoryProduct fp = FactoryProduct.CloneProduct(_objs);
                         _floorView.NextProduct(fp);
                     }
                     break;
@@ -289,7 +289,7 @@ namespace SampleView
             UIManager.Instance.ShowObject(FactoryText.GO_GoldAwardAnimation, (_goGoldAward) =>
             {
                 GoldAwardAnimationUI _goldAwardUI = _goGoldAward.GetComponentInChildren<GoldAwardAnimationUI>();
-                _goldAwardUI.SetData(UIManager.Instance.TopTR, (int)_needGoldCoin, 1, _floorView.GetCoinSpeed());
+                _goldAwardUI.SetData(UIManager.Instance.TopTR, _needGoldCoin, 1, _floorView.GetCoinSpeed());
             }, UIManager.Instance.TopTR);
 
             GameData.AddMoney(_needGoldCoin);
@@ -426,7 +426,7 @@ namespace SampleView
         }
         private void OnFloorUpgrade(object[] _objs)
         {
-            currentFactoryView.UpdateData(_objs as object[]);
+            currentFactoryView.UpdateData(_objs);
             UIMAIN.Instance.CheckButtonVisual();
         }
 
