@@ -77,8 +77,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		this.UpdateInfo();
 		// A start after a save pays the income for the seconds since that save; a first start has
 		// none.
-		bool flag = PlayerPrefs.HasKey(SAVE_TIME_KEY);
-		if (flag)
+		if (PlayerPrefs.HasKey(SAVE_TIME_KEY))
 		{
 			MsgManager.Instance.SendMsg("OnOfflineTimeGain", (double)(DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow) - long.Parse(PlayerPrefs.GetString(SAVE_TIME_KEY))));
 		}
@@ -129,8 +128,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		int num = (int)_objs[0];
 		// Only a change for factory 1001 rebuilds the whole dictionary.
-		bool flag = num == 1001;
-		if (flag)
+		if (num == 1001)
 		{
 			this.InitDic();
 		}
@@ -166,14 +164,12 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		double num = (double)_objs[0];
 		num += this.factoryDic[1001].FactoryInfoData.passiveTime;
-		bool flag = num > 0.0;
-		if (flag)
+		if (num > 0.0)
 		{
 			// This value only decides whether the coin display is refreshed. The actual payout is
 			// made by DoGiveCoin for the offline seconds plus passiveTime.
 			double num2 = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * num), 0f);
-			bool flag2 = num2 > 0.0;
-			if (flag2)
+			if (num2 > 0.0)
 			{
 				UIMAIN.OnCoinRefresh(0f, false);
 			}
@@ -184,24 +180,21 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnCEOUpgrade(object[] _objs)
 	{
 		int num = this.factoryDic[1001].FactoryInfoData.offsetCollectTime;
-		bool flag = this.collectTime != 600f;
-		if (flag)
+		if (this.collectTime != 600f)
 		{
 			// A running timer is moved onto the new CEO level's duration. A stopped timer stays at
 			// 600.
 			this.collectTime = 600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num;
 		}
 		this.offsetCollectTime = num;
-		bool flag3 = this.boostTime != 300f;
-		if (flag3)
+		if (this.boostTime != 300f)
 		{
 			this.boostTime = 300f + this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
 		}
 		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
 		{
 			factoryInfo.UpdateMoney();
-			bool flag4 = factoryInfo.FactoryUpgradeData.IsFirstUpgraded();
-			if (flag4)
+			if (factoryInfo.FactoryUpgradeData.IsFirstUpgraded())
 			{
 				// Every call raises the level of each factory whose first upgrade is done,
 				// including the call from InitDic.
@@ -219,8 +212,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		FactoryMgr.ConfirmTime = Time.time + this.GetBoostTime();
 		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
 		// rate of 4, and never when the rate is 1 or less.
-		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.BOOST_RATE) > 1f;
-		if (flag)
+		if (UnityEngine.Random.Range(0f, WorldConfig.Instance.BOOST_RATE) > 1f)
 		{
 			// The log is treated as empty when null, then gets one line per trigger holding the
 			// time in milliseconds.
@@ -233,8 +225,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		// Starting one step below the stopped value sets the collect countdown running.
 		this.collectTime = 600f - GameTime.FPS / (float)GameTime.Rate;
-		bool flag = UnityEngine.Random.Range(0f, WorldConfig.Instance.AUTOCOLLECT_RATE) > 1f;
-		if (flag)
+		if (UnityEngine.Random.Range(0f, WorldConfig.Instance.AUTOCOLLECT_RATE) > 1f)
 		{
 			Singleton<ProfileManager>.Instance.AutoCollectCount = (Singleton<ProfileManager>.Instance.AutoCollectCount ?? "");
 			Singleton<ProfileManager>.Instance.AutoCollectCount = Singleton<ProfileManager>.Instance.AutoCollectCount + GameTime.MS.ToString() + "\n";
@@ -271,11 +262,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A collectTime of 600 marks the timer as stopped. It counts down only while running and a
 		// MapView2 is present.
-		bool flag = this.collectTime < 600f && component != null;
-		if (flag)
+		if (this.collectTime < 600f && component != null)
 		{
-			bool flag2 = this.collectTime > this.GetCollectTime();
-			if (flag2)
+			if (this.collectTime > this.GetCollectTime())
 			{
 				this.collectTime -= GameTime.FPS / (float)GameTime.Rate;
 			}
@@ -291,11 +280,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A boostTime of 300 marks the boost as stopped. It counts down only while InPortal is
 		// set.
-		bool flag = this.boostTime != 300f && this.InPortal;
-		if (flag)
+		if (this.boostTime != 300f && this.InPortal)
 		{
-			bool flag2 = this.boostTime > 0f;
-			if (flag2)
+			if (this.boostTime > 0f)
 			{
 				this.boostTime -= GameTime.FPS / (float)GameTime.Rate;
 			}
@@ -310,12 +297,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		// The timer is reset before paying, so it stops even when there is nothing to pay.
 		this.collectTime = 600f;
-		bool flag = this.factoryDic[1001].CoinPerCollect > 0.0;
-		if (flag)
+		if (this.factoryDic[1001].CoinPerCollect > 0.0)
 		{
 			UIMAIN.OnCoinRefresh((float)this.factoryDic[1001].CoinPerCollect, false);
-			bool flag2 = this.factoryDic[1201].CoinPerCollect > 0.0;
-			if (flag2)
+			if (this.factoryDic[1201].CoinPerCollect > 0.0)
 			{
 				VelCloudEff.Instance.AddCloudByMoney((float)this.factoryDic[1001].CoinPerCollect, UICamera.MainCamera.ScreenToWorldPoint(new Vector3(Screen.width - 100f, Screen.height - 200f, 0f)), 0, 0.5f, 0f);
 			}
@@ -354,17 +339,14 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		{
 			// The dictionary here is never filled, so its count stays 0 and this admits every
 			// factory whose factory_num is above zero.
-			bool flag = refFactory.factory_num > dictionary.Count<KeyValuePair<int, int>>();
-			if (flag)
+			if (refFactory.factory_num > dictionary.Count<KeyValuePair<int, int>>())
 			{
-				bool flag2 = refFactory.achivement != 0;
-				if (flag2)
+				if (refFactory.achivement != 0)
 				{
 					// Achievement data is indexed by factory ID offset from 1001, so factory 1003
 					// uses entry 2.
 					AchievementData achievementData = Singleton<AchievementManager>.Instance.AchievementDatas[refFactory.factory_id - 1001];
-					bool flag3 = achievementData.State != AchievementState.Complete;
-					if (flag3)
+					if (achievementData.State != AchievementState.Complete)
 					{
 						continue;
 					}
@@ -381,8 +363,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 					// profit carries across all floors and factories. Once it already covers a
 					// floor's cost, that floor adds only 10%. Otherwise it adds twice the cost: 8
 					// + 160 = 168 when the share is 0.1.
-					bool flag4 = profit >= num4;
-					if (flag4)
+					if (profit >= num4)
 					{
 						num6 *= 0.1;
 					}
@@ -456,9 +437,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		where x.WorldID <= GameConfig.UnlockWorldCoef && x.floor_count > 0
 		select x.floor_count).Sum();
 		int num2 = Singleton<ProfileManager>.Instance.worldId;
-		IEnumerable<RefWorld> items = RefWorldCoef.Items;
-		Func<RefWorld, bool> predicate = (RefWorld x) => x.WorldID == num2;
-		int floor_count = items.FirstOrDefault(predicate).floor_count;
+		int floor_count = RefWorldCoef.Items.FirstOrDefault(x => x.WorldID == num2).floor_count;
 		// Each portal adds the floor count of the profile's current world on top of the unlocked
 		// worlds' floors. For example, 3 portals × 10 floors plus 40 gives 70.
 		int num3 = Singleton<ProfileManager>.Instance.portalCount * floor_count;
@@ -468,8 +447,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	public float GetBoostSpeedMul()
 	{
 		float result = 1f;
-		bool boostOpen = this.BoostOpen;
-		if (boostOpen)
+		if (this.BoostOpen)
 		{
 			result = 1.5f;
 		}
@@ -498,8 +476,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		bool result = false;
 		for (int i = 0; i < this.RefWorld.CurWorld.floor_count; i++)
 		{
-			bool flag = this.factoryDic[1001 + index].GetFloorInfo(i).FloorInfoData.isComplete;
-			if (flag)
+			if (this.factoryDic[1001 + index].GetFloorInfo(i).FloorInfoData.isComplete)
 			{
 				result = true;
 			}
@@ -509,12 +486,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public void EnterNextWorld()
 	{
-		bool flag = this.IsShowNextWorld();
-		if (flag)
+		if (this.IsShowNextWorld())
 		{
 			int factory_id = Singleton<FactoryMgr>.Instance.CurFactoryID + 1;
-			bool flag2 = SceneManager.GetActiveScene().name == ConstString.GameScene1;
-			if (flag2)
+			if (SceneManager.GetActiveScene().name == ConstString.GameScene1)
 			{
 				this.factoryDic[factory_id].Factory.gameObject.SetActive(true);
 			}
@@ -557,8 +532,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
 		{
 			// Returns true as soon as any factory pays at least 1 coin per collect.
-			bool flag = factoryInfo.CoinPerCollect >= 1.0;
-			if (flag)
+			if (factoryInfo.CoinPerCollect >= 1.0)
 			{
 				result = true;
 				break;
@@ -609,8 +583,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		for (int i = this.CurWorldID; i < this.GetCurrentMap().floor_count; i++)
 		{
-			bool flag = this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.profitMul < Singleton<FactoryMgr>.Instance.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).ProfitMul;
-			if (flag)
+			if (this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.profitMul < Singleton<FactoryMgr>.Instance.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).ProfitMul)
 			{
 				return false;
 			}
@@ -622,16 +595,14 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		for (int i = this.GetCurrentMap().floor_count - 1; i >= this.CurWorldID - 1; i--)
 		{
-			bool flag = !this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.isComplete;
-			if (flag)
+			if (!this.GetFactoryInfoFromID(this.CurFactoryID).GetFloorInfo(i).FloorInfoData.isComplete)
 			{
 				RefFactory refFactoryByFactoryID = RefFactoryCoef.GetRefFactoryByFactoryID(this.CurFactoryID);
 				for (int j = 0; j < FactoryView.Instance.CurMap.FloorViews().Length; j++)
 				{
 					// Floor views are numbered in reverse of floor info, so info index i matches
 					// view floor_num − 1 − i.
-					bool flag2 = FactoryView.Instance.CurMap.FloorViews()[j].FloorID == refFactoryByFactoryID.floor_num - 1 - i;
-					if (flag2)
+					if (FactoryView.Instance.CurMap.FloorViews()[j].FloorID == refFactoryByFactoryID.floor_num - 1 - i)
 					{
 						return FactoryView.Instance.CurMap.FloorViews()[j];
 					}
@@ -655,11 +626,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		}
 		for (int i = FactoryConfig.WorldOpenRefreshMin; i <= FactoryConfig.WorldOpenRefreshMax; i++)
 		{
-			bool flag = Singleton<ProfileManager>.Instance.refreshGrade >= FactoryConfig.GetCEORefreshGrade(i);
-			if (flag)
+			if (Singleton<ProfileManager>.Instance.refreshGrade >= FactoryConfig.GetCEORefreshGrade(i))
 			{
-				bool flag2 = Singleton<ProfileManager>.Instance.refreshGrade == FactoryConfig.GetCEORefreshGrade(i);
-				if (flag2)
+				if (Singleton<ProfileManager>.Instance.refreshGrade == FactoryConfig.GetCEORefreshGrade(i))
 				{
 					// When the grade lands exactly on a threshold, it jumps by at least one, so
 					// the same threshold cannot match again on the next refresh.
