@@ -21,7 +21,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			if (this.m_curFactoryID != value)
 			{
 				this.m_curFactoryID = value;
-				PlayerPrefsEX.SetInt("CURRENT_FACTORY_ID_KEY", this.m_curFactoryID);
+				PlayerPrefsEX.SetInt(CURRENT_FACTORY_ID_KEY, this.m_curFactoryID);
 			}
 		}
 	}
@@ -37,7 +37,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 			if (this.m_curWorldID != value)
 			{
 				this.m_curWorldID = value;
-				PlayerPrefsEX.SetInt("CUR_WORLD_ID_KEY", this.m_curWorldID);
+				PlayerPrefsEX.SetInt(CUR_WORLD_ID_KEY, this.m_curWorldID);
 			}
 		}
 	}
@@ -69,10 +69,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		this.InitDic();
 		this.InitMsg();
 		// Both timers start at their stopped values.
-		this.collectTime = 600f;
-		this.boostTime = 300f;
-		this.CurFactoryID = PlayerPrefsEX.GetInt("CURRENT_FACTORY_ID_KEY", 1001);
-		this.CurWorldID = PlayerPrefsEX.GetInt("CUR_WORLD_ID_KEY", 1);
+		this.collectTime = MAX_COLLECT_TIME;
+		this.boostTime = MAX_BOOST_TIME;
+		this.CurFactoryID = PlayerPrefsEX.GetInt(CURRENT_FACTORY_ID_KEY, 1001);
+		this.CurWorldID = PlayerPrefsEX.GetInt(CUR_WORLD_ID_KEY, 1);
 		this.RefreshTotalPerSecondIncome();
 		this.UpdateInfo();
 		// A start after a save pays the income for the seconds since that save; a first start has
@@ -153,11 +153,11 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		DOTween.To(() => this.collectTime, delegate(float x)
 		{
 			this.collectTime = x;
-		}, 600f, 0.1f);
+		}, MAX_COLLECT_TIME, 0.1f);
 		DOTween.To(() => this.boostTime, delegate(float x)
 		{
 			this.boostTime = x;
-		}, 300f, 0.1f);
+		}, MAX_BOOST_TIME, 0.1f);
 	}
 
 	private void OnOfflineTimeGain(object[] _objs)
@@ -180,16 +180,16 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnCEOUpgrade(object[] _objs)
 	{
 		int num = this.factoryDic[1001].FactoryInfoData.offsetCollectTime;
-		if (this.collectTime != 600f)
+		if (this.collectTime != MAX_COLLECT_TIME)
 		{
 			// A running timer is moved onto the new CEO level's duration. A stopped timer stays at
 			// 600.
 			this.collectTime = 600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num;
 		}
 		this.offsetCollectTime = num;
-		if (this.boostTime != 300f)
+		if (this.boostTime != MAX_BOOST_TIME)
 		{
-			this.boostTime = 300f + this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
+			this.boostTime = MAX_BOOST_TIME + this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
 		}
 		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
 		{
@@ -207,7 +207,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnOpenBoost(object[] _objs)
 	{
 		// Starting one step below the stopped value sets the boost countdown running.
-		this.boostTime = 300f - GameTime.FPS / (float)GameTime.Rate;
+		this.boostTime = MAX_BOOST_TIME - GameTime.FPS / (float)GameTime.Rate;
 		// BoostOpen holds while Time.time is before ConfirmTime.
 		FactoryMgr.ConfirmTime = Time.time + this.GetBoostTime();
 		// Random.Range(0, rate) > 1 succeeds with chance (rate − 1) / rate, which is 3/4 for a
@@ -224,7 +224,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void OnOpenAutoCollect(object[] _objs)
 	{
 		// Starting one step below the stopped value sets the collect countdown running.
-		this.collectTime = 600f - GameTime.FPS / (float)GameTime.Rate;
+		this.collectTime = MAX_COLLECT_TIME - GameTime.FPS / (float)GameTime.Rate;
 		if (UnityEngine.Random.Range(0f, WorldConfig.Instance.AUTOCOLLECT_RATE) > 1f)
 		{
 			Singleton<ProfileManager>.Instance.AutoCollectCount = (Singleton<ProfileManager>.Instance.AutoCollectCount ?? "");
@@ -262,7 +262,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A collectTime of 600 marks the timer as stopped. It counts down only while running and a
 		// MapView2 is present.
-		if (this.collectTime < 600f && component != null)
+		if (this.collectTime < MAX_COLLECT_TIME && component != null)
 		{
 			if (this.collectTime > this.GetCollectTime())
 			{
@@ -280,7 +280,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		MapView2 component = FactoryView.Instance.CurMap.gameObject.GetComponent<MapView2>();
 		// A boostTime of 300 marks the boost as stopped. It counts down only while InPortal is
 		// set.
-		if (this.boostTime != 300f && this.InPortal)
+		if (this.boostTime != MAX_BOOST_TIME && this.InPortal)
 		{
 			if (this.boostTime > 0f)
 			{
@@ -296,7 +296,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	private void TotalCollect()
 	{
 		// The timer is reset before paying, so it stops even when there is nothing to pay.
-		this.collectTime = 600f;
+		this.collectTime = MAX_COLLECT_TIME;
 		if (this.factoryDic[1001].CoinPerCollect > 0.0)
 		{
 			UIMAIN.OnCoinRefresh((float)this.factoryDic[1001].CoinPerCollect, false);
@@ -458,7 +458,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		// For example, a CEO level entry of 50 and an offset of 20 give 600 − 50 − 20 = 530
 		// seconds.
-		return (int)(600f - FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - this.offsetCollectTime);
+		return (int)(MAX_COLLECT_TIME - FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - this.offsetCollectTime);
 	}
 
 	public int GetBoostTime()

@@ -306,7 +306,7 @@ public class FloorInfo
 		curTime += deltaTime;
 		// The once-a-second profit refresh runs only after three prestiges or in test mode.
 		// Otherwise curTime keeps growing and profit is refreshed only by state changes.
-		if ((curTime >= 1f && PlayerData.Instance.GetPrestigeCnt() >= 3) || (curTime >= 1f && SettingSystem.CheckTestMode() > 0))
+		if ((curTime >= REFRESH_TIME && PlayerData.Instance.GetPrestigeCnt() >= 3) || (curTime >= REFRESH_TIME && SettingSystem.CheckTestMode() > 0))
 		{
 			RefreshProfit();
 			curTime = 0f;
@@ -523,7 +523,7 @@ public class FloorInfo
 	/// </summary>
 	private float GetSpeed()
 	{
-		return Mathf.Pow(0.55f, IsFreeFloor() ? 2f : 1f) * Singleton<DataManager>.Instance.DogDataManager.FeedCnt;
+		return Mathf.Pow(BASE_SPEED, IsFreeFloor() ? 2f : 1f) * Singleton<DataManager>.Instance.DogDataManager.FeedCnt;
 	}
 
 	private float GetUnlockTime()
@@ -804,6 +804,6 @@ public class FloorInfo
 	/// </summary>
 	public float GetPathTarget()
 	{
-		return (refFloor.FloorID - 1) * 2f;
+		return (refFloor.FloorID - 1) * DISTANCE;
 	}
 }

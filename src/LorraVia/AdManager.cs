@@ -100,7 +100,7 @@ namespace LorraVia
             this.RequestInterAD();
             this.RequestRewardAD();
             // Same key as RemoveAds writes; this only turns the flag on, never off.
-            if (PlayerPrefs.GetInt("REMOVE_NO_KEY", 0) == 1)
+            if (PlayerPrefs.GetInt(REMOVE_AD_KEY, 0) == 1)
             {
                 this.IsRemoveAD = true;
             }
@@ -146,7 +146,7 @@ namespace LorraVia
         {
             this.IsRemoveAD = true;
             // Saved immediately so the purchase survives a restart.
-            PlayerPrefs.SetInt("REMOVE_NO_KEY", 1);
+            PlayerPrefs.SetInt(REMOVE_AD_KEY, 1);
             PlayerPrefs.Save();
             this.HideBannerAD();
         }

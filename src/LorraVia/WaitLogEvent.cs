@@ -35,7 +35,7 @@ namespace LorraVia
 		public void AddDelayTime()
 		{
 			// Starting at -5 means 10 seconds pass before IsReadyLogEvent is true.
-			this.waitTime = -5f;
+			this.waitTime = -DELAY_TIME;
 		}
 
 		public void RemoveTime()
@@ -46,7 +46,7 @@ namespace LorraVia
 
 		public bool IsReadyLogEvent()
 		{
-			return waitTime >= 5f;
+			return waitTime >= DELAY_TIME;
 		}
 	}
 }
