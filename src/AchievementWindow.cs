@@ -149,10 +149,10 @@ public class AchievementWindow : BaseWindowWrapper<AchievementWindow>
 
 
 		// The result is truncated. For example, a profit of 1001 gives 1501.5, which becomes 1501.
-		int profit2 = (int)(profit * 1.5f);
+		int bonusProfit = (int)(profit * 1.5f);
 		string factoryName = RefBase.GetRef<RefFactory, FactoryType>(ref RefFactory.cacheMap, type).FactoryName;
 		// Format arguments: {0} factory name, {1} profit, {2} profit with the 50% bonus.
-		txtTip.text = string.Format(Language.GetContent(60065), factoryName, profit, profit2);
+		txtTip.text = string.Format(Language.GetContent(60065), factoryName, profit, bonusProfit);
 
 		ResourceManger.Instance.GetSingleInstanceFromResources<AudioMgr>().PlaySound(Common.SoundType.Sound_AchieveOpen);
 	}

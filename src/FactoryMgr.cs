@@ -162,31 +162,31 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void OnOfflineTimeGain(object[] _objs)
 	{
-		double num = (double)_objs[0];
-		num += this.factoryDic[1001].FactoryInfoData.passiveTime;
-		if (num > 0.0)
+		double seconds = (double)_objs[0];
+		seconds += this.factoryDic[1001].FactoryInfoData.passiveTime;
+		if (seconds > 0.0)
 		{
 			// This value only decides whether the coin display is refreshed. The actual payout is
 			// made by DoGiveCoin for the offline seconds plus passiveTime.
-			double num2 = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * num), 0f);
-			if (num2 > 0.0)
+			double gain = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * seconds), 0f);
+			if (gain > 0.0)
 			{
 				UIMAIN.OnCoinRefresh(0f, false);
 			}
-			this.factoryDic[1001].DoGiveCoin(num, true);
+			this.factoryDic[1001].DoGiveCoin(seconds, true);
 		}
 	}
 
 	private void OnCEOUpgrade(object[] _objs)
 	{
-		int num = this.factoryDic[1001].FactoryInfoData.offsetCollectTime;
+		int offset = this.factoryDic[1001].FactoryInfoData.offsetCollectTime;
 		if (this.collectTime != MAX_COLLECT_TIME)
 		{
 			// A running timer is moved onto the new CEO level's duration. A stopped timer stays at
 			// 600.
-			this.collectTime = 600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - num;
+			this.collectTime = 600 - (int)FactoryMgr.CollectLevelMap[this.factoryDic[1001].FactoryInfoData.factoryCEOLvl] - offset;
 		}
-		this.offsetCollectTime = num;
+		this.offsetCollectTime = offset;
 		if (this.boostTime != MAX_BOOST_TIME)
 		{
 			this.boostTime = MAX_BOOST_TIME + this.factoryDic[1001].FactoryUpgradeData.GetSingleBoostTimeWhenDouble();
@@ -234,17 +234,17 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void OnTrySetTotalSecondIncome(object[] _objs)
 	{
-		int num = (int)_objs[0];
+		int count = (int)_objs[0];
 		int factoryID = (int)_objs[1];
 		FactoryInfo factoryInfo = this.factoryDic[factoryID];
 		// Per-second income is count × BaseIncome / IncreaseRate × CoinIncomeMul. For example, 10
 		// × 2 / 4 × 1 = 5 coins per second.
-		double num2 = (double)(num * factoryInfo.RefFactory.BaseIncome) / factoryInfo.RefFactory.IncreaseRate * FactoryConfig.CoinIncomeMul;
+		double income = (double)(count * factoryInfo.RefFactory.BaseIncome) / factoryInfo.RefFactory.IncreaseRate * FactoryConfig.CoinIncomeMul;
 		// Keeps the total as a running sum by adding only the change for this factory. It must run
 		// before the next line overwrites the factory's old CoinPerSecondIncome, or the change
 		// would be zero.
-		this.FactorysPerSecondIncome += num2 - factoryInfo.CoinPerSecondIncome;
-		factoryInfo.CoinPerSecondIncome = num2;
+		this.FactorysPerSecondIncome += income - factoryInfo.CoinPerSecondIncome;
+		factoryInfo.CoinPerSecondIncome = income;
 	}
 
 	private void UpdateInfo()
@@ -252,8 +252,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		int id = 1001;
 		// One collect pays per-second income over the collect time, shortened by the boost
 		// multiplier. For example, 20/s × (600 / 1.5) = 8000 coins.
-		double num = this.FactorysPerSecondIncome * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
-		this.factoryDic[id].CoinPerCollect = num;
+		double coinPerCollect = this.FactorysPerSecondIncome * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
+		this.factoryDic[id].CoinPerCollect = coinPerCollect;
 		this.factoryDic[id].RefreshMaxSecondCoinIncome(this.FactorysPerSecondIncome);
 	}
 
@@ -330,10 +330,10 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 	{
 		this.factoryDic = new Dictionary<int, FactoryInfo>();
 		Dictionary<int, int> dictionary = new Dictionary<int, int>();
-		int num = (from x in RefWorldCoef.Items
+		int floorCount = (from x in RefWorldCoef.Items
 		where x.floor_count > 0
 		select x.floor_count).Sum();
-		double num2 = 1.0;
+		double costMul = 1.0;
 		double profit = 0.0;
 		foreach (RefFactory refFactory in RefFactoryCoef.Items)
 		{
@@ -354,30 +354,30 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 				for (int i = 0; i < refFactory.floor_num; i++)
 				{
 					RefFloorCoef refFloorCoef = RefFloorCoef.Items[i];
-					double num3 = FactoryConfig.BaseCostCoefDic[refFactory.factory_id];
+					double baseCost = FactoryConfig.BaseCostCoefDic[refFactory.factory_id];
 					// Floor cost grows geometrically with floor_id. For example, with base 10,
 					// coef 2 and floor 3, the cost is 80.
-					double num4 = num3 * Math.Pow(refFloorCoef.coef, refFloorCoef.floor_id);
-					double num5 = refFloorCoef.floor_id / (double)num;
-					double num6 = num4 * num5;
+					double floorCost = baseCost * Math.Pow(refFloorCoef.coef, refFloorCoef.floor_id);
+					double share = refFloorCoef.floor_id / (double)floorCount;
+					double floorProfit = floorCost * share;
 					// profit carries across all floors and factories. Once it already covers a
 					// floor's cost, that floor adds only 10%. Otherwise it adds twice the cost: 8
 					// + 160 = 168 when the share is 0.1.
-					if (profit >= num4)
+					if (profit >= floorCost)
 					{
-						num6 *= 0.1;
+						floorProfit *= 0.1;
 					}
 					else
 					{
-						num6 += 2.0 * num4;
+						floorProfit += 2.0 * floorCost;
 					}
-					profit += num6;
+					profit += floorProfit;
 				}
 				// The cost multiplier is cumulative, so each later factory inherits the product of
 				// all earlier ones.
-				num2 *= FactoryConfig.BaseCostMulCoefDic[refFactory.factory_id];
+				costMul *= FactoryConfig.BaseCostMulCoefDic[refFactory.factory_id];
 				FactoryInfo factoryInfo = new FactoryInfo();
-				factoryInfo.Init(refFactory, this.RefWorld, num2, profit, this.ProfitMul);
+				factoryInfo.Init(refFactory, this.RefWorld, costMul, profit, this.ProfitMul);
 				this.factoryDic.Add(refFactory.factory_id, factoryInfo);
 			}
 		}
@@ -433,15 +433,15 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public int GetUnlockFloorCount()
 	{
-		int num = (from x in RefWorldCoef.Items
+		int floorCount = (from x in RefWorldCoef.Items
 		where x.WorldID <= GameConfig.UnlockWorldCoef && x.floor_count > 0
 		select x.floor_count).Sum();
-		int num2 = Singleton<ProfileManager>.Instance.worldId;
-		int floor_count = RefWorldCoef.Items.FirstOrDefault(x => x.WorldID == num2).floor_count;
+		int worldId = Singleton<ProfileManager>.Instance.worldId;
+		int floor_count = RefWorldCoef.Items.FirstOrDefault(x => x.WorldID == worldId).floor_count;
 		// Each portal adds the floor count of the profile's current world on top of the unlocked
 		// worlds' floors. For example, 3 portals × 10 floors plus 40 gives 70.
-		int num3 = Singleton<ProfileManager>.Instance.portalCount * floor_count;
-		return num + num3;
+		int portalFloorCount = Singleton<ProfileManager>.Instance.portalCount * floor_count;
+		return floorCount + portalFloorCount;
 	}
 
 	public float GetBoostSpeedMul()

@@ -361,15 +361,15 @@ public class FloorInfo
 		{
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
 			item.CutDown(realtimeSinceStartup - targetTime * mul);
-			float num = realtimeSinceStartup - item.SpawnTime;
-			if (num > targetTime)
+			float elapsed = realtimeSinceStartup - item.SpawnTime;
+			if (elapsed > targetTime)
 			{
 				double coin = AddCoin();
 				item.Gain = coin;
 				item.DeSpawn();
 				action();
 				list.Add(item);
-				DebugLogSystem.Instance.Callback("airtime rDMGlz", "sec", Manager.Instance.PlayMS.GetLogPlayMnt(), coin, "PlcaeID", num);
+				DebugLogSystem.Instance.Callback("airtime rDMGlz", "sec", Manager.Instance.PlayMS.GetLogPlayMnt(), coin, "PlcaeID", elapsed);
 			}
 		});
 		for (int i = productInfoList.Count - 1; i >= 0; i--)
@@ -392,8 +392,8 @@ public class FloorInfo
 	/// </summary>
 	private void CheckUnlockTimeProgress()
 	{
-		long num = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow) - UnlockTime;
-		if (num >= (long)GetUnlockTime())
+		long elapsed = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow) - UnlockTime;
+		if (elapsed >= (long)GetUnlockTime())
 		{
 			UpgradeSuccess();
 			MsgManager.Instance.SendMsg(FactoryMsgDefine.CheckUnlockTimeChange);
@@ -433,11 +433,11 @@ public class FloorInfo
 	/// </summary>
 	public bool IsFreeFloor()
 	{
-		float num = refFloor.FloorID * 10f + refFloor.StartLevel;
+		float key = refFloor.FloorID * 10f + refFloor.StartLevel;
 		float timeLimitItem = Singleton<DataManager>.Instance.FreeUpgradeData.TimeLimitItem;
 		if (!(timeLimitItem <= 0f))
 		{
-			return num < timeLimitItem;
+			return key < timeLimitItem;
 		}
 		return false;
 	}
@@ -507,10 +507,10 @@ public class FloorInfo
 	/// </summary>
 	public double AddCoin()
 	{
-		double num = GetGain();
-		num *= Singleton<DataManager>.Instance.BuffManager.GetCashMul();
-		FactoryInfo.AddCoin(num);
-		return num;
+		double coin = GetGain();
+		coin *= Singleton<DataManager>.Instance.BuffManager.GetCashMul();
+		FactoryInfo.AddCoin(coin);
+		return coin;
 	}
 
 	private double GetGain()
@@ -535,14 +535,14 @@ public class FloorInfo
 	{
 		// An empty conveyor is priced as if it held one animal, so the income (and RefreshProfit's
 		// gain) is never zero for lack of animals.
-		float num = Mathf.Max(ProductInfoList.Count, 1) * 2f * productPriceMul;
-		float num2 = Mathf.Pow(1f, CurStepLevel);
-		float num3 = Mathf.Pow(1f, CurDogStepLevel);
-		float num4 = Mathf.Pow(1f, CurLevelStepLevel);
+		float price = Mathf.Max(ProductInfoList.Count, 1) * 2f * productPriceMul;
+		float stepMul = Mathf.Pow(1f, CurStepLevel);
+		float dogStepMul = Mathf.Pow(1f, CurDogStepLevel);
+		float levelStepMul = Mathf.Pow(1f, CurLevelStepLevel);
 		float floorMul = Singleton<ProductPriceManager>.Instance.GetFloorMul(this);
 		double floorMulByMountainLandLog = Singleton<ProductPriceManager>.Instance.GetFloorMulByMountainLandLog(floorMul);
-		double num5 = 10.0 * num * efficiencyMul * num2 * num3 * num4 * floorMulByMountainLandLog * (double)Singleton<DataManager>.Instance.BuffManager.GetCashMul();
-		return num5 / (double)GetSpeed() * (1.0 - (double)Singleton<DataManager>.Instance.BuffManager.GetUnlockTimeReduceRatio());
+		double income = 10.0 * price * efficiencyMul * stepMul * dogStepMul * levelStepMul * floorMulByMountainLandLog * (double)Singleton<DataManager>.Instance.BuffManager.GetCashMul();
+		return income / (double)GetSpeed() * (1.0 - (double)Singleton<DataManager>.Instance.BuffManager.GetUnlockTimeReduceRatio());
 	}
 
 	public bool CanSkipUnlockTime()
@@ -558,8 +558,8 @@ public class FloorInfo
 	public float GetUnlockTimeProgress()
 	{
 		long secondTimeStamp = DateTimeUtil.GetSecondTimeStamp(DateTime.UtcNow);
-		float num = secondTimeStamp - UnlockTime;
-		return num / (float)GetUnlockTime();
+		float elapsed = secondTimeStamp - UnlockTime;
+		return elapsed / (float)GetUnlockTime();
 	}
 
 	public bool CanUnlock()
@@ -599,13 +599,13 @@ public class FloorInfo
 		{
 			return double.MaxValue;
 		}
-		int num = Level + 1;
+		int nextLevel = Level + 1;
 		double cost = refFloor.UpgradeCost;
 		if (Level == 0)
 		{
 			cost = refFloor.UnlockCost;
 		}
-		return cost * Math.Pow(baseCost, num) * Math.Pow(baseCostMul, refFloor.FloorID - 1);
+		return cost * Math.Pow(baseCost, nextLevel) * Math.Pow(baseCostMul, refFloor.FloorID - 1);
 	}
 
 	/// <summary>
@@ -765,8 +765,8 @@ public class FloorInfo
 
 	private void SetStepLevel()
 	{
-		int num = (Level - 1) / 20 / step_mul + 1;
-		CurStepLevel = Mathf.Min(Level, num);
+		int stepLevel = (Level - 1) / 20 / step_mul + 1;
+		CurStepLevel = Mathf.Min(Level, stepLevel);
 		CurLevelStepLevel = (Level - 1) / 5 / step_mul + 1;
 		// Grows with log base 3 of the animal count: 9 animals give 3, 27 give 4. Zero or one
 		// animal is clamped to 1.
@@ -783,8 +783,8 @@ public class FloorInfo
 		}
 		if (m_level < 20 * step_mul)
 		{
-			int num = (int)Mathf.Ceil(m_level / 20f / step_mul);
-			return (m_level - 20f * step_mul * (num - 1)) / (20f * step_mul);
+			int step = (int)Mathf.Ceil(m_level / 20f / step_mul);
+			return (m_level - 20f * step_mul * (step - 1)) / (20f * step_mul);
 		}
 		return 1f;
 	}

@@ -71,8 +71,8 @@ public partial class TipGift : TipGroup {
             // least 50,000,000.
             if (curGoldTime >= goldTime) {
                 if (curShowCount < maxShowCount && UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
-                    float num = GameMgr.Instance.CalOfflineData();
-                    if (num >= 50000000) {
+                    float offline = GameMgr.Instance.CalOfflineData();
+                    if (offline >= 50000000) {
                         curGoldTime = 0f;
                         goldTime = baseGoldTime;
                         ShowGold();
@@ -190,19 +190,19 @@ public class TipGiftInfo : TipInfo {
         // Gold pays GiftProfit * times. With the gold panel active, holidTap or wheel adds twice
         // that again (3x in total) and hitAllWheel adds three times (4x). Example: GiftProfit 10,
         // times 2 gives 20; in holidTap that becomes 20 + 40 = 60. Every other type pays 0.
-        double num = 0;
+        double reward = 0;
         switch (refTipGift.TipGiftType) {
             case TipGiftType.Gold:
-                num = UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * refTipGift.times;
+                reward = UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * refTipGift.times;
 
                 if (UpgradeInfoController.goldTrans.gameObject.activeInHierarchy) {
                     switch (UpgradeInfoController.curState) {
                         case CurState.holidTap:
                         case CurState.wheel:
-                            num += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 2 * refTipGift.times;
+                            reward += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 2 * refTipGift.times;
                             break;
                         case CurState.hitAllWheel:
-                            num += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 3 * refTipGift.times;
+                            reward += UpgradeMgr.Instance.GetProfit(ProfitType.GiftProfit) * 3 * refTipGift.times;
                             break;
                     }
                 }
@@ -213,7 +213,7 @@ public class TipGiftInfo : TipInfo {
                 break;
         }
 
-        return num;
+        return reward;
     }
 
     public override string GetIconStr(bool isBtnIcon = true, int _factoryID = 0) {
