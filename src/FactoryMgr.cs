@@ -619,7 +619,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		// The profit multiplier starts from prestige and then adds each item's level × its Produce
 		// value.
 		this.ProfitMul = 1.0 + FactoryMgr.Prestige * FactoryConfig.CoinPowCoef;
-		this.Refresh = 1.0;
+		this.RefreshMul = 1.0;
 		foreach (ItemUpgradeData itemUpgradeData in Singleton<ProfileManager>.Instance.itemUpgradeDatas)
 		{
 			this.ProfitMul += itemUpgradeData.CurLevel * (double)CEOUpgradeConfig.Instance.refCEOUpgradeList[itemUpgradeData.Index].Produce;
@@ -635,8 +635,8 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 					Singleton<ProfileManager>.Instance.refreshGrade += Mathf.Max(1, Singleton<ProfileManager>.Instance.worldId - i);
 				}
 				double grade = FactoryConfig.GetGrade(Singleton<ProfileManager>.Instance.refreshGrade);
-				// Refresh starts from 1 on every call and takes the grade of each threshold met.
-				this.Refresh *= grade;
+				// RefreshMul starts from 1 on every call and takes the grade of each threshold met.
+				this.RefreshMul *= grade;
 			}
 		}
 		this.BoostOpen = (Time.time < FactoryMgr.ConfirmTime);
@@ -686,5 +686,5 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public double ProfitMul = 1.0;
 
-	public double Refresh = 1.0;
+	public double RefreshMul = 1.0;
 }

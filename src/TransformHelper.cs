@@ -142,7 +142,7 @@ public class TransformHelper {
     /// twice the signed triangle area. Example: (0,0), (2,2), (4,0) gives d = -8, centre (2,0) and
     /// radius 2. Collinear points make d zero.
     /// </summary>
-    public static Vector2 Tcircle(Vector2 pt1, Vector2 pt2, Vector2 pt3, out double radius) {
+    public static Vector2 Circumcircle(Vector2 pt1, Vector2 pt2, Vector2 pt3, out double radius) {
         double x1 = pt1.x;
         double y1 = pt1.y;
         double x2 = pt2.x;

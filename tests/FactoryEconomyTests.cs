@@ -31,7 +31,7 @@ public class FactoryEconomyTests
         // A refresh grade past a world's threshold gives its grade, refresh after refresh.
         ProfileManager.Instance.refreshGrade = 15;
         EngineLoop.Step(20);
-        Assert.Equal(1.15, mgr.Refresh, 6);
+        Assert.Equal(1.15, mgr.RefreshMul, 6);
         ProfileManager.Instance.refreshGrade = 0;
         EngineLoop.Step(10);
     }

@@ -15,7 +15,7 @@ public class TransformHelperTests
         Vector3 p0 = new Vector3(0, 0, 0), p1 = new Vector3(1, 2, 0), p2 = new Vector3(3, 2, 0), p3 = new Vector3(4, 0, 0);
         Near((p0 + p1 * 3 + p2 * 3 + p3) * 0.125f, TransformHelper.BezierPoint(0.5f, p0, p1, p2, p3));
 
-        Vector2 centre = TransformHelper.Tcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
+        Vector2 centre = TransformHelper.Circumcircle(new Vector2(0, 0), new Vector2(2, 2), new Vector2(4, 0), out double radius);
         Assert.Equal(2, radius, 3);
         Near(new Vector3(2, 0, 0), centre);
 

@@ -450,7 +450,7 @@ namespace SampleView
 
         private void CheckFloorSignShow()
         {
-            if (DataFactoryView == false) return;
+            if (HasFactoryView == false) return;
 
             // The bound is inclusive, so MaxCount 5 hides signs 0 through 5.
             for (int i = 0; i <= GetFactoryView().MaxCount; i++)
@@ -608,7 +608,7 @@ namespace SampleView
         /// <summary>
         /// 有工厂显示中
         /// </summary>
-        public bool DataFactoryView => currentFactoryView != null;
+        public bool HasFactoryView => currentFactoryView != null;
 
         public PathCreator GetPath()
         {
