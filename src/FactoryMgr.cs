@@ -52,7 +52,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public RefWorld RefWorld { get; private set; }
 
-	public double FactorysPerSecondIncome { get; private set; }
+	public double FactoriesPerSecondIncome { get; private set; }
 
 	public Dictionary<int, FactoryInfo> FactoryDic
 	{
@@ -168,7 +168,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		{
 			// This value only decides whether the coin display is refreshed. The actual payout is
 			// made by DoGiveCoin for the offline seconds plus passiveTime.
-			double gain = Mathf.Max((float)((this.FactorysPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * seconds), 0f);
+			double gain = Mathf.Max((float)((this.FactoriesPerSecondIncome - this.factoryDic[1001].GetCurrentSecondIncome() * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul())) * seconds), 0f);
 			if (gain > 0.0)
 			{
 				UIMAIN.OnCoinRefresh(0f, false);
@@ -243,7 +243,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		// Keeps the total as a running sum by adding only the change for this factory. It must run
 		// before the next line overwrites the factory's old CoinPerSecondIncome, or the change
 		// would be zero.
-		this.FactorysPerSecondIncome += income - factoryInfo.CoinPerSecondIncome;
+		this.FactoriesPerSecondIncome += income - factoryInfo.CoinPerSecondIncome;
 		factoryInfo.CoinPerSecondIncome = income;
 	}
 
@@ -252,9 +252,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 		int id = 1001;
 		// One collect pays per-second income over the collect time, shortened by the boost
 		// multiplier. For example, 20/s × (600 / 1.5) = 8000 coins.
-		double coinPerCollect = this.FactorysPerSecondIncome * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
+		double coinPerCollect = this.FactoriesPerSecondIncome * (double)(Singleton<FactoryMgr>.Instance.GetCollectTime() / Singleton<FactoryMgr>.Instance.GetBoostSpeedMul());
 		this.factoryDic[id].CoinPerCollect = coinPerCollect;
-		this.factoryDic[id].RefreshMaxSecondCoinIncome(this.FactorysPerSecondIncome);
+		this.factoryDic[id].RefreshMaxSecondCoinIncome(this.FactoriesPerSecondIncome);
 	}
 
 	private void UpdateAutoCollect()
@@ -388,7 +388,7 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	public void RefreshTotalPerSecondIncome()
 	{
-		this.FactorysPerSecondIncome = 0.0;
+		this.FactoriesPerSecondIncome = 0.0;
 		foreach (FactoryInfo factoryInfo in this.factoryDic.Values)
 		{
 			factoryInfo.RefreshSecondCoinIncome();

@@ -8,6 +8,6 @@ public class GameMgr : Singleton<GameMgr> {
     /// 计算离线收益: the factories' income per second over the offline time, times the total profit.
     /// </summary>
     public float CalOfflineData() {
-        return (float) FactoryMgr.Instance.FactorysPerSecondIncome * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit) * OFFLINE_TIME;
+        return (float) FactoryMgr.Instance.FactoriesPerSecondIncome * UpgradeMgr.Instance.GetProfit(ProfitType.TotalProfit) * OFFLINE_TIME;
     }
 }

@@ -17,7 +17,7 @@ public class FactoryEconomyTests
         MsgManager.Instance.SendMsg("OnTrySetTotalSecondIncome", 10, 1001);
         Assert.Equal(25, first.CoinPerSecondIncome);
         MsgManager.Instance.SendMsg("OnUpgradeRefresh");
-        Assert.Equal(2.5 + 5 + 10, mgr.FactorysPerSecondIncome);
+        Assert.Equal(2.5 + 5 + 10, mgr.FactoriesPerSecondIncome);
 
         // A collect pays the income over the collect time.
         EngineLoop.Step(10);

@@ -11,7 +11,7 @@ public class FloorLifecycleTests
         FactoryInfo factory = FactoryMgr.Instance.GetCurrentFactory();
         FloorInfo second = factory.GetFloorInfo(1), last = factory.GetFloorInfo(4);
         Text txtCoin = GameObject.Find("UIMAIN/BottomPanel/TxtCoin").GetComponent<Text>();
-        double income = FactoryMgr.Instance.FactorysPerSecondIncome;
+        double income = FactoryMgr.Instance.FactoriesPerSecondIncome;
 
         // From empty coins (other tests leave theirs), frames until an animal has ridden and paid.
         double saved = factory.Coin, coin = factory.Coin = 0;
@@ -32,7 +32,7 @@ public class FloorLifecycleTests
         GameObject.Find("Factory/1001/Floor2/FloorUI/btnReset").GetComponent<Button>().onClick.Invoke();
         Assert.Equal((FloorState.Unlocking, coin - cost), (second.State, factory.Coin));
         Assert.Equal(factory.Coin.ToCoin(), txtCoin.text);
-        Assert.True(FactoryMgr.Instance.FactorysPerSecondIncome > income);
+        Assert.True(FactoryMgr.Instance.FactoriesPerSecondIncome > income);
 
         // A floor unlocked by ad: built, its first step a hundredth along at Lv.1, its next upgrade
         // paid by the ad, the one after by coins.

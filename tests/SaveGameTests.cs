@@ -54,7 +54,7 @@ public class SaveGameTests
         second = factory.GetFloorInfo(1);
         Assert.Equal((FloorState.Upgrade, level, prestige, unlockTime), (second.State, second.Level, second.PrestigeLv, second.UnlockTime));
         Assert.Equal(best + 100, ScoreMgr.Instance.BestScore);
-        double income = FactoryMgr.Instance.FactorysPerSecondIncome;
+        double income = FactoryMgr.Instance.FactoriesPerSecondIncome;
         Assert.InRange(factory.Coin, coin + 3600 * income, coin + 3610 * income);
 
         // A save time ahead of the clock pays nothing.
