@@ -126,9 +126,9 @@ public partial class FactoryMgr : Singleton<FactoryMgr>
 
 	private void OnAchievementProfitChange(object[] _objs)
 	{
-		int num = (int)_objs[0];
+		int id = (int)_objs[0];
 		// Only a change for factory 1001 rebuilds the whole dictionary.
-		if (num == 1001)
+		if (id == 1001)
 		{
 			this.InitDic();
 		}

@@ -159,8 +159,7 @@ namespace LorraVia
 
         private void LogAdCount(string name, int count)
         {
-            string text = string.Format("AdCount_{0}_{1}", name, count);
-            LogManager.LogEvent(text);
+            LogManager.LogEvent(string.Format("AdCount_{0}_{1}", name, count));
         }
 
         public bool IsInterstitialADReady()
